@@ -1,0 +1,18 @@
+using System;
+
+namespace Sage.Business.CRE.Payroll.CanadaROE
+{
+    /// <summary>
+    /// The message does not include the rejected code.
+    /// </summary>
+    public class InvalidOtherMoniesCodeException : Exception
+    {
+        public override string Message
+        {
+            get
+            {
+                return "Invalid Other Monies Code";
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace Sage.Business.CRE.Payroll.CanadaROE
+{
+    /// <summary>
+    /// The message does not include the rejected number.
+    /// </summary>
+    public class InvalidSocialInsuranceNumberException : Exception
+    {
+        public override string Message
+        {
+            get
+            {
+                return "Invalid Social Insurance Number";
+            }
+        }
+    }
+}

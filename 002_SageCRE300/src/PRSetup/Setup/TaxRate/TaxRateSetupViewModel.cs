@@ -1,0 +1,247 @@
+using Sage.CRE300.AccountingCore.Entities;
+using Sage.CRE300.AccountingCore.Interfaces;
+using Sage.CRE300.PRSetup.Properties;
+using Sage.CRE300.PRSetup.Setup.Common;
+using Sage.CRE300.SetupInfrastructure.Setup;
+using Sage.CRE300.SetupInfrastructure.Setup.ViewModel;
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace Sage.CRE300.PRSetup.Setup.TaxRate
+{
+    /// <summary>
+    /// View Model for Tax Rate Setup panel.
+    /// </summary>
+    public class TaxRateSetupViewModel : NavigableSetupViewModel<PRXTax>
+    {
+        private TaxRateSetupPageViewModel _pageViewModel;
+        private IPRXTaxRepository _taxRepo;
+        private PRXTax _record;
+
+        /// <summary>
+        /// TaxRateSetupViewModel constructor.
+        /// </summary>
+        /// <param name="taxRepository">The tax repository.</param>
+        public TaxRateSetupViewModel(IPRXTaxRepository taxRepository)
+        {
+            _taxRepo = taxRepository;
+        }
+
+        /// <summary>
+        /// Gets and sets the record for this view model.
+        /// </summary>
+        public override PRXTax Record
+        {
+            get { return _record; }
+            protected set
+            {
+                // Only a different record instance triggers notification; assigning the same
+                // instance again raises nothing.
+                if (_record != value)
+                {
+                    _record = value;
+                    RaisePropertyChangedAll();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the tax id.
+        /// </summary>
+        public string Tax
+        {
+            get
+            {
+                return _record?.Tax_ID;
+            }
+            set
+            {
+                // With no record loaded the assignment is silently dropped.
+                if (_record != null)
+                {
+                    if (_record.Tax_ID != value)
+                    {
+                        _record.Tax_ID = value;
+                        RaisePropertyChanged(nameof(Tax));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the description for this rate.
+        /// </summary>
+        public string Description
+        {
+            get
+            {
+                return _record?.Description;
+            }
+            set
+            {
+                // Unlike Tax, this setter has no null guard, so it needs a loaded record.
+                if (_record.Description != value)
+                {
+                    _record.Description = value;
+                    RaisePropertyChanged(nameof(Description));
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Provides access to the repository for Tax Rates.
+        /// </summary>
+        public IPRXTaxRepository TaxRepository
+        {
+            get
+            {
+                return _taxRepo;
+            }
+        }
+
+        /// <summary>
+        /// Gets the screen title for the module.
+        /// </summary>
+        public override string Title
+        {
+            get
+            {
+                return "Tax Rate Setup";
+            }
+        }
+
+        /// <summary>
+        /// Returns true if the record is loaded into the screen.
+        /// </summary>
+        public override bool IsLoaded
+        {
+            get
+            {
+                // IsLoaded is true only while a record is present, so the search uses it to tell
+                // whether a record is on screen.
+                return this._record != null;
+            }
+        }
+
+        /// <summary>
+        /// Gets if record deleting is not allowed.
+        /// </summary>
+        /// <returns></returns>
+        public override bool CanDelete()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Method to load the record into the screen.
+        /// </summary>
+        /// <param name="taxId">The identifier of the record to load into the screen.</param>
+        public async Task LoadRecordAsync(string taxId)
+        {
+            // Fetch the tax record.
+            this.Record = await Task.Run(() => _taxRepo.Get(new PRXTaxKey
+            {
+                Tax_ID = taxId
+            }));
+
+            // Update the record in the recordlist, if any.
+            var found = _recordList.FirstOrDefault(x => x.Tax_ID == taxId);
+            // The freshly fetched instance replaces the stale one in the list so that
+            // IndexOf(Record) in MoveToNextRecordAsync finds the current record by reference.
+            int index = _recordList.IndexOf(found);
+            if (index >= 0)
+            {
+                _recordList[index] = Record;
+            }
+        }
+
+        /// <summary>
+        /// Initialize the view model.
+        /// </summary>
+        public override async Task InitializeViewModelAsync()
+        {
+            await Task.FromResult(0);
+            // Page view model
+            PageViews.Clear();
+            _pageViewModel = new TaxRateSetupPageViewModel(this);
+            PageViews.Add(_pageViewModel);
+
+            // Initialize current page
+            CurrentPageView = PageViews[0];
+
+            // This runs after the page views exist and before the search is created, so the
+            // buttons reflect the new page setup.
+            ResetSetupButtons();
+
+            // Initialize search view model
+            ContentViewModel = new SetupContentViewModel(this) { Name = "Tabbed" };
+            // The search view model is built last because its constructor reads this view model's
+            // properties for binding.
+            SearchViewModel = new TaxRateSetupSearchViewModel(this);
+
+        }
+
+        protected override async Task MoveToNextRecordAsync(bool moveBack)
+        {
+            try
+            {
+                await Task.FromResult(0);
+                SetBusy(busy: true);
+                PRXTax nextRecordKey = null;
+                if (_recordList != null)
+                {
+                    var nextRecordIndex = 0;
+                    // If the current record is not a new record
+                    if (this.Record?.PrimaryKey != null)
+                    {
+                        // If Record is not in the list, IndexOf returns -1, so next moves to index
+                        // 0 and back moves to -2, which the range check then rejects.
+                        nextRecordIndex = _recordList.IndexOf(Record);
+                        nextRecordIndex += moveBack ? -1 : 1;
+                    }
+                    // Past either end the key is null and nothing loads, so the current record
+                    // stays; for example with 3 records, next from index 2 gives 3 and does
+                    // nothing.
+                    nextRecordKey = nextRecordIndex < _recordList.Count && nextRecordIndex >= 0 ? _recordList[nextRecordIndex] : null;
+                }
+                else
+                {
+                    // The list is filled only on the first move and then reused, and that first
+                    // move always lands on the first record whatever the direction.
+                    _recordList = _taxRepo.GetAll().ToList();
+                    nextRecordKey = _recordList?.FirstOrDefault();
+                }
+                if (nextRecordKey != null)
+                {
+                    await this.LoadRecordAsync(nextRecordKey.Tax_ID);
+                }
+            }
+            catch(Exception e)
+            {
+                // The first argument fills the direction word, either "previous" or "next", in the
+                // message text.
+                var errMessage = String.Format(Resources.Error_MoveToRecord, (moveBack ? "previous" : "next"), "Company");
+                this.OnHandleException(e, errMessage);
+            }
+            finally
+            {
+                SetBusy(busy: false);
+            }
+        }
+
+        /// <summary>
+        /// Helper Method to raise property changed on this view model
+        /// (and indirectly the page view models, since it's the parent view model, through
+        /// an event).
+        /// </summary>
+        private void RaisePropertyChangedAll()
+        {
+            // An empty property name tells WPF bindings that every property changed, so every
+            // field bound to the record refreshes at once.
+            RaisePropertyChanged(string.Empty);
+            RaisePropertyChanged(nameof(Record));
+        }
+
+    }
+}
