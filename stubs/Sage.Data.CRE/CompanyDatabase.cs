@@ -123,7 +123,9 @@ namespace Sage.Data.CRE
 			if (parameters != null)
 				foreach (var pair in parameters)
 					if (Regex.IsMatch(sql, Regex.Escape(pair.Key) + @"\b"))
-						command.Parameters.AddWithValue(pair.Key, pair.Value ?? DBNull.Value);
+						command.Parameters.AddWithValue(pair.Key, pair.Value is DateTime date
+							? date.ToString(date.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
+							: pair.Value ?? DBNull.Value);
 			return command;
 		}
 
@@ -147,23 +149,62 @@ namespace Sage.Data.CRE
 			return count;
 		}
 
-		/// <summary>Runs a query and returns its rows as a new table (column names as the query gives them).</summary>
+		/// <summary>
+		/// Runs a query and returns its rows as a new table (column names as the query gives them).
+		/// A column's type follows its declared type: TEXT → string, INTEGER → int, SMALLINT → short,
+		/// NUMERIC / DECIMAL → decimal, DATE → DateTime; a value that does not read as that type
+		/// (an empty date) reads as no value.
+		/// </summary>
 		public DataTable Query(string sql, IDictionary<string, object> parameters = null)
 		{
 			var table = new DataTable();
 			using (var command = NewCommand(sql, parameters))
 			using (var reader = command.ExecuteReader())
 			{
+				var types = new Type[reader.FieldCount];
 				for (int i = 0; i < reader.FieldCount; i++)
-					table.Columns.Add(reader.GetName(i), reader.GetFieldType(i) ?? typeof(object));
+					table.Columns.Add(reader.GetName(i), types[i] = ClrType(reader.GetDataTypeName(i)));
 				while (reader.Read())
 				{
 					var values = new object[reader.FieldCount];
-					reader.GetValues(values);
+					for (int i = 0; i < values.Length; i++)
+						values[i] = Read(reader, i, types[i]);
 					table.Rows.Add(values);
 				}
 			}
 			return table;
+		}
+
+		static Type ClrType(string declared)
+		{
+			string type = Regex.Replace(declared ?? "", @"^\s*UNSIGNED\s+|\(.*$", "").Trim().ToUpperInvariant();
+			switch (type)
+			{
+				case "TEXT": case "CHAR": case "VARCHAR": return typeof(string);
+				case "INTEGER": case "INT": return typeof(int);
+				case "SMALLINT": return typeof(short);
+				case "NUMERIC": case "DECIMAL": return typeof(decimal);
+				case "DATE": case "DATETIME": return typeof(DateTime);
+				default: return typeof(object);
+			}
+		}
+
+		static object Read(SqliteDataReader reader, int i, Type type)
+		{
+			if (reader.IsDBNull(i))
+				return DBNull.Value;
+			try
+			{
+				if (type == typeof(string)) return reader.GetValue(i).ToString();
+				if (type == typeof(int)) return Convert.ToInt32(reader.GetDecimal(i));
+				if (type == typeof(short)) return Convert.ToInt16(reader.GetDecimal(i));
+				if (type == typeof(decimal)) return reader.GetDecimal(i);
+				if (type == typeof(DateTime))
+					return DateTime.TryParse(reader.GetString(i), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime date) ? (object)date : DBNull.Value;
+				return reader.GetValue(i);
+			}
+			catch (FormatException) { return DBNull.Value; }
+			catch (InvalidCastException) { return DBNull.Value; }
 		}
 
 		public object Scalar(string sql, IDictionary<string, object> parameters = null)
