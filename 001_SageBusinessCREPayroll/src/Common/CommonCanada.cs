@@ -37,21 +37,22 @@ namespace Sage.Business.CRE.Payroll.Common
                 // whitespace value fails with the required message.
                 if (string.IsNullOrEmpty(strBusinessNumber.Trim()))
                 {
-                    strError = Common.StringTable.GetString("CanadaBusNumberRequired");
+                    strError = StringTable.GetString("CanadaBusNumberRequired");
                     return false;
                 }
                 if (Common.CommonStrings.StringMatchesFormat("999999999RP9999", strBusinessNumber.Trim()) == false)
                 {
-                    strError = Common.StringTable.GetString("CanadaBusNumberInvalidFormat");
+                    strError = StringTable.GetString("CanadaBusNumberInvalidFormat");
                     return false;
                 }
-                // The checks below index the untrimmed string; after the trimmed format check
-                // passes, surrounding spaces would make them read the wrong characters.
+                // The checks below index the trimmed value the format check passed, so
+                // surrounding spaces cannot make them read the wrong characters.
+                strBusinessNumber = strBusinessNumber.Trim();
                 if ('1' != strBusinessNumber[0] &&
                     '7' != strBusinessNumber[0] &&
                     '8' != strBusinessNumber[0])
                 {
-                    strError = Common.StringTable.GetString("CanadaBusNumberInvalidFirstChar");
+                    strError = StringTable.GetString("CanadaBusNumberInvalidFirstChar");
                     return false;
                 }
                 bool bCheckForAllZeros = true;
@@ -67,7 +68,7 @@ namespace Sage.Business.CRE.Payroll.Common
                 }
                 if (bCheckForAllZeros)
                 {
-                    strError = Common.StringTable.GetString("CanadaBusNumberInvalidLastFour");
+                    strError = StringTable.GetString("CanadaBusNumberInvalidLastFour");
                     return false;
                 }
             }
@@ -278,7 +279,7 @@ namespace Sage.Business.CRE.Payroll.Common
                 if (quotient != 0)
                 {
                     bValid = false;
-                    strError = Common.StringTable.GetString("InvalidCalcMethodAmount");
+                    strError = StringTable.GetString("InvalidCalcMethodAmount");
                 }
             }
             return bValid;
