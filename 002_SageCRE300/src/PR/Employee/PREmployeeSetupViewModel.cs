@@ -185,6 +185,55 @@ namespace Sage.CRE300.PR.Employee
         }
 
         /// <summary>
+        /// Revert to the stored version of the employee
+        /// </summary>
+        protected override async Task CancelRecordAsync()
+        {
+            // Reading the employee again drops every unsaved edit.
+            await LoadRecordInternalAsync(PrimaryKey);
+        }
+
+        /// <summary>
+        /// Save the employee
+        /// </summary>
+        protected override async Task SaveRecordAsync()
+        {
+            SetBusy(true);
+            try
+            {
+                string key = PrimaryKey;
+                await Task.Run(() => _services.Employee.Update(Model));
+                // Reloading replaces Model with the stored copy, which clears its dirty state.
+                Model = await Task.Run(() => _services.Employee.Get(key));
+            }
+            catch (Exception ex)
+            {
+                OnHandleException(ex, Resources.IDS_RANDOM_ERROR_MESSAGE);
+            }
+            finally
+            {
+                SetBusy(false);
+            }
+        }
+
+        /// <summary>
+        /// Clear to a blank employee
+        /// </summary>
+        protected override Task CreateNewRecordAsync()
+        {
+            Model = null;
+            return Task.FromResult(0);
+        }
+
+        /// <summary>
+        /// Deleting is not allowed (see CanDelete)
+        /// </summary>
+        protected override Task DeleteRecordAsync()
+        {
+            return Task.FromResult(0);
+        }
+
+        /// <summary>
         /// Move to the next record
         /// </summary>
         protected override async Task MoveToNextRecordAsync(bool moveBack = false)

@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Sage.CRE300.AccountingCore.Interfaces;
 using Sage.CRE300.AccountingCore.Interfaces.ServiceInterfaces;
 using Sage.CRE300.AccountingServices.PR.Model;

@@ -23,6 +23,11 @@ namespace Sage.CRE300.PR.Tasks
         /// <summary>
         /// The task did NOT succed.
         /// </summary>
-        Error
+        Error,
+
+        /// <summary>
+        /// The submission ID has a character outside the allowed set; nothing was run.
+        /// </summary>
+        Error_InvalidSubmissionID
     }
 }

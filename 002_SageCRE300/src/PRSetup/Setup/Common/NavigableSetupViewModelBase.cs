@@ -4,7 +4,7 @@ using System.Dynamic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
-using Microsoft.Practices.Unity;
+using Unity;
 using Sage.CRE300.AccountingServices.Common;
 using Sage.CRE300.AppData;
 using Sage.CRE300.AppDataInfrastructure;

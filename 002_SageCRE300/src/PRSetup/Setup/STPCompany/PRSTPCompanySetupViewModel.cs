@@ -185,9 +185,8 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
             }
             else if (string.IsNullOrEmpty(Branch)) //new ABN and no Branch exists user didn't set it
             {
-                // This path does not set EditedState to New, so IsNewRecord depends on the entity
-                // default.
-                Record = new PRSSTPCompany() { Payer_ABN = abn, Payer_Branch_Code = 1 };
+                // Marked New with its own identifier, so Save adds the record instead of updating.
+                Record = new PRSSTPCompany() { Payer_ABN = abn, Payer_Branch_Code = 1, Payer_BMS_Identifier = Guid.NewGuid().ToString(), EditedState = EditedState.New };
             }
             else
             {

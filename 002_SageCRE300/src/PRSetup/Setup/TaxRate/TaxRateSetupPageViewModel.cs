@@ -28,9 +28,11 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
             {
                 if (prop.PropertyName == nameof(_viewModel.Record))
                 {
-                    RaisePropertyChangedForAllProperties();
                     ClearErrors();
+                    RaisePropertyChangedForAllProperties();
 
+                    // A cleared screen has no record to watch.
+                    if (_viewModel.Record == null) return;
                     _viewModel.Record.PropertyChanged += (x, modelProp) =>
                     {
                         // These four fields decide which rate and code fields are visible, so any

@@ -145,11 +145,12 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
                 Tax_ID = taxId
             }));
 
-            // Update the record in the recordlist, if any.
-            var found = _recordList.FirstOrDefault(x => x.Tax_ID == taxId);
+            // Update the record in the recordlist, if any; a search made before any move has no
+            // list yet.
+            var found = _recordList?.FirstOrDefault(x => x.Tax_ID == taxId);
             // The freshly fetched instance replaces the stale one in the list so that
             // IndexOf(Record) in MoveToNextRecordAsync finds the current record by reference.
-            int index = _recordList.IndexOf(found);
+            int index = _recordList?.IndexOf(found) ?? -1;
             if (index >= 0)
             {
                 _recordList[index] = Record;
@@ -180,6 +181,71 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
             // properties for binding.
             SearchViewModel = new TaxRateSetupSearchViewModel(this);
 
+        }
+
+        /// <summary>
+        /// Revert the current tax rate to its stored version.
+        /// </summary>
+        /// <returns></returns>
+        protected override async Task CancelRecordAsync()
+        {
+            try
+            {
+                SetBusy(busy: true);
+                // The record is read again from the repository, which drops every unsaved edit.
+                await LoadRecordAsync(Record.Tax_ID);
+            }
+            catch (Exception e)
+            {
+                OnHandleException(e, Resources.IDS_RANDOM_ERROR_MESSAGE);
+            }
+            finally
+            {
+                SetBusy(busy: false);
+            }
+        }
+
+        /// <summary>
+        /// Save the limit and formula of the current tax rate.
+        /// </summary>
+        /// <returns></returns>
+        protected override async Task SaveRecordAsync()
+        {
+            try
+            {
+                SetBusy(busy: true);
+                await Task.Run(() => _taxRepo.Update(Record));
+                // Reloading replaces Record with the stored copy, which clears its edited state.
+                await LoadRecordAsync(Record.Tax_ID);
+            }
+            catch (Exception e)
+            {
+                OnHandleException(e, Resources.IDS_RANDOM_ERROR_MESSAGE);
+            }
+            finally
+            {
+                SetBusy(busy: false);
+            }
+        }
+
+        /// <summary>
+        /// Tax rates come with the tax file and are not created here; New clears the screen for
+        /// the next search.
+        /// </summary>
+        /// <returns></returns>
+        protected override Task CreateNewRecordAsync()
+        {
+            Record = null;
+            return Task.FromResult(0);
+        }
+
+        /// <summary>
+        /// Deleting is not allowed (see CanDelete).
+        /// </summary>
+        /// <returns></returns>
+        protected override Task DeleteRecordAsync()
+        {
+            return Task.FromResult(0);
         }
 
         protected override async Task MoveToNextRecordAsync(bool moveBack)
@@ -221,7 +287,7 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
             {
                 // The first argument fills the direction word, either "previous" or "next", in the
                 // message text.
-                var errMessage = String.Format(Resources.Error_MoveToRecord, (moveBack ? "previous" : "next"), "Company");
+                var errMessage = String.Format(Resources.Error_MoveToRecord, (moveBack ? "previous" : "next"), "Tax Rate");
                 this.OnHandleException(e, errMessage);
             }
             finally

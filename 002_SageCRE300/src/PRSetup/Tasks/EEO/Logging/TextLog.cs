@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using Sage.CRE300.MvvmInfrastructure;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Security.Principal;
 using System.Security.AccessControl;
 using Sage.CRE300.AcctgInfrastructure;

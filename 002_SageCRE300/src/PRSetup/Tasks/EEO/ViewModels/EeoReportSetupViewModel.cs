@@ -1,0 +1,105 @@
+using System;
+using System.ComponentModel;
+using System.Windows;
+using Sage.CRE300.AcctgInfrastructure.Repositories;
+using Sage.CRE300.PRSetup.Tasks.EEO.Model;
+
+namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
+{
+    /// <summary>
+    /// Setup dialog of the EEO-1 component 2 report: snapshot period and establishment details.
+    /// </summary>
+    public class EeoReportSetupViewModel : INotifyPropertyChanged
+    {
+        private readonly PRMEmployeeRepository _employeeRepo;
+        private readonly PRTCheckRepository _checkRepo;
+        private readonly string _federalEmployerId;
+        private Visibility _loadingDataVisibility = Visibility.Collapsed;
+
+        public EeoReportSetupViewModel(PRMEmployeeRepository employeeRepo, PRTCheckRepository checkRepo, string federalEmployerId)
+        {
+            _employeeRepo = employeeRepo;
+            _checkRepo = checkRepo;
+            _federalEmployerId = federalEmployerId;
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public DateTime? PeriodBegin { get; set; }
+        public DateTime? PeriodEnd { get; set; }
+        public int StatusCode { get; set; }
+        public string UnitNumber { get; set; }
+        public string UnitName { get; set; }
+        public string UnitAddress { get; set; }
+        public string UnitAddress2 { get; set; }
+        public string City { get; set; }
+        public string State { get; set; }
+        public string ZipCode { get; set; }
+        public string CountyName { get; set; }
+        public int NaicsCode { get; set; }
+
+        /// <summary>
+        /// 1 yes, 2 no (the default).
+        /// </summary>
+        public int QuestionB2C { get; set; } = 2;
+        public int QuestionD2 { get; set; } = 2;
+
+        public Visibility LoadingDataVisibility
+        {
+            get { return _loadingDataVisibility; }
+            set
+            {
+                _loadingDataVisibility = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(LoadingDataVisibility)));
+            }
+        }
+
+        /// <summary>
+        /// The user the report is made for.
+        /// </summary>
+        public void GetCompanyInfo()
+        {
+            EeoOptions.Current.UserId = EeoOptions.Current.UserId ?? Environment.UserName;
+        }
+
+        /// <summary>
+        /// The snapshot period must be given and in order; it becomes the period the data is read for.
+        /// </summary>
+        public bool IsValidEntry()
+        {
+            if (PeriodBegin == null || PeriodEnd == null || PeriodBegin > PeriodEnd)
+            {
+                MessageBox.Show(Properties.Resources.Eeo_ErrorInvalidSnapshotPeriod);
+                return false;
+            }
+            EeoOptions.Current.SelectedPayPeriodBegin = PeriodBegin.Value;
+            EeoOptions.Current.SelectedPayPeriodEnd = PeriodEnd.Value;
+            return true;
+        }
+
+        /// <summary>
+        /// The report with the one establishment entered here.
+        /// </summary>
+        public Eeo CreateEEO()
+        {
+            var eeo = new Eeo { UserId = EeoOptions.Current.UserId };
+            eeo.Establishments.Add(new EeoEstablishment
+            {
+                StatusCode = StatusCode,
+                UnitNumber = UnitNumber,
+                UnitName = UnitName,
+                UnitAddress = UnitAddress,
+                UnitAddress2 = UnitAddress2,
+                City = City,
+                State = State,
+                ZipCode = ZipCode,
+                CountyName = CountyName,
+                Fein = _federalEmployerId,
+                NaicsCode = NaicsCode,
+                QuestionB2C = QuestionB2C,
+                QuestionD2 = QuestionD2
+            });
+            return eeo;
+        }
+    }
+}
