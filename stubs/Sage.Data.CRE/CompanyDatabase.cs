@@ -152,7 +152,7 @@ namespace Sage.Data.CRE
 		/// <summary>
 		/// Runs a query and returns its rows as a new table (column names as the query gives them).
 		/// A column's type follows its declared type: TEXT → string, INTEGER → int, SMALLINT → short,
-		/// NUMERIC / DECIMAL → decimal, DATE → DateTime; a value that does not read as that type
+		/// NUMERIC / DECIMAL → decimal, DATE → DateTime, BOOLEAN → bool; a value that does not read as that type
 		/// (an empty date) reads as no value.
 		/// </summary>
 		public DataTable Query(string sql, IDictionary<string, object> parameters = null)
@@ -185,6 +185,7 @@ namespace Sage.Data.CRE
 				case "SMALLINT": return typeof(short);
 				case "NUMERIC": case "DECIMAL": return typeof(decimal);
 				case "DATE": case "DATETIME": return typeof(DateTime);
+				case "BOOLEAN": return typeof(bool);
 				default: return typeof(object);
 			}
 		}
@@ -199,6 +200,7 @@ namespace Sage.Data.CRE
 				if (type == typeof(int)) return Convert.ToInt32(reader.GetDecimal(i));
 				if (type == typeof(short)) return Convert.ToInt16(reader.GetDecimal(i));
 				if (type == typeof(decimal)) return reader.GetDecimal(i);
+				if (type == typeof(bool)) return reader.GetDecimal(i) != 0;
 				if (type == typeof(DateTime))
 					return DateTime.TryParse(reader.GetString(i), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime date) ? (object)date : DBNull.Value;
 				return reader.GetValue(i);
