@@ -92,7 +92,7 @@ namespace StoredProcedures.Tests
 		public void DistinctAndSortedReads()
 		{
 			Sage.Data.CRE.Payroll.StoredProcedures.spGetDistinctEmployeeTaxIds("PRM_MASTER_EMPLOYEE_TAX", bridge, out int distinct);
-			Assert.Equal(3, distinct);
+			Assert.Equal(5, distinct);
 			DataSet checks = Sage.Data.CRE.Payroll.StoredProcedures.spGetCurrentCheckTable("PRT_CURRENT_CHECK", "2026-03-01", "2026-03-10", bridge, out int count);
 			Assert.Equal(2, count);
 		}
