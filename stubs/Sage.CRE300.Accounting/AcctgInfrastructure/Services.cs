@@ -14,10 +14,10 @@ namespace Sage.CRE300.AcctgInfrastructure.Interfaces.Service_Interfaces
 
 namespace Sage.CRE300.AcctgInfrastructure.Services
 {
-	/// <summary>The country a module works for: the geographical id of the region of the current culture.</summary>
+	/// <summary>The country a module works for: the geographical id of the current region.</summary>
 	public class CountryCodeService : ICountryCodeService
 	{
-		public int GetCountryCode(string module) => new RegionInfo(CultureInfo.CurrentCulture.Name).GeoId;
+		public int GetCountryCode(string module) => RegionInfo.CurrentRegion.GeoId;
 	}
 
 	public class DataFolder : IVirtualDataFolder
