@@ -54,6 +54,9 @@ namespace Sage.Data.CRE
 
 		public bool Contains(string name) => commands.ContainsKey(name);
 
+		/// <summary>The SQL or call text of a command.</summary>
+		public string CommandText(string name) => Command(name).Value.Trim();
+
 		/// <summary>Runs a command that reads; returns its rows (the stored procedure's first table for a call).</summary>
 		public DataTable ExecuteQuery(string name, CompanyDatabase database, IDictionary<string, object> parameters)
 		{

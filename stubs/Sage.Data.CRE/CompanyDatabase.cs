@@ -44,10 +44,16 @@ namespace Sage.Data.CRE
 			Folder = Path.GetFullPath(folder);
 			Connection = new SqliteConnection("Data Source=:memory:");
 			Connection.Open();
+			AttachNewFiles();
+		}
+
+		/// <summary>Attaches the data files of the folder not attached yet (those made since it opened).</summary>
+		public void AttachNewFiles()
+		{
 			foreach (string file in Directory.GetFiles(Folder))
 			{
 				string name = Path.GetFileName(file);
-				if (Regex.IsMatch(name, @"^\w+\.\w{3}$") && !name.EndsWith(".sql", StringComparison.OrdinalIgnoreCase) && IsSqliteFile(file))
+				if (Regex.IsMatch(name, @"^\w+\.\w{3}$") && !name.EndsWith(".sql", StringComparison.OrdinalIgnoreCase) && !attached.Contains(Alias(name)) && IsSqliteFile(file))
 					Attach(file);
 			}
 		}

@@ -1,0 +1,107 @@
+// Stand-in for the host's agent framework (AOF) working set: the named values agents share, the
+// message boards they post validation messages on, and the row/column exception they post.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+
+namespace Sage.AOF
+{
+	/// <summary>Who sees a message board: this working set only, or the whole process.</summary>
+	public enum WorkingSetScope
+	{
+		Local,
+		Process,
+	}
+
+	/// <summary>The named values agents read and write.</summary>
+	public class WorkingSet
+	{
+		static readonly MessageBoard processBoard = new MessageBoard();
+		readonly MessageBoard localBoard = new MessageBoard();
+		readonly Hashtable values = new Hashtable();
+
+		public void AddValue(string key, object value)
+		{
+			values[key] = value;
+		}
+
+		public void SetValue(string key, object value)
+		{
+			values[key] = value;
+		}
+
+		/// <summary>The value under the key; null when there is none.</summary>
+		public object GetValue(string key)
+		{
+			return values[key];
+		}
+
+		public bool Contains(string key)
+		{
+			return values.ContainsKey(key);
+		}
+
+		internal IEnumerable<string> Keys
+		{
+			get { foreach (object key in values.Keys) yield return (string)key; }
+		}
+
+		public MessageBoard MessageBoard(WorkingSetScope scope)
+		{
+			return scope == WorkingSetScope.Process ? processBoard : localBoard;
+		}
+	}
+
+	/// <summary>Delivers messages, by message type, to the handlers subscribed to that type.</summary>
+	public class MessageBoard
+	{
+		readonly List<KeyValuePair<string, Action<object>>> subscribers = new List<KeyValuePair<string, Action<object>>>();
+
+		public void Subscribe(string messageType, Action<object> handler)
+		{
+			lock (subscribers)
+				subscribers.Add(new KeyValuePair<string, Action<object>>(messageType, handler));
+		}
+
+		public void SendMessage(string messageType, object message)
+		{
+			List<KeyValuePair<string, Action<object>>> current;
+			lock (subscribers)
+				current = new List<KeyValuePair<string, Action<object>>>(subscribers);
+			foreach (var subscriber in current)
+				if (subscriber.Key == messageType)
+					subscriber.Value(message);
+		}
+	}
+
+	/// <summary>A rule broken by a value of a row's column, for the screen to show at that cell.</summary>
+	public class RowColumnException : Exception
+	{
+		/// <summary>What the screen does with the edit: cancel it, or keep it until it is saved.</summary>
+		public enum MessageType
+		{
+			Cancel,
+			SaveToDataBase,
+		}
+
+		public RowColumnException(DataRow row, string columnName, string message, DataRowAction action)
+			: this(row, columnName, message, action, MessageType.Cancel)
+		{
+		}
+
+		public RowColumnException(DataRow row, string columnName, string message, DataRowAction action, MessageType type)
+			: base(message)
+		{
+			Row = row;
+			ColumnName = columnName;
+			Action = action;
+			Type = type;
+		}
+
+		public DataRow Row { get; }
+		public string ColumnName { get; }
+		public DataRowAction Action { get; }
+		public MessageType Type { get; }
+	}
+}
