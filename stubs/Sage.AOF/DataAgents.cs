@@ -135,10 +135,11 @@ namespace Sage.Data.AOF
 
 		internal Sage.Data.CRE.CommandGroup Group => Sage.Data.CRE.CommandGroup.Load(CommandGroup);
 
-		/// <summary>The working set's @name values, the parameters a command may name.</summary>
+		/// <summary>The command's @name parameters, each the same-named working-set value (null when there is none).</summary>
 		internal Dictionary<string, object> Parameters()
 		{
-			return workingSet.Keys.Where(k => k.StartsWith("@")).ToDictionary(k => k, k => workingSet.GetValue(k));
+			return Regex.Matches(Group.CommandText(Command), @"@\w+").Cast<Match>().Select(m => m.Value).Distinct()
+				.ToDictionary(name => name, name => workingSet.GetValue(name));
 		}
 
 		/// <summary>A table found in the named data set of the working set, or else directly under its name.</summary>
@@ -173,7 +174,9 @@ namespace Sage.Data.AOF
 		protected override void OnActivate()
 		{
 			DataTable table = Group.ExecuteQuery(Command, Database, Parameters());
+			table.DataSet?.Tables.Remove(table);
 			table.TableName = ResultingTableName;
+			table.AcceptChanges();
 			StoreTable(workingSet, ParentDataSetName, table);
 		}
 	}
