@@ -1,0 +1,151 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using Sage.AOF;
+using Sage.Business.CRE.Payroll;
+using Sage.Data.AOF;
+using Sage.Data.CRE;
+using Xunit;
+
+namespace BusinessLayer.Tests
+{
+	/// <summary>Payroll commands (001) through PR_Entity_Commands on a sample company folder, as the host's screens call them.</summary>
+	public class BusinessLayerTests : IDisposable
+	{
+		readonly string folder = Path.Combine(Path.GetTempPath(), "prbl-" + Guid.NewGuid().ToString("N"));
+		readonly ConnectionInfo connection;
+
+		public BusinessLayerTests()
+		{
+			SampleCompany.Create(folder);
+			CRESessionFactory.GetCRESession().CompanyDataFolder = folder;
+			ServiceRegistry.Register("PR_Entity_Commands", new PRAgentFactory());
+			connection = new ConnectionInfo(folder);
+		}
+
+		public void Dispose()
+		{
+			connection.Dispose();
+			Directory.Delete(folder, true);
+		}
+
+		static Hashtable Run(IConnectionInfo connection, string command, params object[] inputs)
+		{
+			var values = new Hashtable();
+			for (int i = 0; i < inputs.Length; i += 2)
+				values[inputs[i]] = inputs[i + 1];
+			return new EntityService(connection).ExecuteAndReturn("PR_Entity_Commands:" + command, values,
+				new[] { "PRData", "MissingRequiredFieldsCount", "PRTaxStatusCount", "PRPayIDs", "ApplicationInstalled" });
+		}
+
+		Hashtable Run(string command, params object[] inputs) => Run(connection, command, inputs);
+
+		DataTable Get(string command, string table, params object[] inputs) => ((DataSet)Run(command, inputs)["PRData"]).Tables[table];
+
+		class Recorder : Agent
+		{
+			public List<string> Log;
+			protected override void OnActivate()
+			{
+				Log.Add(InstanceName);
+				if (InstanceName == "second")
+					throw new InvalidOperationException(InstanceName);
+			}
+		}
+
+		[Fact]
+		public void CompositeRunsChildrenInOrderAndStopsAtAFailingChild()
+		{
+			var log = new List<string>();
+			var composite = new CompositeAgent();
+			foreach (string name in new[] { "first", "second", "third" })
+				composite.AddAgent(new Recorder { InstanceName = name, Log = log });
+			Assert.Throws<InvalidOperationException>(() => composite.Activate(new WorkingSet()));
+			Assert.Equal(new[] { "first", "second" }, log);
+		}
+
+		[Fact]
+		public void UpdateAllEmployeeDataRollsBackEveryTableWhenOneFails()
+		{
+			DataSet data = Get("GetAllEmployeeData", "PREmployee").DataSet;
+			data.Tables["PREmployee"].Rows[0]["ENAME"] = "Changed; Name";
+			DataRow state = data.Tables["PREmployeeStates"].NewRow();
+			state["EMPID2"] = "1003";
+			data.Tables["PREmployeeStates"].Rows.Add(state);    // no work state: refused when the states are saved
+			Assert.IsType<RowColumnException>(Record.Exception(() => Run("UpdateAllEmployeeData", "PRData", data)));
+			Assert.Equal("Adams, John", Get("GetAllEmployeeData", "PREmployee").Rows[0]["ENAME"]);
+		}
+
+		[Fact]
+		public void AccountingPeriodsComeFromPRMAndAreReadOnlyOnceTheCurrentPRTExists()
+		{
+			DataTable periods = Get("GetPRAccountingPeriods", "PRAccountingPeriods");
+			Assert.Equal(3, Convert.ToInt32(periods.Rows[0]["CCURMTH"]));
+			Assert.Equal(new DateTime(2026, 12, 31), periods.Rows[0]["CURYR"]);
+			Assert.True(periods.Columns["CCURMTH"].ReadOnly && periods.Columns["CURYR"].ReadOnly);
+		}
+
+		[Fact]
+		public void WhilePRSIsMissingAccountingPeriodsAreDefaultedAndKeptInTheConfigurationStore()
+		{
+			File.Delete(Path.Combine(folder, "system.prs"));
+			File.Delete(Path.Combine(folder, "current.prt"));
+			DataTable periods = Get("GetPRAccountingPeriods", "PRAccountingPeriods");
+			Assert.Equal(DateTime.Today.Month, Convert.ToInt32(periods.Rows[0]["CCURMTH"]));
+			periods.Rows[0]["CCURMTH"] = 7;
+			Run("UpdatePRAccountingPeriods", "PRData", periods.DataSet);
+			Assert.Equal(7, Convert.ToInt32(Get("GetPRAccountingPeriods", "PRAccountingPeriods").Rows[0]["CCURMTH"]));
+			Assert.Equal(3, Convert.ToInt32(Get("GetPRControls", "PRControls").Rows[0]["CCURMTH"]));
+		}
+
+		[Fact]
+		public void GLAccountsAreSavedPrefilledFromGLDefaultsAndCountedWhenMissing()
+		{
+			DataTable accounts = Get("GetPRGLAccounts", "PRGLAccounts");
+			accounts.Rows[0]["HEARN"] = "";
+			Run("UpdatePRGLAccounts", "PRData", accounts.DataSet);
+			Assert.Equal(1, Convert.ToInt32(Run("MissingRequiredFields")["MissingRequiredFieldsCount"]));
+			var gl = new DataTable();
+			gl.Columns.Add("Name");
+			gl.Columns.Add("Account");
+			gl.Rows.Add("PREarningsExpense", "6050-00");
+			accounts = Get("GetPRGLAccounts", "PRGLAccounts");
+			Run("PrefillPRGLAccountsFromConfiguration", "PRData", accounts.DataSet, "GLAccounts", gl);
+			Assert.Equal("6050-00", accounts.Rows[0]["HEARN"]);
+		}
+
+		[Fact]
+		public void LookupsListAndFindMasterRecords()
+		{
+			Assert.Equal(new[] { "BONUS", "OT", "REG" }, ((DataTable)Run("PRPayID_GetListCommand")["PRPayIDs"]).Rows.Cast<DataRow>().Select(r => r["PPAYID"]));
+			Assert.Equal(2, Convert.ToInt32(Get("PRPay_GetCommand", "PRPayIDs", "@payID", "OT").Rows.Cast<DataRow>().Single()["PTYPE"]));
+			Assert.Equal(2, Convert.ToInt32(Run("GetPRTaxStatusCount", "@TSID", "ILSWH")["PRTaxStatusCount"]));
+		}
+
+		[Fact]
+		public void FilesAreCreatedAndInstalledApplicationsReported()
+		{
+			string empty = folder + "-new";
+			Directory.CreateDirectory(empty);
+			try
+			{
+				using (var newCompany = new ConnectionInfo(empty))
+				{
+					Run(newCompany, "CreatePRM");
+					Run(newCompany, "CreatePRS");
+					Assert.Equal(0, ((DataSet)Run(newCompany, "GetPRGLEntrySettings")["PRData"]).Tables["PRGLEntrySettings"].Rows.Count);
+				}
+				Assert.True(File.Exists(Path.Combine(empty, "master.prm")) && File.Exists(Path.Combine(empty, "system.prs")));
+			}
+			finally
+			{
+				Directory.Delete(empty, true);
+			}
+			Assert.Equal(true, Run("ApplyPRSOverridesIfJCInstalled")["ApplicationInstalled"]);
+			Assert.Equal(false, Run("ApplyPRSOverridesIfBLInstalled")["ApplicationInstalled"]);
+		}
+	}
+}
