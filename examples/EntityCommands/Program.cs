@@ -2,7 +2,8 @@
 // them (a ServiceProxy on the folder's connection, PR_Entity_Commands registered as the payroll's
 // agent factory) and prints the tables and values that come back. Several commands run in turn on
 // one connection, each getting the inputs and what the earlier ones handed back; Table.Column=value
-// sets that column in the first row of the table of a data set handed back (to try an update).
+// sets that column in the first row of the table of a data set handed back (to try an update);
+// an input named ...Connection=<folder> is a further connection (as TimeWorkedConnection).
 // A missing folder is made from the sample scripts.
 // Usage: EntityCommands <company folder> <Service:Command> [@name=value ...] [Table.Column=value ...] [<Service:Command> ...] [ReturnName ...]
 // (the names handed back are PRData unless others are given)
@@ -34,7 +35,8 @@ static class Program
 		string[] names = args.Skip(1).Where(a => !a.Contains("=") && !a.Contains(":")).DefaultIfEmpty("PRData").ToArray();
 		var values = new Hashtable();
 		foreach (string input in args.Skip(1).Where(a => a.Contains("=") && !a.Substring(0, a.IndexOf('=')).Contains(".")))
-			values[input.Substring(0, input.IndexOf('='))] = input.Substring(input.IndexOf('=') + 1);
+			values[input.Substring(0, input.IndexOf('='))] = input.Substring(0, input.IndexOf('=')).EndsWith("Connection")
+				? new ConnectionInfo(input.Substring(input.IndexOf('=') + 1)) : (object)input.Substring(input.IndexOf('=') + 1);
 		using (var connection = new ConnectionInfo(args[0]))
 			foreach (string arg in args.Skip(1).Where(a => a.Contains("=") ? a.Substring(0, a.IndexOf('=')).Contains(".") : a.Contains(":")))
 			{
