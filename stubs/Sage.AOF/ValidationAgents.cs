@@ -167,8 +167,9 @@ namespace Sage.Business.Shared
 	}
 
 	/// <summary>
-	/// Refuses an edit that gives a row the key of a stored row: once the key segments have values,
-	/// asks Service:Command for the count of rows with that key (row values passed by ParameterMap).
+	/// Refuses an edit that gives a row the key of another row of the table or of a stored row: once
+	/// the key segments have values, asks Service:Command for the count of stored rows with that key
+	/// (row values passed by ParameterMap).
 	/// </summary>
 	public class UniqueIDValidationAgent : Agent
 	{
@@ -200,11 +201,11 @@ namespace Sage.Business.Shared
 				return;
 			if (e.Row.HasVersion(DataRowVersion.Original) && keys.All(k => Equals(value(k)?.ToString(), e.Row[k, DataRowVersion.Original].ToString())))
 				return;
+			bool inTable = e.Row.Table.Rows.Cast<DataRow>().Any(r => r != e.Row && r.RowState != DataRowState.Deleted && keys.All(k => Equals(r[k].ToString(), value(k).ToString())));
 			var inputs = new Hashtable();
 			foreach (DictionaryEntry map in ParameterMap)
 				inputs[map.Value] = value((string)map.Key);
-			Hashtable answer = Sage.Data.AOF.EntityService.Call(workingSet, Service, Command, inputs, new[] { ReturnParamName });
-			if (Convert.ToInt32(answer[ReturnParamName]) > 0)
+			if (inTable || Convert.ToInt32(Sage.Data.AOF.EntityService.Call(workingSet, Service, Command, inputs, new[] { ReturnParamName })[ReturnParamName]) > 0)
 				Metadata.Report(workingSet, e.Row, e.Column.ColumnName, "This ID is already in use.");
 		}
 	}
