@@ -42,11 +42,6 @@ namespace Sage.AOF
 			return values.ContainsKey(key);
 		}
 
-		internal IEnumerable<string> Keys
-		{
-			get { foreach (object key in values.Keys) yield return (string)key; }
-		}
-
 		public MessageBoard MessageBoard(WorkingSetScope scope)
 		{
 			return scope == WorkingSetScope.Process ? processBoard : localBoard;
