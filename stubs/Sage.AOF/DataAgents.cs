@@ -226,8 +226,8 @@ namespace Sage.Data.AOF
 			string target = source.Groups[1].Value;
 			Connections.State connection = Connection;
 			CompanyDatabase database = connection.Database;
-			var types = database.GetColumns(target).ToDictionary(c => c.Name, c => c.Type, StringComparer.OrdinalIgnoreCase);
-			List<DataColumn> columns = table.Columns.Cast<DataColumn>().Where(c => types.ContainsKey(c.ColumnName)).ToList();
+			var stored = new HashSet<string>(database.GetColumns(target).Select(c => c.Name), StringComparer.OrdinalIgnoreCase);
+			List<DataColumn> columns = table.Columns.Cast<DataColumn>().Where(c => stored.Contains(c.ColumnName)).ToList();
 			foreach (DataRow row in table.Rows.Cast<DataRow>().ToList())
 			{
 				var parameters = new Dictionary<string, object>();
