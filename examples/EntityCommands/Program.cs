@@ -45,6 +45,11 @@ static class Program
 				if (cell != null)
 				{
 					DataTable table = values.Values.OfType<DataSet>().Select(s => s.Tables[cell[0]]).FirstOrDefault(t => t != null);
+					if (table == null)
+					{
+						Console.Error.WriteLine("No table " + cell[0] + " handed back (name its data set among the names to hand back)");
+						return 2;
+					}
 					table.Rows[0][cell[1]] = arg.Substring(eq + 1);
 				}
 				else
