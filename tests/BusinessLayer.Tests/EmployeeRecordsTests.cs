@@ -1,0 +1,135 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Sage.AOF;
+using Sage.Business.CRE.Payroll;
+using Sage.Data.AOF;
+using Sage.Data.CRE;
+using Xunit;
+
+// The host has one company session per process (CRESessionFactory), which these tests point at their own folders.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BusinessLayer.Tests
+{
+	/// <summary>Employee records (job 4) through PR_Entity_Commands, and the rules of the payroll's own agents they rest on.</summary>
+	public class EmployeeRecordsTests : IDisposable
+	{
+		readonly string folder = Path.Combine(Path.GetTempPath(), "prer-" + Guid.NewGuid().ToString("N"));
+		readonly ConnectionInfo connection;
+
+		public EmployeeRecordsTests()
+		{
+			SampleCompany.Create(folder);
+			ServiceRegistry.Register("PR_Entity_Commands", new PRAgentFactory());
+			connection = new ConnectionInfo(folder);
+		}
+
+		public void Dispose()
+		{
+			connection.Dispose();
+			Directory.Delete(folder, true);
+		}
+
+		static Hashtable Run(IConnectionInfo on, string command, params object[] inputs)
+		{
+			var values = new Hashtable();
+			for (int i = 0; i < inputs.Length; i += 2)
+				values[inputs[i]] = inputs[i + 1];
+			return new EntityService(on).ExecuteAndReturn("PR_Entity_Commands:" + command, values, new[] { "PRData", "PREmployeeDeductionsCount" });
+		}
+
+		DataTable Get(string command, string table) => ((DataSet)Run(connection, command)["PRData"]).Tables[table];
+
+		static DataRow Row(DataTable table, string column, string value) => table.Rows.Cast<DataRow>().Single(r => (string)r[column] == value);
+
+		static string Refusal(Action edit) => Assert.IsType<RowColumnException>(Record.Exception(edit)).Message;
+
+		static void InCulture(string name, Action action)
+		{
+			CultureInfo before = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+			try { action(); }
+			finally { Thread.CurrentThread.CurrentCulture = before; }
+		}
+
+		[Fact]
+		public void DeductionsAreLoadedCheckedSavedAndCounted()
+		{
+			DataTable deductions = Get("GetAllEmployeeDeductions", "PREmployeeDeductions");
+			DataRow union = Row(deductions, "EDDEDID", "UNION");    // fixed amount
+			Assert.Contains("whole number of cents", Refusal(() => union["EDAMT"] = 12.345m));
+			Row(deductions, "EDDEDID", "401K")["EDAMT"] = 5.12345m;   // uses the master's method, a percent
+			union["EDAMT"] = 12.5m;
+			Run(connection, "UpdateEmployeeDeductions", "PRData", deductions.DataSet);
+			Assert.Equal(12.5m, Row(Get("GetAllEmployeeDeductions", "PREmployeeDeductions"), "EDDEDID", "UNION")["EDAMT"]);
+			Assert.Equal(1, Convert.ToInt32(Run(connection, "GetEmployeeDeductionsCount", "@employeeID", "1002", "@deductionID", "UNION")["PREmployeeDeductionsCount"]));
+		}
+
+		#region Rules of the management agents
+
+		[Fact]
+		public void DeductionIdComesFirstFundingIsAutomaticAndUnknownIdsAreRefused()
+		{
+			DataRow row = Get("GetEmptyEmployeeDeductionsTable", "PREmployeeDeductions").NewRow();
+			Assert.Contains("deduction ID", Refusal(() => row["EDAMT"] = 1m));
+			row["EDEMPID"] = "1003";
+			row["EDDEDID"] = "HSA";
+			Assert.Equal(true, row["EDAUTO"]);
+			Assert.Contains("NOPE", Refusal(() => row["EDDEDID"] = "NOPE"));
+		}
+
+		[Fact]
+		public void PayTypeIsCopiedFromThePayMaster()
+		{
+			DataRow row = Get("GetEmptyEmployeePaysTable", "PREmployeePays").NewRow();
+			row["EPEMPID"] = "1003";
+			row["EPPAYID"] = "OT";
+			Assert.Equal(2, Convert.ToInt32(row["EPPTYPE"]));
+		}
+
+		[Fact]
+		public void StateComesFirstAndItsTaxStatusIsRequiredUnlessSameAsFederal()
+		{
+			InCulture("en-US", () =>
+			{
+				DataTable states = Get("GetAllEmployeeStates", "PREmployeeStates");
+				DataRow row = states.NewRow();
+				Assert.Contains("state", Refusal(() => row["E2FSTAT"] = "S"));
+				row["E2WORK2"] = "IL";
+				row["EMPID2"] = "1003";
+				Assert.Contains("required", Refusal(() => states.Rows.Add(row)));
+				row["E2USEFD"] = true;
+				states.Rows.Add(row);
+			});
+		}
+
+		[Fact]
+		public void EmployeeNameIsSplitRebuiltAndKeptWithinItsSize()
+		{
+			DataRow employee = Row(Get("GetAllEmployeesForSetupCentral", "PREmployee"), "EMPID", "1003");
+			Assert.Contains("longer", Refusal(() => employee["LASTNAME"] = new string('x', 41)));
+			employee["LASTNAME"] = "Clark";
+			employee["FIRSTNAME"] = "Peter";
+			Assert.Equal("Clark; Peter", employee["ENAME"]);
+		}
+
+		[Fact]
+		public void RowsLockedByOneConnectionAreRefusedToAnotherUntilUnlocked()
+		{
+			using (var other = new ConnectionInfo(folder))
+			{
+				Run(other, "GetAllEmployeeTax_Locked");
+				Assert.IsType<DataException>(Record.Exception(() => Run(connection, "GetAllEmployeeTax_Locked")));
+				Run(other, "UnlockPREmployeeTax");
+				Assert.Equal(6, ((DataSet)Run(connection, "GetAllEmployeeTax_Locked")["PRData"]).Tables["PREmployeeTax"].Rows.Count);
+			}
+		}
+
+		#endregion
+	}
+}
