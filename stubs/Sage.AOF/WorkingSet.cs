@@ -48,25 +48,14 @@ namespace Sage.AOF
 		}
 	}
 
-	/// <summary>Delivers messages, by message type, to the handlers subscribed to that type.</summary>
+	/// <summary>
+	/// The host's message board: agents post messages for the screens that listen. No screen of
+	/// this build listens, so a message goes nowhere.
+	/// </summary>
 	public class MessageBoard
 	{
-		readonly List<KeyValuePair<string, Action<object>>> subscribers = new List<KeyValuePair<string, Action<object>>>();
-
-		public void Subscribe(string messageType, Action<object> handler)
-		{
-			lock (subscribers)
-				subscribers.Add(new KeyValuePair<string, Action<object>>(messageType, handler));
-		}
-
 		public void SendMessage(string messageType, object message)
 		{
-			List<KeyValuePair<string, Action<object>>> current;
-			lock (subscribers)
-				current = new List<KeyValuePair<string, Action<object>>>(subscribers);
-			foreach (var subscriber in current)
-				if (subscriber.Key == messageType)
-					subscriber.Value(message);
 		}
 	}
 

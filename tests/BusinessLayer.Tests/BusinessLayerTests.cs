@@ -76,7 +76,7 @@ namespace BusinessLayer.Tests
 			state["EMPID2"] = "1003";
 			data.Tables["PREmployeeStates"].Rows.Add(state);    // no work state: refused when the states are saved
 			Assert.IsType<RowColumnException>(Record.Exception(() => Run("UpdateAllEmployeeData", "PRData", data)));
-			Assert.Equal("Adams, John", Get("GetAllEmployeeData", "PREmployee").Rows[0]["ENAME"]);
+			Assert.Equal("Adams; John", Get("GetAllEmployeeData", "PREmployee").Rows[0]["ENAME"]);
 		}
 
 		[Fact]

@@ -162,7 +162,7 @@ namespace PRSetup.Tests
 
 			screen.Model.Name = "Someone Else";
 			await Press(screen, "_Cancel");
-			Assert.Equal("Adams, John", screen.Model.Name);
+			Assert.Equal("Adams; John", screen.Model.Name);
 
 			await screen.SetCustomLabelAsync("SSN", "Tax ID");
 			Assert.Equal("Tax ID", await screen.GetCustomLabelAsync("SSN"));

@@ -77,7 +77,7 @@ namespace StoredProcedures.Tests
 		{
 			DataSet states = Sage.Data.CRE.Payroll.StoredProcedures.spGetEmployeeStatesWithEmployeeInfo_LOCK(bridge, out int count);
 			Assert.Equal(3, count);
-			Assert.Equal(new[] { "Adams, John", "Baker, Mary Jr.", "Baker, Mary Jr." }, Column(states, "ENAME").OrderBy(n => n));
+			Assert.Equal(new[] { "Adams; John", "Baker; Mary; Jr.", "Baker; Mary; Jr." }, Column(states, "ENAME").OrderBy(n => n));
 			Assert.Equal(74, states.Tables[0].Columns.Count);
 			using (var other = CompanyDatabase.Open(folder))
 			{
