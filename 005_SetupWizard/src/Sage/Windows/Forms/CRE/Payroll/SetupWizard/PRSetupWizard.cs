@@ -18,12 +18,13 @@ namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard
     /// This class is required by Checklist so it can open the wizard.
     /// </summary>
     [System.CLSCompliant(false)]
-    public class PRSetupWizard : IWizard, AOF.IRequireWorkingSet
+    // Sage.AOF written in full: inside this namespace a bare AOF. names Sage.Windows.Forms.AOF.
+    public class PRSetupWizard : IWizard, Sage.AOF.IRequireWorkingSet
     {
 
       #region Private Members
 
-      AOF.WorkingSet _sharedSetupCentralWorkingSet;
+      Sage.AOF.WorkingSet _sharedSetupCentralWorkingSet;
         WizardHostControl _wizardHost;
         bool _bPreviewMode = false;
         string _wizardID = "";
@@ -192,7 +193,7 @@ namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard
       #endregion
 
       #region SharedAOFWorkingSet
-      public AOF.WorkingSet WorkingSet
+      public Sage.AOF.WorkingSet WorkingSet
       {
           get
           {
