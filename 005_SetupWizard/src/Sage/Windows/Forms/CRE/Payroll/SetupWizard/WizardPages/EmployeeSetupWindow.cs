@@ -1621,7 +1621,7 @@ namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard.WizardPages
 					where.Append(" and ");
 				}
 
-				where.AppendFormat("{0}='{1}'", key, row[keyField].ToString().Replace("'", "''"));
+				where.AppendFormat("{0}='{1}'", key, row[keyField, row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Default].ToString().Replace("'", "''"));
 
 				index ++;
 			}
