@@ -1,0 +1,500 @@
+// Stand-in for the grid control library's data-bound grid (Syncfusion.Windows.Forms.Grid.GridDataBoundGrid):
+// a plain WinForms DataGridView shows the bound columns of the list, in grid coordinates (row 0 the
+// header, data rows from 1, the append row last; column 0 the row header). Each cell's style comes
+// from its column's StyleInfo and the QueryCellInfo handlers, when it is drawn, edited or read. Typed
+// values are checked (number, range, value type) and converted before they reach the row; a rule the
+// row's table breaks while a value or the row is committed keeps the user on the cell with its message.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+[assembly: InternalsVisibleTo("Sage.Windows.Forms.AOF")]
+
+namespace Syncfusion.Windows.Forms.Grid
+{
+	/// <summary>A rule broken by a value or row the user entered, at a cell in grid coordinates.</summary>
+	internal class GridValidationErrorEventArgs : EventArgs
+	{
+		public int RowIndex;
+		public int ColIndex;
+		public string Message;
+		public Exception Exception;
+		public bool Handled;
+	}
+
+	public class GridDataBoundGrid : Control, ISupportInitialize
+	{
+		readonly DataGridView view;
+		object dataSource;
+		IList list;
+		GridControllerOptions controllerOptions;
+
+		public GridDataBoundGrid()
+		{
+			view = new DataGridView
+			{
+				Dock = DockStyle.Fill,
+				AutoGenerateColumns = false,
+				AllowUserToDeleteRows = false,
+				AllowUserToResizeColumns = false,
+				AllowUserToOrderColumns = false,
+				EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2,
+				SelectionMode = DataGridViewSelectionMode.CellSelect,
+				BackgroundColor = SystemColors.Window,
+			};
+			Model = new GridModel(this);
+			GridBoundColumns = new GridBoundColumnsCollection(this);
+			CurrentCell = new GridCurrentCell(this);
+			Binder = new GridModelDataBinder(this);
+			BindingContext = new BindingContext();
+			Controls.Add(view);
+
+			view.CellFormatting += View_CellFormatting;
+			view.CellBeginEdit += View_CellBeginEdit;
+			view.CellValidating += View_CellValidating;
+			view.CellParsing += View_CellParsing;
+			view.DataError += View_DataError;
+			view.CellEndEdit += (s, e) => Binder.CheckEditMode();
+			view.CellValueChanged += (s, e) => Binder.CheckEditMode();
+			view.CurrentCellDirtyStateChanged += View_CurrentCellDirtyStateChanged;
+			view.EditingControlShowing += View_EditingControlShowing;
+			view.CellEnter += (s, e) => CurrentCellActivating?.Invoke(this, new GridCurrentCellActivatingEventArgs(e.RowIndex + 1, view.Columns[e.ColumnIndex].DisplayIndex + 1));
+			view.CurrentCellChanged += (s, e) => { CurrentCellMoved?.Invoke(this, new GridCurrentCellMovedEventArgs()); Binder.CheckEditMode(); };
+			view.RowValidating += View_RowValidating;
+			view.RowValidated += (s, e) => Binder.CheckEditMode();
+			view.UserDeletingRow += (s, e) =>
+			{
+				var args = new GridRowRangeEventArgs(e.Row.Index + 1, e.Row.Index + 1);
+				RowsDeleting?.Invoke(this, args);
+				e.Cancel = args.Cancel;
+			};
+			view.UserDeletedRow += (s, e) => RowsDeleted?.Invoke(this, new GridRowRangeEventArgs(e.Row.Index + 1, e.Row.Index + 1));
+			view.ColumnHeaderMouseDoubleClick += View_ColumnHeaderMouseDoubleClick;
+			view.MouseUp += (s, e) => OnMouseUp(e);
+		}
+
+		#region Properties and members the callers use
+
+		public GridModel Model { get; }
+		public GridBoundColumnsCollection GridBoundColumns { get; }
+		public GridCurrentCell CurrentCell { get; }
+		public GridModelDataBinder Binder { get; }
+
+		public bool AllowDragSelectedCols
+		{
+			get => Model.Options.AllowDragSelectedCols;
+			set => Model.Options.AllowDragSelectedCols = value;
+		}
+
+		/// <summary>ResizeCells lets the user size columns; DragColumnHeader lets the user move them.</summary>
+		public GridControllerOptions ControllerOptions
+		{
+			get => controllerOptions;
+			set
+			{
+				controllerOptions = value;
+				view.AllowUserToResizeColumns = (value & GridControllerOptions.ResizeCells) != 0;
+				view.AllowUserToOrderColumns = (value & GridControllerOptions.DragColumnHeader) != 0;
+			}
+		}
+
+		public bool OptimizeInsertRemoveCells { get; set; }
+		public GridShowCurrentCellBorder ShowCurrentCellBorderBehavior { get; set; }
+
+		/// <summary>DoubleClick: a double click on a column header sorts the list on that column.</summary>
+		public GridSortBehavior SortBehavior { get; set; }
+
+		/// <summary>The grid always follows the list's ListChanged.</summary>
+		public bool UseListChangedEvent { get; set; }
+
+		public string DataMember { get; set; } = "";
+
+		/// <summary>No batch update is ever begun on this grid.</summary>
+		public bool Updating => false;
+
+		public void CancelUpdate()
+		{
+		}
+
+		/// <summary>A list, or a list source such as a DataTable; setting it shows the bound columns of its rows.</summary>
+		public object DataSource
+		{
+			get => dataSource;
+			set
+			{
+				dataSource = value;
+				Bind();
+			}
+		}
+
+		public GridStyleInfo this[int rowIndex, int colIndex] => GetCellStyle(rowIndex, colIndex);
+
+		/// <summary>Draws the rows again, so their styles are queried again.</summary>
+		public void InvalidateRange(GridRangeInfo range, GridRangeOptions options)
+		{
+			for (int row = range.Top; row <= range.Bottom; row++)
+				if (row == 0)
+					view.InvalidateRow(-1);
+				else if (row - 1 < view.Rows.Count)
+					view.InvalidateRow(row - 1);
+		}
+
+		/// <summary>Raised when the current cell's contents change (a key typed, an entry chosen, a box checked).</summary>
+		public event EventHandler CurrentCellChanged;
+
+		/// <summary>Raised when a cell becomes the current cell, before it is edited.</summary>
+		public event GridCurrentCellActivatingEventHandler CurrentCellActivating;
+
+		/// <summary>Raised when the current cell's editor gets the focus.</summary>
+		public event ControlEventHandler CurrentCellControlGotFocus;
+
+		public event GridCurrentCellMovedEventHandler CurrentCellMoved;
+
+		/// <summary>Raised when the user leaves a row; Cancel, or an exception, keeps the user on it.</summary>
+		public event GridRowEventHandler RowLeave;
+
+		public event GridRowRangeEventHandler RowsDeleting;
+		public event GridRowRangeEventHandler RowsDeleted;
+
+		void ISupportInitialize.BeginInit()
+		{
+		}
+
+		void ISupportInitialize.EndInit()
+		{
+		}
+
+		protected override void OnGotFocus(EventArgs e)
+		{
+			base.OnGotFocus(e);
+			view.Focus();
+		}
+
+		#endregion
+
+		#region What the agents of the grid framework reach
+
+		internal DataGridView View => view;
+
+		internal event EventHandler<GridValidationErrorEventArgs> ValidationFailed;
+
+		internal IList List => list;
+
+		internal object ItemAt(int listIndex) => list != null && listIndex >= 0 && listIndex < list.Count ? list[listIndex] : null;
+
+		/// <summary>The column shown at a grid column index.</summary>
+		internal DataGridViewColumn ViewColumnAt(int colIndex) => view.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.DisplayIndex == colIndex - 1);
+
+		/// <summary>The grid column index of a bound column: where it is shown now, or its place in the list before binding; -1 when absent.</summary>
+		internal int ColIndexOf(GridBoundColumn column)
+		{
+			if (column.ViewColumn != null && column.ViewColumn.DataGridView == view)
+				return column.ViewColumn.DisplayIndex + 1;
+			int index = GridBoundColumns.Cast<GridBoundColumn>().ToList().IndexOf(column);
+			return index < 0 ? -1 : index + 1;
+		}
+
+		/// <summary>The value of a column of the row at a grid row index; DBNull when the row has none yet.</summary>
+		internal object ValueAt(int rowIndex, string mappingName)
+		{
+			object item = ItemAt(rowIndex - 1);
+			if (item is DataRowView row)
+				return row.Row.Table.Columns.Contains(mappingName) ? row[mappingName] : DBNull.Value;
+			PropertyDescriptor property = item == null ? null : TypeDescriptor.GetProperties(item)[mappingName];
+			return property?.GetValue(item) ?? DBNull.Value;
+		}
+
+		internal IList<GridChoice> ChoicesAt(int rowIndex, int colIndex)
+		{
+			GridStyleInfo style = GetCellStyle(rowIndex, colIndex);
+			return (Model.CellModels[style.CellType] as GridComboBoxCellModel)?.GetChoices(style) ?? new GridChoice[0];
+		}
+
+		/// <summary>Deletes a row (a row command), raising RowsDeleting (which may cancel) and RowsDeleted.</summary>
+		internal void DeleteRow(int viewRow)
+		{
+			var args = new GridRowRangeEventArgs(viewRow + 1, viewRow + 1);
+			RowsDeleting?.Invoke(this, args);
+			if (args.Cancel)
+				return;
+			view.Rows.RemoveAt(viewRow);
+			RowsDeleted?.Invoke(this, new GridRowRangeEventArgs(viewRow + 1, viewRow + 1));
+		}
+
+		internal void RaiseCurrentCellChanged() => CurrentCellChanged?.Invoke(this, EventArgs.Empty);
+
+		/// <summary>Hands a broken rule to the validation agent, or marks the cell with it when there is none.</summary>
+		internal void ReportError(int viewRow, int viewColumn, string message, Exception exception)
+		{
+			var args = new GridValidationErrorEventArgs
+			{
+				RowIndex = viewRow + 1,
+				ColIndex = viewColumn < 0 ? -1 : view.Columns[viewColumn].DisplayIndex + 1,
+				Message = message ?? exception?.Message,
+				Exception = exception,
+			};
+			ValidationFailed?.Invoke(this, args);
+			if (!args.Handled && viewRow >= 0 && viewRow < view.Rows.Count)
+			{
+				if (viewColumn >= 0)
+					view.Rows[viewRow].Cells[viewColumn].ErrorText = args.Message;
+				else
+					view.Rows[viewRow].ErrorText = args.Message;
+			}
+		}
+
+		#endregion
+
+		#region Cell styles
+
+		/// <summary>A cell's style: its column's StyleInfo with the row's value, then every QueryCellInfo handler.</summary>
+		internal GridStyleInfo GetCellStyle(int rowIndex, int colIndex)
+		{
+			DataGridViewColumn viewColumn = ViewColumnAt(colIndex);
+			GridBoundColumn column = viewColumn?.Tag as GridBoundColumn;
+			var style = new GridStyleInfo(column?.StyleInfo);
+			if (column != null)
+			{
+				if (column.ReadOnly)
+					style.ReadOnly = true;
+				object value = rowIndex == 0 ? column.HeaderText : ValueAt(rowIndex, column.MappingName);
+				style.CellValue = value;
+				style.Text = value is DBNull || value == null ? "" : Convert.ToString(value, CultureInfo.CurrentCulture);
+			}
+			Model.RaiseQueryCellInfo(new GridQueryCellInfoEventArgs(rowIndex, colIndex, style));
+			return style;
+		}
+
+		GridStyleInfo StyleOf(int viewRow, int viewColumn, out GridCellModelBase model)
+		{
+			GridStyleInfo style = GetCellStyle(viewRow + 1, view.Columns[viewColumn].DisplayIndex + 1);
+			model = Model.CellModels[style.CellType];
+			return style;
+		}
+
+		#endregion
+
+		#region Binding
+
+		internal void ColumnsChanged()
+		{
+			if (dataSource != null)
+				Bind();
+		}
+
+		void Bind()
+		{
+			list = dataSource is IListSource source ? source.GetList() : dataSource as IList;
+			view.DataSource = null;
+			view.Columns.Clear();
+			foreach (GridBoundColumn column in GridBoundColumns)
+			{
+				DataGridViewColumn viewColumn = Model.CellModels[column.StyleInfo.CellType].CreateViewColumn();
+				viewColumn.Name = column.MappingName;
+				viewColumn.DataPropertyName = column.MappingName;
+				viewColumn.HeaderText = column.HeaderText;
+				viewColumn.Tag = column;
+				viewColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+				viewColumn.AutoSizeMode = column.StyleInfo.AutoSize ? DataGridViewAutoSizeColumnMode.AllCells : DataGridViewAutoSizeColumnMode.None;
+				column.ViewColumn = viewColumn;
+				view.Columns.Add(viewColumn);
+			}
+			view.AllowUserToAddRows = list is IBindingList bindingList && bindingList.AllowNew;
+			if (dataSource != null)
+				view.DataSource = dataSource;
+		}
+
+		PropertyDescriptor PropertyOf(string mappingName)
+		{
+			PropertyDescriptorCollection properties = list is ITypedList typed ? typed.GetItemProperties(null)
+				: list != null && list.Count > 0 ? TypeDescriptor.GetProperties(list[0]) : null;
+			return properties?.Find(mappingName, true);
+		}
+
+		void View_ColumnHeaderMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
+		{
+			if (SortBehavior != GridSortBehavior.DoubleClick || !(list is IBindingList bindingList) || !bindingList.SupportsSorting || e.ColumnIndex < 0)
+				return;
+			view.EndEdit();
+			PropertyDescriptor property = PropertyOf(view.Columns[e.ColumnIndex].DataPropertyName);
+			if (property == null)
+				return;
+			ListSortDirection direction = bindingList.IsSorted && bindingList.SortProperty?.Name == property.Name && bindingList.SortDirection == ListSortDirection.Ascending
+				? ListSortDirection.Descending : ListSortDirection.Ascending;
+			bindingList.ApplySort(property, direction);
+			foreach (DataGridViewColumn column in view.Columns)
+				column.HeaderCell.SortGlyphDirection = column.Index == e.ColumnIndex
+					? (direction == ListSortDirection.Ascending ? SortOrder.Ascending : SortOrder.Descending) : SortOrder.None;
+		}
+
+		#endregion
+
+		#region Drawing, editing and committing cells
+
+		void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		{
+			if (e.RowIndex < 0 || e.ColumnIndex < 0)
+				return;
+			GridStyleInfo style = StyleOf(e.RowIndex, e.ColumnIndex, out GridCellModelBase model);
+			Color back = !style.BackColor.IsEmpty ? style.BackColor : style.Interior?.BackColor ?? Color.Empty;
+			if (!back.IsEmpty)
+				e.CellStyle.BackColor = back;
+			if (!style.Enabled)
+				e.CellStyle.ForeColor = SystemColors.GrayText;
+			e.CellStyle.Alignment = style.HorizontalAlignment == GridHorizontalAlignment.Center ? DataGridViewContentAlignment.MiddleCenter
+				: style.HorizontalAlignment == GridHorizontalAlignment.Right ? DataGridViewContentAlignment.MiddleRight
+				: DataGridViewContentAlignment.MiddleLeft;
+			e.CellStyle.WrapMode = style.WrapText ? DataGridViewTriState.True : DataGridViewTriState.False;
+			if (model is GridCheckBoxCellModel || e.Value == null || e.Value is DBNull)
+				return;
+			string text = model.FormatValue(e.Value, style);
+			if (text == null && !string.IsNullOrEmpty(style.Format) && e.Value is IFormattable formattable)
+				text = formattable.ToString(style.Format, CultureInfo.CurrentCulture);
+			if (text != null)
+			{
+				e.Value = text;
+				e.FormattingApplied = true;
+			}
+		}
+
+		void View_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			GridStyleInfo style = StyleOf(e.RowIndex, e.ColumnIndex, out GridCellModelBase model);
+			e.Cancel = style.ReadOnly || !style.Enabled || !style.Clickable;
+		}
+
+		void View_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+		{
+			if (e.Control is TextBox box)
+			{
+				GridStyleInfo style = StyleOf(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex, out GridCellModelBase model);
+				box.CharacterCasing = style.CharacterCasing;
+				box.TextChanged -= Editor_TextChanged;
+				box.TextChanged += Editor_TextChanged;
+			}
+			e.Control.GotFocus -= Editor_GotFocus;
+			e.Control.GotFocus += Editor_GotFocus;
+			CurrentCellControlGotFocus?.Invoke(this, new ControlEventArgs(e.Control));
+		}
+
+		void Editor_TextChanged(object sender, EventArgs e)
+		{
+			if (view.IsCurrentCellInEditMode)
+				RaiseCurrentCellChanged();
+		}
+
+		void Editor_GotFocus(object sender, EventArgs e) => CurrentCellControlGotFocus?.Invoke(this, new ControlEventArgs((Control)sender));
+
+		void View_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+		{
+			if (view.IsCurrentCellDirty && view.CurrentCell is DataGridViewCheckBoxCell)
+			{
+				// A check box counts at once, as a click on it does.
+				view.CommitEdit(DataGridViewDataErrorContexts.Commit);
+				RaiseCurrentCellChanged();
+			}
+			Binder.CheckEditMode();
+		}
+
+		/// <summary>Refuses text that is not a number where one is required, is out of range, or is not of the value type.</summary>
+		void View_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+		{
+			if (!view.IsCurrentCellInEditMode || !view.IsCurrentCellDirty || e.RowIndex < 0)
+				return;
+			GridStyleInfo style = StyleOf(e.RowIndex, e.ColumnIndex, out GridCellModelBase model);
+			if (model is GridCheckBoxCellModel)
+				return;
+			string text = Convert.ToString(e.FormattedValue, CultureInfo.CurrentCulture).Trim();
+			string error = null;
+			if (style.HasValidateValue && style.ValidateValue.NumberRequired)
+			{
+				if (!double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out double number))
+					error = "Enter a number.";
+				else if (number < style.ValidateValue.Minimum || number > style.ValidateValue.Maximum)
+					error = string.Format(CultureInfo.CurrentCulture, "Enter a number from {0} to {1}.", style.ValidateValue.Minimum, style.ValidateValue.Maximum);
+			}
+			if (error == null && style.StrictValueType && style.CellValueType != null && text.Length > 0 && ToType(model.ParseText(text, style), style.CellValueType) == null)
+				error = "'" + text + "' is not a valid " + style.CellValueType.Name + " value.";
+			if (error != null)
+			{
+				e.Cancel = true;
+				ReportError(e.RowIndex, e.ColumnIndex, error, null);
+			}
+			else
+				view.Rows[e.RowIndex].Cells[e.ColumnIndex].ErrorText = "";
+		}
+
+		static object ToType(object value, Type type)
+		{
+			try
+			{
+				type = Nullable.GetUnderlyingType(type) ?? type;
+				if (value is string text && type != typeof(string))
+					return type == typeof(bool) ? bool.Parse(text)
+						: type == typeof(DateTime) ? DateTime.Parse(text, CultureInfo.CurrentCulture)
+						: Convert.ChangeType(decimal.Parse(text, NumberStyles.Any, CultureInfo.CurrentCulture), type, CultureInfo.CurrentCulture);
+				return Convert.ChangeType(value, type, CultureInfo.CurrentCulture);
+			}
+			catch (Exception)
+			{
+				return null;
+			}
+		}
+
+		/// <summary>Turns the editor's text into a value of the row's column type (empty text is DBNull).</summary>
+		void View_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
+		{
+			GridStyleInfo style = StyleOf(e.RowIndex, e.ColumnIndex, out GridCellModelBase model);
+			if (model is GridCheckBoxCellModel)
+				return;
+			object value = model.ParseText(Convert.ToString(e.Value, CultureInfo.CurrentCulture).Trim(), style);
+			Type type = PropertyOf(view.Columns[e.ColumnIndex].DataPropertyName)?.PropertyType ?? style.CellValueType ?? typeof(string);
+			object converted = value is string text && text.Length == 0 ? DBNull.Value : ToType(value, type);
+			if (converted != null)
+			{
+				e.Value = converted;
+				e.ParsingApplied = true;
+			}
+		}
+
+		/// <summary>A rule broken while a value is committed: the edit stays open on the cell with the message.</summary>
+		void View_DataError(object sender, DataGridViewDataErrorEventArgs e)
+		{
+			e.ThrowException = false;
+			if ((e.Context & (DataGridViewDataErrorContexts.Commit | DataGridViewDataErrorContexts.Parsing)) == 0)
+				return;
+			e.Cancel = true;
+			ReportError(e.RowIndex, e.ColumnIndex, null, e.Exception);
+		}
+
+		/// <summary>Leaving a row: RowLeave handlers first, then the row's edit is ended, so a rule the row breaks keeps the user on it.</summary>
+		void View_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			if (e.RowIndex < 0 || e.RowIndex >= view.Rows.Count || view.Rows[e.RowIndex].IsNewRow)
+				return;
+			DataRowView row = ItemAt(e.RowIndex) as DataRowView;
+			var args = new GridRowEventArgs(e.RowIndex + 1, row?.IsNew == true);
+			try
+			{
+				RowLeave?.Invoke(this, args);
+				if (!args.Cancel && row != null && (row.IsEdit || row.IsNew))
+					row.EndEdit();
+			}
+			catch (Exception exception)
+			{
+				args.Cancel = true;
+				ReportError(e.RowIndex, view.CurrentCell?.ColumnIndex ?? -1, null, exception);
+			}
+			e.Cancel = args.Cancel;
+		}
+
+		#endregion
+	}
+}
