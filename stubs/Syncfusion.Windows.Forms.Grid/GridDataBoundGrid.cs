@@ -293,6 +293,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			list = dataSource is IListSource source ? source.GetList() : dataSource as IList;
 			view.DataSource = null;
+			view.AllowUserToAddRows = false;
 			view.Columns.Clear();
 			foreach (GridBoundColumn column in GridBoundColumns)
 			{
@@ -302,13 +303,17 @@ namespace Syncfusion.Windows.Forms.Grid
 				viewColumn.HeaderText = column.HeaderText;
 				viewColumn.Tag = column;
 				viewColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
-				viewColumn.AutoSizeMode = column.StyleInfo.AutoSize ? DataGridViewAutoSizeColumnMode.AllCells : DataGridViewAutoSizeColumnMode.None;
+				viewColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 				column.ViewColumn = viewColumn;
 				view.Columns.Add(viewColumn);
 			}
 			view.AllowUserToAddRows = list is IBindingList bindingList && bindingList.AllowNew;
 			if (dataSource != null)
 				view.DataSource = dataSource;
+			// Sized to their contents once the rows are there.
+			foreach (DataGridViewColumn viewColumn in view.Columns)
+				if (((GridBoundColumn)viewColumn.Tag).StyleInfo.AutoSize)
+					viewColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 		}
 
 		PropertyDescriptor PropertyOf(string mappingName)
