@@ -16,7 +16,20 @@ using Sage.AOF;
 using Sage.Business.CRE;
 using Sage.Data.AOF;
 
-namespace Sage.AOF.TextServices
+namespace Sage.AOF.TextServices { internal static class NamespaceMarker { } }
+namespace Sage.AOF.FormattingServices { internal static class NamespaceMarker { } }
+namespace Sage.Formatting { internal static class NamespaceMarker { } }
+
+namespace Sage.Business.CRE.AppDataServices
+{
+	public static class PresentationElements
+	{
+		/// <summary>The application's logo: a blank placeholder.</summary>
+		public static Image ApplicationImage => new Bitmap(48, 48);
+	}
+}
+
+namespace Sage.Business.CRE.SetupCentral
 {
 	/// <summary>The texts of a wizard's configuration file, each found by an XPath expression.</summary>
 	public class TextService
@@ -34,22 +47,7 @@ namespace Sage.AOF.TextServices
 			return document.SelectSingleNode(xpath)?.InnerText.Trim() ?? string.Empty;
 		}
 	}
-}
 
-namespace Sage.AOF.FormattingServices { internal static class NamespaceMarker { } }
-namespace Sage.Formatting { internal static class NamespaceMarker { } }
-
-namespace Sage.Business.CRE.AppDataServices
-{
-	public static class PresentationElements
-	{
-		/// <summary>The application's logo: a blank placeholder.</summary>
-		public static Image ApplicationImage => new Bitmap(48, 48);
-	}
-}
-
-namespace Sage.Business.CRE.SetupCentral
-{
 	/// <summary>Where Setup Central keeps its supporting files (beside the program) and each wizard's configuration file (WizardID.xml there).</summary>
 	public class ConfigurationService
 	{

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 using Sage.AOF;
-using Sage.AOF.TextServices;
 using Sage.Business.CRE;
 using Sage.Business.CRE.SetupCentral;
 using Sage.Windows.Forms.Controls.Elements;

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using Sage.AOF;
-using Sage.AOF.TextServices;
+using Sage.Business.CRE.SetupCentral;
 using Sage.Windows.Forms.Controls.Elements;
 
 namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard.EmployeeDetailsWizard
