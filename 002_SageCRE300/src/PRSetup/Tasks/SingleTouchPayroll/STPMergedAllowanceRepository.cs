@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Sage.CRE300.AcctgInfrastructure.Repositories;
 using Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll.Model;
 using Sage.Payroll.PRWriter.STPAdditionalOtherAllowances;
@@ -6,25 +7,24 @@ using Sage.Payroll.PRWriter.STPAdditionalOtherAllowances;
 namespace Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll
 {
     /// <summary>
-    /// The "other" allowances of the system file together with the additional ones (job 18, not
-    /// done yet).
+    /// The "other" allowances reported to single touch payroll: the pays the system file lists
+    /// with their descriptions. The payroll writer's additional allowances are the host payroll
+    /// engine's own and are not listed here.
     /// </summary>
     public class STPMergedAllowanceRepository : ISTPMergedAllowanceRepository
     {
         private readonly PRSSTPOtherAllowancesRepository _otherAllowances;
-        private readonly STPAdditionalOtherAllowances _additional;
-        private readonly string _dataFolder;
 
         public STPMergedAllowanceRepository(PRSSTPOtherAllowancesRepository otherAllowances, STPAdditionalOtherAllowances additional, string dataFolder)
         {
             _otherAllowances = otherAllowances;
-            _additional = additional;
-            _dataFolder = dataFolder;
         }
 
         public List<STPOtherAllowance> GetAll()
         {
-            throw new System.NotImplementedException("Merging the other allowances is not implemented yet.");
+            return _otherAllowances.GetAll()
+                .Select(a => new STPOtherAllowance { Id = a.Pay_ID, Description = a.Description, Type = AllowanceType.Pay })
+                .ToList();
         }
     }
 }

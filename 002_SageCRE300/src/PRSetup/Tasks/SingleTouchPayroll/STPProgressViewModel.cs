@@ -1,11 +1,19 @@
 using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
+using Sage.CRE300.AccountingCore.Entities;
+using Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll.Model;
 
 namespace Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll
 {
     /// <summary>
     /// Runs one single touch payroll submission in the background behind the progress window and
-    /// reports how it ended.
+    /// reports how it ended: the pay event of the payer company with a record per chosen employee
+    /// is written to the XML file unless the user stops at a warning.
     /// </summary>
     public class STPProgressViewModel
     {
@@ -35,11 +43,76 @@ namespace Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll
         {
             Task.Run(() =>
             {
-                // Building the pay-event file from the employees' year-to-date figures is job 18
-                // of the program, not done yet.
-                Error = new NotImplementedException("Building the single touch payroll file is not implemented yet.");
-                View?.CloseWindow();
+                try
+                {
+                    BuildPayEventFile();
+                }
+                catch (Exception ex)
+                {
+                    Error = ex;
+                }
+                finally
+                {
+                    View?.CloseWindow();
+                }
             });
+        }
+
+        private void BuildPayEventFile()
+        {
+            PRSSTPCompany company = _repositories.Company.Get(new PRSSTPCompanyKey { Payer_ABN = _options.PayerABN, Payer_Branch_Code = _options.PayerBranchCode })
+                ?? throw new InvalidDataException(string.Format(CultureInfo.InvariantCulture, "No STP company with ABN {0} and branch {1}.", _options.PayerABN, _options.PayerBranchCode));
+            // The host passes the chosen employee IDs separated by commas.
+            List<string> employeeIds = (_options.EmployeeIDList ?? string.Empty).Split(',')
+                .Select(id => id.Trim()).Where(id => id.Length > 0).ToList();
+            if (employeeIds.Count == 0)
+            {
+                throw new InvalidDataException(Properties.Resources.STP_Processing_Error_EmployeeListEmpty);
+            }
+
+            var payEvent = new STPPayEvent(company, _options);
+            int documentId = 0;
+            foreach (string employeeId in employeeIds)
+            {
+                STPPayEventEmployee employee = _employeeService.GetPayEventEmployee(payEvent, (documentId + 1).ToString(CultureInfo.InvariantCulture), employeeId);
+                if (employee == null)
+                {
+                    if (!Warn(string.Format(CultureInfo.InvariantCulture, Properties.Resources.Warning_STP_EmployeeProcessing, employeeId)))
+                        return;
+                    continue;
+                }
+                // A record with problems is still reported when the user goes on.
+                if (!Warn("Employee " + employeeId, employee.Validate()))
+                    return;
+                payEvent.AddEmployee(employee);
+                documentId++;
+            }
+            if (!Warn(company.Payer_Organisation_Name, payEvent.Validate()))
+                return;
+
+            File.WriteAllText(_options.XmlFilePath, payEvent.ToXml());
+        }
+
+        /// <summary>
+        /// Shows the problems found in a record, if any; false when the user chose to stop.
+        /// </summary>
+        private bool Warn(string record, Collection<string> problems)
+        {
+            return problems.Count == 0 || Warn(record + ":" + Environment.NewLine + string.Join(Environment.NewLine, problems));
+        }
+
+        /// <summary>
+        /// Counts and shows a warning; false when the user chose to stop, which cancels the run.
+        /// </summary>
+        private bool Warn(string message)
+        {
+            Warnings++;
+            if (View == null || View.ShowWarning(message))
+            {
+                return true;
+            }
+            IsCanceled = true;
+            return false;
         }
     }
 }
