@@ -214,8 +214,11 @@ namespace Sage.CRE300.PR.Tasks
                 EmployeeData.EmployeeRepo = new PRMEmployeeRepository(pervasiveConnect);
 
                 // CheckData, EmployeeData and EmployerData are static holders, so these
-                // assignments are shared by the views opened below and are cleared only after the
-                // employee list dialog closes.
+                // assignments are shared by the views opened below. Data an earlier run loaded is
+                // dropped here, as that run may have ended before its cleanup.
+                CheckData.ClearChecks();
+                CheckData.ClearCheckTaxes();
+                EmployeeData.ClearEmployees();
                 CheckData.CheckRepo = new PRTCheckRepository();
                 CheckData.CheckRepo.OpenSession(_dataFolder, prtFileNum);
 
@@ -257,7 +260,7 @@ namespace Sage.CRE300.PR.Tasks
 
                     var result = view2.ShowDialog();
                     // Cleanup runs only on this path; declining the setup dialog or an exception
-                    // leaves the loaded data, the log session and EeoOptions.Current in place.
+                    // leaves the log session and EeoOptions.Current in place.
                     CheckData.ClearChecks();
                     CheckData.ClearCheckTaxes();
                     EmployeeData.ClearEmployees();
@@ -278,9 +281,8 @@ namespace Sage.CRE300.PR.Tasks
                 System.Windows.Forms.MessageBox.Show(wrappedException.ToString());
             }
 
-            // Reached only after an exception, which is therefore reported as Run rather than
-            // Cancel.
-            return (int)TaskLaunchResult.Run;
+            // Reached only after an exception: the report was not made.
+            return (int)TaskLaunchResult.Cancel;
         }
     }
 }

@@ -64,9 +64,8 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.DataAccess
             foreach (var employee in employees)
             {
                 // Only checks dated in the year of the selected pay period end with nonzero
-                // employee taxes are looked up. A check with no Check_Date throws here, outside
-                // the per-check catch, and stops the whole load.
-                var checksForEmployee = Checks.Where(e => e.Employee == employee.Employee && e.Check_Date.Value.Year==EeoOptions.Current.SelectedPayPeriodEnd.Year && e.Employee_Taxes!=0);
+                // employee taxes are looked up; a check with no Check_Date is skipped.
+                var checksForEmployee = Checks.Where(e => e.Employee == employee.Employee && e.Check_Date.HasValue && e.Check_Date.Value.Year==EeoOptions.Current.SelectedPayPeriodEnd.Year && e.Employee_Taxes!=0);
                 
                 foreach (var check in checksForEmployee)
                 {

@@ -302,7 +302,7 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.DataAccess
             if (jobCategory == null)
             {
                 var ex = new InvalidDataException(string.Format(PRSetupResources.Resources.Eeo_ErrorInvalidStandardOccCode,
-                    employee.StandardOccCode, employee.Employee));
+                    employee.Employee, employee.StandardOccCode));
                 LogFactory.Write(LogTypes.Error, nameof(EmployeeData), nameof(GetEmployeeJobCategory), ex.Message);
                 throw ex;
             }
@@ -359,7 +359,7 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.DataAccess
             if (statusCode == STATUS_CODE_6)
                 return 99;
 
-            var msg = string.Format(PRSetupResources.Resources.Eeo_ErrorInvalidCompensationBand, employee.Employee);
+            var msg = string.Format(PRSetupResources.Resources.Eeo_ErrorInvalidCompensationBand, employee.Employee, employee.Salary);
             // A salary of exactly zero is rejected before the band lookup. Because zero-hour,
             // zero-wage employees were already removed, this catches employees who have hours but
             // no wages.

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Sage.CRE300.PRSetup.Tasks.EEO.Model;
 
 namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
@@ -5,7 +6,7 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
     /// <summary>
     /// One row of the employee list.
     /// </summary>
-    public class PRMEmployeeEeoViewModel
+    public class PRMEmployeeEeoViewModel : INotifyPropertyChanged
     {
         private readonly PRMEmployeeEeo _employee;
 
@@ -14,10 +15,19 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
             _employee = employee;
         }
 
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Told to the grid, so Select All and Remove All show in the rows.
+        /// </summary>
         public bool IsIncluded
         {
             get { return _employee.IsIncluded; }
-            set { _employee.IsIncluded = value; }
+            set
+            {
+                _employee.IsIncluded = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsIncluded)));
+            }
         }
 
         public string Employee => _employee.Employee;
