@@ -33,7 +33,7 @@ namespace Sage.Windows.Forms.AOF.Design
 
 		/// <summary>
 		/// Puts the grid under GridName, the required columns under RequiredColumnsName and the (here
-		/// empty) control-column list under ControlColumnsName, then activates each agent on the working set.
+		/// empty) control-column list under ControlColumnsName, then activates each agent on the working set (on this grid when it names none).
 		/// </summary>
 		public void Activate()
 		{
@@ -46,7 +46,12 @@ namespace Sage.Windows.Forms.AOF.Design
 			if (!string.IsNullOrEmpty(ControlColumnsName) && workingSet.GetValue(ControlColumnsName) == null)
 				workingSet.SetValue(ControlColumnsName, new StringCollection());
 			foreach (object agent in ActivationPipeline)
+			{
+				// A grid agent that names no grid works on the organizer's.
+				if (agent is GridAgentBase gridAgent && string.IsNullOrEmpty(gridAgent.Grid))
+					gridAgent.Grid = GridName;
 				(agent as IAgent)?.Activate(workingSet);
+			}
 		}
 
 		void ISupportInitialize.BeginInit()
