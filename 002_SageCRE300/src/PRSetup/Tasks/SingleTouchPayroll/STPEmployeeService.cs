@@ -15,6 +15,9 @@ namespace Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll
     /// checks dated on the pay date. Each check pay, tax, deduction and fringe counts where the
     /// system file reports it: a special pay as its lump sum or termination payment, an other
     /// allowance under its description, anything else under the category of its STP setting.
+    /// A category or special pay type names the total it adds to (Gross, GrossPAYGWithheld, Car,
+    /// SuperAnnuationGuarantee, LumpSumB, ...) or ETPTaxWithheld; a special pay type may end in
+    /// the payment's ATO type code ("LumpSumA-R", "ETP-O").
     /// </summary>
     public class STPEmployeeService
     {
