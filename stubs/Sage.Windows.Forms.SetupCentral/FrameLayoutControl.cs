@@ -39,6 +39,7 @@ namespace Sage.Windows.Forms.CommonLayoutControls
 			Controls.Add(statusBar);
 			Controls.Add(frameControls);
 			Controls.Add(header);
+			OnFontChanged(EventArgs.Empty);
 		}
 
 		protected override void OnFontChanged(EventArgs e)

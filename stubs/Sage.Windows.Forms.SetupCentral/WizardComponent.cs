@@ -215,7 +215,7 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 			current = index;
 			CurrentElementIndex = index;
 			WizardElement page = elements[index];
-			host.ShowPage(page, Replace(properties[index].ElementTitle), page.Description ?? properties[index].ElementDescription);
+			host.ShowPage(page, Replace(properties[index].ElementTitle), Replace(page.Description ?? properties[index].ElementDescription));
 			if (prepared.Add(page))
 				page.OnOneTimePreActivate();
 			page.OnElementActivate();
