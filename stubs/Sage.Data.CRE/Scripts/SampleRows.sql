@@ -1,9 +1,9 @@
 -- Stand-in sample data: a small company with three employees, for every table the payroll reads.
 -- Dates are stored as yyyy-MM-dd text.
 INSERT INTO PRM_MASTER_EMPLOYEE (EMPID, ENAME, EOCCUP, ECNTRY, EADDR1, ECITY, ESTATE, EZIP, ESSN, EPGID, EGEND, EBORN, EWORK2, EFSTAT, EPEX, EPAY, EHIRE, EREHIRE, ETERM, EYGROSS, EYREGH, EYOTH, ERACE, ESOCCDE)
-VALUES ('1001', 'Adams; John', 'Carpenter', 'USA', '12 Elm St', 'Springfield', 'IL', '62701', '111-22-3333', 'WEEK', 1, '1980-04-02', 'IL', 'S', 1, 'REG', '2024-03-15', NULL, NULL, 52000.00, 2080.00, 40.00, 2, '47-2031'),
-       ('1002', 'Baker; Mary; Jr.', 'Electrician', 'USA', '4 Oak Ave', 'Madison', 'WI', '53703', '222-33-4444', 'WEEK', 2, '1985-09-12', 'WI', 'M', 2, 'REG', '2019-06-01', '2024-02-10', NULL, 61000.00, 1900.00, 12.00, 1, '47-2111'),
-       ('1003', 'Clark; Peter', 'Laborer', 'USA', '9 Pine Rd', 'Springfield', 'IL', '62702', '333-44-5555', 'BIWK', 1, '1990-01-20', 'IL', 'S', 0, 'REG', '2015-01-05', NULL, '2023-12-31', 0, 0, 0, 3, '47-2061');
+VALUES ('1001', 'Adams; John', 'Carpenter', 'USA', '12 Elm St', 'Springfield', 'IL', '62701', '111223333', 'WEEK', 1, '1980-04-02', 'IL', 'S', 1, 'REG', '2024-03-15', NULL, NULL, 52000.00, 2080.00, 40.00, 2, '47-2031'),
+       ('1002', 'Baker; Mary; Jr.', 'Electrician', 'USA', '4 Oak Ave', 'Madison', 'WI', '53703', '222334444', 'WEEK', 2, '1985-09-12', 'WI', 'M', 2, 'REG', '2019-06-01', '2024-02-10', NULL, 61000.00, 1900.00, 12.00, 1, '47-2111'),
+       ('1003', 'Clark; Peter', 'Laborer', 'USA', '9 Pine Rd', 'Springfield', 'IL', '62702', '333445555', 'BIWK', 1, '1990-01-20', 'IL', 'S', 0, 'REG', '2015-01-05', NULL, '2023-12-31', 0, 0, 0, 3, '47-2061');
 INSERT INTO PRM_MASTER_EMPLOYEE_STATE (EMPID2, E2WORK2, E2FSTAT, E2PEX, E2TAXCD, E2YGRS, E2QREGH, E2QOTH, E2QDAYS, E2QWKS, E2YREGH, E2YOTH, E2YDAYS, E2YWKS)
 VALUES ('1001', 'IL', 'S', 1, 0, 52000.00, 480.00, 10.00, 60, 12, 2080.00, 40.00, 260, 52),
        ('1002', 'WI', 'M', 2, 0, 40000.00, 400.00, 4.00, 50, 10, 1300.00, 8.00, 163, 33),
