@@ -411,7 +411,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		/// <summary>Refuses text that is not a number where one is required, is out of range, or is not of the value type.</summary>
 		void View_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
 		{
-			if (!view.IsCurrentCellInEditMode || !view.IsCurrentCellDirty || e.RowIndex < 0)
+			if (!view.IsCurrentCellInEditMode || e.RowIndex < 0
+				|| !view.IsCurrentCellDirty && Equals(e.FormattedValue, view[e.ColumnIndex, e.RowIndex].FormattedValue))
 				return;
 			GridStyleInfo style = StyleOf(e.RowIndex, e.ColumnIndex, out GridCellModelBase model);
 			if (model is GridCheckBoxCellModel)
