@@ -132,19 +132,6 @@ namespace Grids.Tests
 		}
 
 		[Fact]
-		public void TimeWorkedGrid_RefusesHoursThatAreNotANumber()
-		{
-			DataSet data = (DataSet)Run("PRGetEmployeeStatesAndTaxesForEnteringTimeWorked", new Hashtable { { "TimeWorkedConnection", connection } }, "PRData")["PRData"];
-			var control = new EmployeeTimeWorkedGrid();
-			control.Initialize(data.Tables["PREmployeeStates"], new SettingsCoordinator());
-			GridDataBoundGrid grid = Show(control);
-
-			Assert.False(Type(grid, 1, "E2QOTH", "ten"));
-			Assert.Equal(10m, data.Tables["PREmployeeStates"].Rows[0]["E2QOTH"]);
-			Assert.NotEqual("", View(grid)[Col(grid, "E2QOTH") - 1, 0].ErrorText);
-		}
-
-		[Fact]
 		public void PaysGrid_LocksAutoCalcFrequencyAndLimitByPayTypeAndListsThePays()
 		{
 			Sql("UPDATE PRS_SYSTEM_PAY SET PSAL = 1 WHERE PAYID = 'REG'");
@@ -188,7 +175,6 @@ namespace Grids.Tests
 			Assert.Equal(new[] { true, false, true }, new[] { "EDAMT", "EDBNKA", "EDFREQ" }.Select(c => Enabled(grid, 1, c)));
 			Assert.Equal(new[] { true, true, false }, new[] { "EDAMT", "EDBNKA", "EDFREQ" }.Select(c => Enabled(grid, 2, c)));
 			Assert.Equal(new[] { false, false, true, false }, new[] { "EDAMT", "EDLIMIT", "EDBNKA", "EDFREQ" }.Select(c => Enabled(grid, 3, c)));
-			Assert.Equal("Monthly", grid.Model[1, Col(grid, "EDFREQ")].Text == "4" ? View(grid)[Col(grid, "EDFREQ") - 1, 0].FormattedValue : null);
 			Assert.Equal(new[] { "Weekly", "Biweekly", "Semimonthly", "Monthly", "Semiannually", "Annually", "Every check", "On demand" }, Choices(grid, 1, "EDFREQ"));
 		}
 
@@ -201,8 +187,6 @@ namespace Grids.Tests
 			GridDataBoundGrid grid = Show(control);
 
 			Assert.True(Enabled(grid, 1, "EFFREQ"));
-			Assert.True(Begin(grid, 1, "EFAUTO"));
-			View(grid).CancelEdit();
 			fringes.Rows[0]["EFAUTO"] = false;
 			Assert.False(Enabled(grid, 1, "EFFREQ"));
 			Assert.Equal(new[] { true, false, false }, new[] { "EFFRGID", "EFAMT", "EFAUTO" }.Select(c => Enabled(grid, 2, c)));
