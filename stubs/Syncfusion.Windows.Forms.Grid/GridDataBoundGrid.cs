@@ -224,7 +224,11 @@ namespace Syncfusion.Windows.Forms.Grid
 			RowsDeleting?.Invoke(this, args);
 			if (args.Cancel)
 				return;
-			view.Rows.RemoveAt(viewRow);
+			// Through the list: Mono's DataGridView removes a bound row from the view only.
+			if (list != null && viewRow < list.Count)
+				list.RemoveAt(viewRow);
+			else
+				view.Rows.RemoveAt(viewRow);
 			RowsDeleted?.Invoke(this, new GridRowRangeEventArgs(viewRow + 1, viewRow + 1));
 		}
 
@@ -408,26 +412,14 @@ namespace Syncfusion.Windows.Forms.Grid
 			Binder.CheckEditMode();
 		}
 
-		/// <summary>Refuses text that is not a number where one is required, is out of range, or is not of the value type.</summary>
+		/// <summary>Refuses typed text that breaks the cell's checks, before it is committed.</summary>
 		void View_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			if (!view.IsCurrentCellInEditMode || e.RowIndex < 0
 				|| !view.IsCurrentCellDirty && Equals(e.FormattedValue, view[e.ColumnIndex, e.RowIndex].FormattedValue))
 				return;
 			GridStyleInfo style = StyleOf(e.RowIndex, e.ColumnIndex, out GridCellModelBase model);
-			if (model is GridCheckBoxCellModel)
-				return;
-			string text = Convert.ToString(e.FormattedValue, CultureInfo.CurrentCulture).Trim();
-			string error = null;
-			if (style.HasValidateValue && style.ValidateValue.NumberRequired)
-			{
-				if (!double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out double number))
-					error = "Enter a number.";
-				else if (number < style.ValidateValue.Minimum || number > style.ValidateValue.Maximum)
-					error = string.Format(CultureInfo.CurrentCulture, "Enter a number from {0} to {1}.", style.ValidateValue.Minimum, style.ValidateValue.Maximum);
-			}
-			if (error == null && style.StrictValueType && style.CellValueType != null && text.Length > 0 && ToType(model.ParseText(text, style), style.CellValueType) == null)
-				error = "'" + text + "' is not a valid " + style.CellValueType.Name + " value.";
+			string error = model is GridCheckBoxCellModel ? null : Check(Convert.ToString(e.FormattedValue, CultureInfo.CurrentCulture).Trim(), style, model);
 			if (error != null)
 			{
 				e.Cancel = true;
@@ -435,6 +427,21 @@ namespace Syncfusion.Windows.Forms.Grid
 			}
 			else
 				view.Rows[e.RowIndex].Cells[e.ColumnIndex].ErrorText = "";
+		}
+
+		/// <summary>What is wrong with text for a cell: not a number where one is required, out of range, or not of the value type; null when nothing.</summary>
+		static string Check(string text, GridStyleInfo style, GridCellModelBase model)
+		{
+			if (style.HasValidateValue && style.ValidateValue.NumberRequired)
+			{
+				if (!double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out double number))
+					return "Enter a number.";
+				if (number < style.ValidateValue.Minimum || number > style.ValidateValue.Maximum)
+					return string.Format(CultureInfo.CurrentCulture, "Enter a number from {0} to {1}.", style.ValidateValue.Minimum, style.ValidateValue.Maximum);
+			}
+			if (style.StrictValueType && style.CellValueType != null && text.Length > 0 && ToType(model.ParseText(text, style), style.CellValueType) == null)
+				return "'" + text + "' is not a valid " + style.CellValueType.Name + " value.";
+			return null;
 		}
 
 		static object ToType(object value, Type type)
@@ -460,6 +467,10 @@ namespace Syncfusion.Windows.Forms.Grid
 			GridStyleInfo style = StyleOf(e.RowIndex, e.ColumnIndex, out GridCellModelBase model);
 			if (model is GridCheckBoxCellModel)
 				return;
+			// Where the commit comes before CellValidating (as on Mono), the checks run here; the grid's DataError shows them.
+			string error = Check(Convert.ToString(e.Value, CultureInfo.CurrentCulture).Trim(), style, model);
+			if (error != null)
+				throw new FormatException(error);
 			object value = model.ParseText(Convert.ToString(e.Value, CultureInfo.CurrentCulture).Trim(), style);
 			Type type = PropertyOf(view.Columns[e.ColumnIndex].DataPropertyName)?.PropertyType ?? style.CellValueType ?? typeof(string);
 			object converted = value is string text && text.Length == 0 ? DBNull.Value : ToType(value, type);
