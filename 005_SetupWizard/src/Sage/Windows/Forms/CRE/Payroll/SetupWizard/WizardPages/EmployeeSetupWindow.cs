@@ -1317,7 +1317,7 @@ namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard.WizardPages
 						//if the column is required and its value is still empty, stop the cell's commit process.
 						if (gridBoundColumn.MappingName == ESSN_GridBoundColumn_for__employeeGrid.MappingName)  //need to protect against non-string condition in cell value (number)
 						{
-							if (Convert.ToInt32(styleInfo.CellValue) == 0)
+							if (styleInfo.CellValue.ToString().Length == 0 || Convert.ToInt32(styleInfo.CellValue) == 0)
 							{
 								// Throwing from the row-leave handler stops the row commit and
 								// keeps the user on the row with the message against the offending
