@@ -165,7 +165,10 @@ namespace Sage.Data.AOF
 		}
 	}
 
-	/// <summary>Reads a command's rows into table ResultingTableName of data set ParentDataSetName.</summary>
+	/// <summary>
+	/// Reads a command's rows into table ResultingTableName of data set ParentDataSetName; a row
+	/// added to it starts as a new record of a data file does, with its numbers at 0.
+	/// </summary>
 	public class GetDataAgent : CommandAgent
 	{
 		public string ParentDataSetName { get; set; }
@@ -177,6 +180,9 @@ namespace Sage.Data.AOF
 			table.DataSet?.Tables.Remove(table);
 			table.TableName = ResultingTableName;
 			table.AcceptChanges();
+			foreach (DataColumn column in table.Columns)
+				if (column.DataType == typeof(int) || column.DataType == typeof(short) || column.DataType == typeof(decimal))
+					column.DefaultValue = Convert.ChangeType(0, column.DataType);
 			StoreTable(workingSet, ParentDataSetName, table);
 		}
 	}
