@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -54,6 +55,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridTextBoxCellModel(GridModel model) : base(model)
 		{
 		}
+
+		internal override DataGridViewColumn CreateViewColumn() => new DataGridViewColumn(new GridTextCell());
 	}
 
 	public class GridCheckBoxCellModel : GridCellModelBase
@@ -101,8 +104,19 @@ namespace Syncfusion.Windows.Forms.Grid
 		}
 	}
 
+	/// <summary>A text cell whose edited text the grid checks and converts (see GridDataBoundGrid.Parse).</summary>
+	internal class GridTextCell : DataGridViewTextBoxCell
+	{
+		public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+		{
+			return DataGridView?.Parent is GridDataBoundGrid grid
+				? grid.Parse(this, formattedValue)
+				: base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+		}
+	}
+
 	/// <summary>A text cell whose editor is a drop-down list of its model's entries.</summary>
-	internal class GridComboCell : DataGridViewTextBoxCell
+	internal class GridComboCell : GridTextCell
 	{
 		public override Type EditType => typeof(GridComboEditor);
 

@@ -59,7 +59,6 @@ namespace Syncfusion.Windows.Forms.Grid
 			view.CellFormatting += View_CellFormatting;
 			view.CellBeginEdit += View_CellBeginEdit;
 			view.CellValidating += View_CellValidating;
-			view.CellParsing += View_CellParsing;
 			view.DataError += View_DataError;
 			view.CellEndEdit += (s, e) => Binder.CheckEditMode();
 			view.CellValueChanged += (s, e) => Binder.CheckEditMode();
@@ -461,24 +460,21 @@ namespace Syncfusion.Windows.Forms.Grid
 			}
 		}
 
-		/// <summary>Turns the editor's text into a value of the row's column type (empty text is DBNull).</summary>
-		void View_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
+		/// <summary>
+		/// Turns a cell's edited text into a value of the row's column type (empty text is DBNull);
+		/// text that breaks the cell's checks is refused (the grid's DataError shows why).
+		/// </summary>
+		internal object Parse(DataGridViewCell cell, object formattedValue)
 		{
-			GridStyleInfo style = StyleOf(e.RowIndex, e.ColumnIndex, out GridCellModelBase model);
-			if (model is GridCheckBoxCellModel)
-				return;
-			// Where the commit comes before CellValidating (as on Mono), the checks run here; the grid's DataError shows them.
-			string error = Check(Convert.ToString(e.Value, CultureInfo.CurrentCulture).Trim(), style, model);
+			GridStyleInfo style = StyleOf(cell.RowIndex, cell.ColumnIndex, out GridCellModelBase model);
+			string text = Convert.ToString(formattedValue, CultureInfo.CurrentCulture).Trim();
+			string error = Check(text, style, model);
 			if (error != null)
 				throw new FormatException(error);
-			object value = model.ParseText(Convert.ToString(e.Value, CultureInfo.CurrentCulture).Trim(), style);
-			Type type = PropertyOf(view.Columns[e.ColumnIndex].DataPropertyName)?.PropertyType ?? style.CellValueType ?? typeof(string);
-			object converted = value is string text && text.Length == 0 ? DBNull.Value : ToType(value, type);
-			if (converted != null)
-			{
-				e.Value = converted;
-				e.ParsingApplied = true;
-			}
+			object value = model.ParseText(text, style);
+			Type type = PropertyOf(cell.OwningColumn.DataPropertyName)?.PropertyType ?? style.CellValueType ?? typeof(string);
+			object converted = value is string empty && empty.Length == 0 ? DBNull.Value : ToType(value, type);
+			return converted ?? throw new FormatException("'" + text + "' is not a valid " + type.Name + " value.");
 		}
 
 		/// <summary>A rule broken while a value is committed: the edit stays open on the cell with the message.</summary>
