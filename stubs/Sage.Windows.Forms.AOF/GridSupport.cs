@@ -46,12 +46,9 @@ namespace Sage.Windows.Forms.AOF
 		public void SetTableName(Control control, string value) => For(control).TableName = value;
 
 		public string GetSourceTableName(Control control) => For(control).SourceTableName;
-		public string GetTableName(Control control) => For(control).TableName;
 
-		/// <summary>Makes a live table reachable by its TableName for the agents of the controls that show it.</summary>
+		/// <summary>Records the live table the controls with its TableName show.</summary>
 		public void UseDataTable(DataTable table) => tables[table.TableName] = table;
-
-		internal DataTable GetDataTable(string tableName) => tableName != null && tables.TryGetValue(tableName, out DataTable table) ? table : null;
 
 		void ISupportInitialize.BeginInit()
 		{

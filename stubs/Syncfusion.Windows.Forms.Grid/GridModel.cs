@@ -46,15 +46,6 @@ namespace Syncfusion.Windows.Forms.Grid
 			this.grid = grid;
 		}
 
-		public int Count => columns.Count;
-		public GridBoundColumn this[int index] => columns[index];
-
-		public void Add(GridBoundColumn column)
-		{
-			columns.Add(column);
-			grid.ColumnsChanged();
-		}
-
 		public void AddRange(GridBoundColumn[] range)
 		{
 			columns.AddRange(range);
@@ -83,7 +74,6 @@ namespace Syncfusion.Windows.Forms.Grid
 		readonly Dictionary<string, GridCellModelBase> models = new Dictionary<string, GridCellModelBase>(StringComparer.OrdinalIgnoreCase);
 
 		public void Add(string name, GridCellModelBase model) => models[name] = model;
-		public bool ContainsKey(string name) => models.ContainsKey(name);
 
 		public GridCellModelBase this[string name] => models.TryGetValue(name ?? "TextBox", out GridCellModelBase model)
 			? model
@@ -140,8 +130,6 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		/// <summary>The index of the last row.</summary>
 		public int RowCount => grid.View.Rows.Count;
-
-		public int ColCount => grid.View.Columns.Count;
 
 		/// <summary>No batch update is ever begun on this grid.</summary>
 		public bool Updating => false;

@@ -85,7 +85,6 @@ namespace Syncfusion.Windows.Forms.Grid
 		/// <summary>The texts a drop-down cell offers when it has no <see cref="DataSource"/>.</summary>
 		public StringCollection ChoiceList { get => Get<StringCollection>("ChoiceList", null); set => Set("ChoiceList", value); }
 
-		internal bool HasCurrencyEdit => Has("CurrencyEdit");
 		internal bool HasValidateValue => Has("ValidateValue");
 	}
 
