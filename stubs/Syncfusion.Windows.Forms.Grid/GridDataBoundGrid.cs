@@ -46,7 +46,7 @@ namespace Syncfusion.Windows.Forms.Grid
 				AllowUserToResizeColumns = false,
 				AllowUserToOrderColumns = false,
 				EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2,
-				SelectionMode = DataGridViewSelectionMode.CellSelect,
+				SelectionMode = DataGridViewSelectionMode.RowHeaderSelect,
 				BackgroundColor = SystemColors.Window,
 			};
 			Model = new GridModel(this);
@@ -68,13 +68,22 @@ namespace Syncfusion.Windows.Forms.Grid
 			view.CurrentCellChanged += (s, e) => { CurrentCellMoved?.Invoke(this, new GridCurrentCellMovedEventArgs()); Binder.CheckEditMode(); };
 			view.RowValidating += View_RowValidating;
 			view.RowValidated += (s, e) => Binder.CheckEditMode();
+			// The Delete key deletes the selected rows as the row command does (through the bound list,
+			// with RowsDeleting and RowsDeleted, which Mono's own Delete key handling does not raise).
+			view.KeyDown += (s, e) =>
+			{
+				if (e.KeyCode != Keys.Delete || !view.AllowUserToDeleteRows || view.IsCurrentCellInEditMode || view.SelectedRows.Count == 0)
+					return;
+				foreach (DataGridViewRow row in view.SelectedRows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).OrderByDescending(r => r.Index).ToList())
+					DeleteRow(row.Index);
+				e.Handled = true;
+			};
 			view.UserDeletingRow += (s, e) =>
 			{
-				var args = new GridRowRangeEventArgs(e.Row.Index + 1, e.Row.Index + 1);
-				RowsDeleting?.Invoke(this, args);
-				e.Cancel = args.Cancel;
+				e.Cancel = true;
+				if (!e.Row.IsNewRow)
+					DeleteRow(e.Row.Index);
 			};
-			view.UserDeletedRow += (s, e) => RowsDeleted?.Invoke(this, new GridRowRangeEventArgs(e.Row.Index + 1, e.Row.Index + 1));
 			view.ColumnHeaderMouseDoubleClick += View_ColumnHeaderMouseDoubleClick;
 			view.MouseUp += (s, e) => OnMouseUp(e);
 		}
