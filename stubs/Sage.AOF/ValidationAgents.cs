@@ -135,7 +135,10 @@ namespace Sage.Business.Shared
 {
 	using Sage.AOF;
 
-	/// <summary>Row deletion handling of a table (its behaviour is left for the grids' issue).</summary>
+	/// <summary>
+	/// Row deletion handling of a table. With SplitDeleted the rows being removed are kept apart
+	/// from the live ones: a uniqueness check does not count the stored row a deleted row stands for.
+	/// </summary>
 	public class RowManagementAgent : Agent
 	{
 		public enum RowDeletionManagement
@@ -151,10 +154,16 @@ namespace Sage.Business.Shared
 
 		protected override void OnActivate()
 		{
+			DataTable table = Sage.Data.AOF.CommandAgent.FindTable(workingSet, DataSet, TableName);
+			if (table != null)
+				table.ExtendedProperties[typeof(RowDeletionManagement)] = ManageRowDeletion;
 		}
 	}
 
-	/// <summary>Value formatting of a table by its metadata (its behaviour is left for the grids' issue).</summary>
+	/// <summary>
+	/// Normalises the values put into a table by its metadata: text loses its surrounding blanks and
+	/// a number is rounded to the decimals of its column.
+	/// </summary>
 	public class FormattingAgent : Agent
 	{
 		public string SourceTableName { get; set; }
@@ -163,6 +172,19 @@ namespace Sage.Business.Shared
 
 		protected override void OnActivate()
 		{
+			DataTable table = Sage.Data.AOF.CommandAgent.FindTable(workingSet, DataSetWorkingSetName, DataTableWorkingSetName);
+			if (table == null)
+				return;
+			Dictionary<string, ColumnInfo> columns = Metadata.Columns(workingSet, SourceTableName);
+			table.ColumnChanging += (sender, e) =>
+			{
+				if (!columns.TryGetValue(e.Column.ColumnName, out ColumnInfo info))
+					return;
+				if (e.ProposedValue is string text)
+					e.ProposedValue = text.Trim();
+				else if (e.ProposedValue is decimal number)
+					e.ProposedValue = Math.Round(number, info.Decimals);
+			};
 		}
 	}
 
@@ -202,10 +224,14 @@ namespace Sage.Business.Shared
 			if (e.Row.HasVersion(DataRowVersion.Original) && keys.All(k => Equals(value(k)?.ToString(), e.Row[k, DataRowVersion.Original].ToString())))
 				return;
 			bool inTable = e.Row.Table.Rows.Cast<DataRow>().Any(r => r != e.Row && r.RowState != DataRowState.Deleted && keys.All(k => Equals(r[k].ToString(), value(k).ToString())));
+			// Deleted rows kept apart (RowManagementAgent.SplitDeleted) stand for stored rows that are going away.
+			int removed = Equals(e.Row.Table.ExtendedProperties[typeof(RowManagementAgent.RowDeletionManagement)], RowManagementAgent.RowDeletionManagement.SplitDeleted)
+				? e.Row.Table.Rows.Cast<DataRow>().Count(r => r.RowState == DataRowState.Deleted && keys.All(k => Equals(r[k, DataRowVersion.Original].ToString(), value(k).ToString())))
+				: 0;
 			var inputs = new Hashtable();
 			foreach (DictionaryEntry map in ParameterMap)
 				inputs[map.Value] = value((string)map.Key);
-			if (inTable || Convert.ToInt32(Sage.Data.AOF.EntityService.Call(workingSet, Service, Command, inputs, new[] { ReturnParamName })[ReturnParamName]) > 0)
+			if (inTable || Convert.ToInt32(Sage.Data.AOF.EntityService.Call(workingSet, Service, Command, inputs, new[] { ReturnParamName })[ReturnParamName]) - removed > 0)
 				Metadata.Report(workingSet, e.Row, e.Column.ColumnName, "This ID is already in use.");
 		}
 	}

@@ -109,6 +109,20 @@ namespace BusinessLayer.Tests
 		}
 
 		[Fact]
+		public void AStateEnteredTwiceIsRefusedUnlessTheFirstIsBeingRemoved()
+		{
+			InCulture("en-US", () =>
+			{
+				DataTable states = Get("GetAllEmployeeStates", "PREmployeeStates");
+				DataRow again = states.NewRow();
+				again["E2WORK2"] = "IL";
+				Assert.Contains("already", Refusal(() => again["EMPID2"] = "1002"));
+				states.Rows.Cast<DataRow>().Single(r => (string)r["EMPID2"] == "1002" && (string)r["E2WORK2"] == "IL").Delete();
+				again["EMPID2"] = "1002";
+			});
+		}
+
+		[Fact]
 		public void EmployeeNameIsSplitRebuiltAndKeptWithinItsSize()
 		{
 			DataRow employee = Row(Get("GetAllEmployeesForSetupCentral", "PREmployee"), "EMPID", "1003");
