@@ -6,7 +6,6 @@ using Microsoft.Win32;
 using Sage.CRE300.AcctgInfrastructure.Repositories;
 using Sage.CRE300.DatabaseConnection.Pervasive;
 using Sage.CRE300.PRSetup.Tasks.EEO;
-using Sage.CRE300.PRSetup.Tasks.EEO.Configuration;
 using Sage.CRE300.PRSetup.Tasks.EEO.DataAccess;
 using Sage.CRE300.PRSetup.Tasks.EEO.Logging;
 using Sage.CRE300.PRSetup.Tasks.EEO.Model;
@@ -28,7 +27,7 @@ namespace PRSetup.Tests
 		static EeoReportTests()
 		{
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "registry"));
-			Registry.SetValue(RegistryPaths.TIMBERLINE_REG_PATH, RegistryPaths.TIMBERLINE_APP_DATA_KEY_NAME, AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
+			Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\Fabrikam\General", "Application Data Directory", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
 		}
 
 		public EeoReportTests()
