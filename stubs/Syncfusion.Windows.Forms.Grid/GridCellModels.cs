@@ -69,7 +69,7 @@ namespace Syncfusion.Windows.Forms.Grid
 	}
 
 	/// <summary>A drop-down list cell: its entries come from the style's DataSource (ValueMember stored,
-	/// DisplayMember shown) or ChoiceList.</summary>
+	/// DisplayMember shown).</summary>
 	public class GridComboBoxCellModel : GridCellModelBase
 	{
 		public GridComboBoxCellModel(GridModel model) : base(model)
@@ -89,9 +89,6 @@ namespace Syncfusion.Windows.Forms.Grid
 				foreach (DataRow row in table.Rows)
 					choices.Add(new GridChoice(row[valueMember], Convert.ToString(row[displayMember]), Convert.ToString(row[displayMember])));
 			}
-			else if (style.ChoiceList != null)
-				foreach (string choice in style.ChoiceList)
-					choices.Add(new GridChoice(choice, choice, choice));
 			return choices;
 		}
 

@@ -225,18 +225,12 @@ namespace Syncfusion.Windows.Forms.Grid
 			return (Model.CellModels[style.CellType] as GridComboBoxCellModel)?.GetChoices(style) ?? new GridChoice[0];
 		}
 
-		/// <summary>Deletes a row (a row command), raising RowsDeleting (which may cancel) and RowsDeleted.</summary>
+		/// <summary>Deletes a row of the list (a row command), raising RowsDeleting and RowsDeleted.</summary>
 		internal void DeleteRow(int viewRow)
 		{
-			var args = new GridRowRangeEventArgs(viewRow + 1, viewRow + 1);
-			RowsDeleting?.Invoke(this, args);
-			if (args.Cancel)
-				return;
+			RowsDeleting?.Invoke(this, new GridRowRangeEventArgs(viewRow + 1, viewRow + 1));
 			// Through the list: Mono's DataGridView removes a bound row from the view only.
-			if (list != null && viewRow < list.Count)
-				list.RemoveAt(viewRow);
-			else
-				view.Rows.RemoveAt(viewRow);
+			list.RemoveAt(viewRow);
 			RowsDeleted?.Invoke(this, new GridRowRangeEventArgs(viewRow + 1, viewRow + 1));
 		}
 

@@ -80,7 +80,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			: throw new InvalidOperationException("No cell model is registered for cell type " + name);
 	}
 
-	/// <summary>Column widths by grid column index (0 is the row header).</summary>
+	/// <summary>Sets column widths by grid column index.</summary>
 	public class GridColWidthsIndexer
 	{
 		readonly GridDataBoundGrid grid;
@@ -92,12 +92,9 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public int this[int colIndex]
 		{
-			get => colIndex == 0 ? grid.View.RowHeadersWidth : grid.ViewColumnAt(colIndex)?.Width ?? 0;
 			set
 			{
-				if (colIndex == 0)
-					grid.View.RowHeadersWidth = Math.Max(4, value);
-				else if (grid.ViewColumnAt(colIndex) is DataGridViewColumn column)
+				if (grid.ViewColumnAt(colIndex) is DataGridViewColumn column)
 				{
 					column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 					column.Width = Math.Max(2, value);
@@ -118,7 +115,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			this.grid = grid;
 			ColWidths = new GridColWidthsIndexer(grid);
-			foreach (string name in new[] { "TextBox", "Static", "Header", "MonthCalendar" })
+			foreach (string name in new[] { "TextBox", "MonthCalendar" })
 				CellModels.Add(name, new GridTextBoxCellModel(this));
 			CellModels.Add("CheckBox", new GridCheckBoxCellModel(this));
 			CellModels.Add("ComboBox", new GridComboBoxCellModel(this));

@@ -4,7 +4,6 @@
 // settings the initialisation agent fills.
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -82,9 +81,6 @@ namespace Syncfusion.Windows.Forms.Grid
 		public string ValueMember { get => Get<string>("ValueMember", null); set => Set("ValueMember", value); }
 		public string DisplayMember { get => Get<string>("DisplayMember", null); set => Set("DisplayMember", value); }
 
-		/// <summary>The texts a drop-down cell offers when it has no <see cref="DataSource"/>.</summary>
-		public StringCollection ChoiceList { get => Get<StringCollection>("ChoiceList", null); set => Set("ChoiceList", value); }
-
 		internal bool HasValidateValue => Has("ValidateValue");
 	}
 
@@ -116,7 +112,6 @@ namespace Syncfusion.Windows.Forms.Grid
 
 	public enum GridDropDownStyle
 	{
-		AutoComplete,
 		Editable,
 		Exclusive,
 		NoButton,
@@ -125,8 +120,6 @@ namespace Syncfusion.Windows.Forms.Grid
 	public enum GridShowButtons
 	{
 		Show,
-		ShowCurrentRow,
-		ShowCurrentCell,
 		Hide,
 	}
 
@@ -153,10 +146,7 @@ namespace Syncfusion.Windows.Forms.Grid
 
 	public enum GridShowCurrentCellBorder
 	{
-		AlwaysVisible,
 		GrayWhenLostFocus,
-		HideAlways,
-		WhenGridActive,
 		HideInActive_ShowInControl,
 		DrawBorderRowsExtended,
 	}
@@ -164,7 +154,6 @@ namespace Syncfusion.Windows.Forms.Grid
 	public enum GridSortBehavior
 	{
 		None,
-		SingleClick,
 		DoubleClick,
 	}
 
@@ -250,7 +239,6 @@ namespace Syncfusion.Windows.Forms.Grid
 
 		public int From { get; }
 		public int To { get; }
-		public bool Cancel { get; set; }
 	}
 
 	public delegate void GridRowRangeEventHandler(object sender, GridRowRangeEventArgs e);
