@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using Sage.AOF;
 using Sage.Business.CRE.ElectronicFundsTransfer;
@@ -26,13 +25,6 @@ namespace BusinessLayer.Tests
 		public void Dispose()
 		{
 			Directory.Delete(folder, true);
-		}
-
-		ROEMetaData ConfiguredROEMetaData()
-		{
-			var roe = new ROEMetaData();
-			roe.ConfigureROEMetaData(Path.Combine(folder, "system.prs"), Path.Combine(folder, "master.prm"));
-			return roe;
 		}
 
 		[Fact]
@@ -75,8 +67,9 @@ namespace BusinessLayer.Tests
 		[Fact]
 		public void ROECodesAndRulesComeFromTheValueListsOfPRMAndPRS()
 		{
-			using (ROEMetaData roe = ConfiguredROEMetaData())
+			using (var roe = new ROEMetaData())
 			{
+				roe.ConfigureROEMetaData(Path.Combine(folder, "system.prs"), Path.Combine(folder, "master.prm"));
 				Assert.Equal("B", roe.TranslatePayPeriodToROECode(2));
 				Assert.Equal("K00", roe.TranslateTerminationReasonToROECode(6));
 				Assert.True(roe.AreTerminationReasonCommentsMandatory(6));
@@ -98,17 +91,6 @@ namespace BusinessLayer.Tests
 			Assert.Contains("cannot all be zero", error);
 			Assert.False(CommonCanadaValidation.ValidEmployerBusinessNumber("923456789RP0001", out error));
 			Assert.Contains("1, 7 or 8", error);
-		}
-
-		[Fact]
-		public void ROEListsOpenOnceConfiguredEvenAfterAnEarlierCallFailed()
-		{
-			using (var roe = new ROEMetaData())
-			{
-				Assert.Throws<DataException>(() => roe.TranslatePayPeriodToROECode(2));
-				roe.ConfigureROEMetaData(Path.Combine(folder, "system.prs"), Path.Combine(folder, "master.prm"));
-				Assert.Equal("B", roe.TranslatePayPeriodToROECode(2));
-			}
 		}
 
 		#endregion

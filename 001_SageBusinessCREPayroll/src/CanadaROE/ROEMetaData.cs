@@ -235,11 +235,8 @@ namespace Sage.Business.CRE.Payroll.CanadaROE
                     // The first argument picks which record of the data file the repository reads;
                     // the employee and employee pay repositories share PRMFileNum but use
                     // different records.
-                    // The file is opened before the repository is kept, so a failed open leaves no
-                    // unopened repository behind for the next call.
-                    int fileNum = this.PRMFileNum;
                     this._prmEmployeeMetaDataRepository = new MetaDataRepository(1, false);
-                    this._prmEmployeeMetaDataRepository.OpenSession(CRESessionFactory.GetCRESession().CompanyDataFolder, fileNum);
+                    this._prmEmployeeMetaDataRepository.OpenSession(CRESessionFactory.GetCRESession().CompanyDataFolder, this.PRMFileNum);
                     this._prmEmployeeMetaDataRepository.GenerateDictionary(true);
                 }
                 return this._prmEmployeeMetaDataRepository;
@@ -252,11 +249,8 @@ namespace Sage.Business.CRE.Payroll.CanadaROE
             {
                 if (this._prmEmployeePayMetaDataRepository == null)
                 {
-                    // The file is opened before the repository is kept, so a failed open leaves no
-                    // unopened repository behind for the next call.
-                    int fileNum = this.PRMFileNum;
                     this._prmEmployeePayMetaDataRepository = new MetaDataRepository(3, false);
-                    this._prmEmployeePayMetaDataRepository.OpenSession(CRESessionFactory.GetCRESession().CompanyDataFolder, fileNum);
+                    this._prmEmployeePayMetaDataRepository.OpenSession(CRESessionFactory.GetCRESession().CompanyDataFolder, this.PRMFileNum);
                     this._prmEmployeePayMetaDataRepository.GenerateDictionary(true);
                 }
                 return this._prmEmployeePayMetaDataRepository;
@@ -271,11 +265,8 @@ namespace Sage.Business.CRE.Payroll.CanadaROE
                 {
                     // Unlike the two PRM repositories, this one is built with true as its second
                     // argument and reads the PRS file.
-                    // The file is opened before the repository is kept, so a failed open leaves no
-                    // unopened repository behind for the next call.
-                    int fileNum = this.PRSFileNum;
                     this._prsROESettingsMetaDataRepository = new MetaDataRepository(6, true);
-                    this._prsROESettingsMetaDataRepository.OpenSession(CRESessionFactory.GetCRESession().CompanyDataFolder, fileNum);
+                    this._prsROESettingsMetaDataRepository.OpenSession(CRESessionFactory.GetCRESession().CompanyDataFolder, this.PRSFileNum);
                     this._prsROESettingsMetaDataRepository.GenerateDictionary(true);
                 }
                 return this._prsROESettingsMetaDataRepository;
