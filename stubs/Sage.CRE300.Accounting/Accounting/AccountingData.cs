@@ -40,20 +40,17 @@ namespace Sage.CRE300.Accounting
 	/// </summary>
 	public class MetaDataRepository
 	{
-		readonly int _record;
 		int _fileNum;
 		Dictionary<string, string> _tableOfField;
 
 		public MetaDataRepository(int record, bool systemFile)
 		{
-			_record = record;
 		}
 
 		/// <summary>Binds the repository to the open data file <paramref name="fileNum"/> of the company folder.</summary>
 		public void OpenSession(string dataFolder, int fileNum)
 		{
 			_fileNum = fileNum;
-			_tableOfField = null;
 		}
 
 		/// <summary>Reads the file's field definitions: which table each field is in.</summary>
@@ -73,8 +70,6 @@ namespace Sage.CRE300.Accounting
 		/// <summary>The value list of a coded field: Tables[0] with text columns Id, Abbreviation, Description.</summary>
 		public DataSet GetListData(string fieldName)
 		{
-			if (_tableOfField == null)
-				GenerateDictionary(true);
 			var list = new DataTable("ListData");
 			list.Columns.Add("Id", typeof(string));
 			list.Columns.Add("Abbreviation", typeof(string));

@@ -37,29 +37,16 @@ namespace Sage.CRE300.AccountingCore.Entities
 	[Table("PRM_MASTER_EMPLOYEE_TAX")]
 	public class PRMEmployeeTax : EntityBase
 	{
-		[Column("ETEMPID", Key = true)] public string Employee { get => Get<string>(); set => Set(value); }
-		[Column("ETLEV", Key = true)] public short Tax_Level { get => Get<short>(); set => Set(value); }
-		[Column("ETTXID", Key = true)] public string Tax_ID { get => Get<string>(); set => Set(value); }
-		[Column("ETYTAX")] public double YTD_Tax { get => Get<double>(); set => Set(value); }
-		[Column("ETYTXBL")] public double YTD_Taxable { get => Get<double>(); set => Set(value); }
-		[Column("ETYSUBJ")] public double YTD_Subject { get => Get<double>(); set => Set(value); }
 	}
 
 	[Table("PRM_MASTER_EMPLOYEE_DEDUCT")]
 	public class PRMEmployeeDeduct : EntityBase
 	{
-		[Column("EDEMPID", Key = true)] public string Employee { get => Get<string>(); set => Set(value); }
-		[Column("EDDEDID", Key = true)] public string Deduction_ID { get => Get<string>(); set => Set(value); }
-		[Column("EDYDED")] public double YTD_Deduction { get => Get<double>(); set => Set(value); }
 	}
 
 	[Table("PRM_MASTER_EMPLOYEE_FRINGE")]
 	public class PRMEmployeeFringe : EntityBase
 	{
-		[Column("EFEMPID", Key = true)] public string Employee { get => Get<string>(); set => Set(value); }
-		[Column("EFFRGID", Key = true)] public string Fringe_ID { get => Get<string>(); set => Set(value); }
-		[Column("EFAMT")] public double Amount { get => Get<double>(); set => Set(value); }
-		[Column("EFYFRG")] public double YTD_Fringe { get => Get<double>(); set => Set(value); }
 	}
 
 	[Table("PRM_MASTER_FEDERAL_EMPLOYER_ID")]
@@ -101,7 +88,6 @@ namespace Sage.CRE300.AccountingCore.Entities
 	{
 		[Column("PAYID", Key = true)] public string Pay_ID { get => Get<string>(); set => Set(value); }
 		[Column("PDESC")] public string Description { get => Get<string>(); set => Set(value); }
-		[Column("PTYPE")] public short Pay_Type { get => Get<short>(); set => Set(value); }
 	}
 
 	[Table("PRS_SYSTEM_PAY_GROUP")]
@@ -173,7 +159,6 @@ namespace Sage.CRE300.AccountingCore.Entities
 		[Column("CKOTH")] public double Overtime_Hours { get => Get<double>(); set => Set(value); }
 		[Column("CKGROSS")] public double Gross { get => Get<double>(); set => Set(value); }
 		[Column("CKETAX")] public double Employee_Taxes { get => Get<double>(); set => Set(value); }
-		[Column("CKNET")] public double Net { get => Get<double>(); set => Set(value); }
 	}
 
 	[Table("PRT_CURRENT_CHECK_TAX")]

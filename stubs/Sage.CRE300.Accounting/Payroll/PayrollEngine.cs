@@ -14,16 +14,12 @@ namespace Interop.PRBusinessLayer
 	/// <summary>Evaluates pay formulas against the tax, system, master and transaction files it is given.</summary>
 	public class PRFormulaEvaluator : IPRFormulaEvaluator
 	{
-		/// <summary>The company folder of the files set; null until SetFiles.</summary>
-		public string DataFolder { get; private set; }
-
 		/// <summary>Binds the evaluator to the open file numbers; fails when one names no open file.</summary>
 		public void SetFiles(int taxFileNum, int prsFileNum, int prmFileNum, int prtFileNum)
 		{
 			foreach (int fileNum in new[] { taxFileNum, prsFileNum, prmFileNum, prtFileNum })
 				if (FileOpenerUtility.PathOf(fileNum) == null)
 					throw new IOException("Data file not open (file number " + fileNum + ").");
-			DataFolder = Path.GetDirectoryName(FileOpenerUtility.PathOf(prmFileNum));
 		}
 	}
 }
@@ -39,6 +35,3 @@ namespace Sage.Payroll.PRWriter.STPAdditionalOtherAllowances
 // Namespaces the payroll imports from the host's libraries where nothing it uses lives.
 namespace Paysched { internal static class NamespaceMarker { } }
 namespace PRWriter { internal static class NamespaceMarker { } }
-namespace Sage.CRE300.AppData { internal static class NamespaceMarker { } }
-namespace Sage.CRE300.AppDataInfrastructure.Specification { internal static class NamespaceMarker { } }
-namespace Sage.CRE300.Infrastructure.Helpers { internal static class NamespaceMarker { } }
