@@ -1,72 +1,16 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 using Sage.AOF;
-using Sage.Business.CRE.Payroll;
 using Sage.Data.AOF;
-using Sage.Data.CRE;
 using Xunit;
 
 namespace BusinessLayer.Tests
 {
 	/// <summary>Payroll commands (001) through PR_Entity_Commands on a sample company folder, as the host's screens call them.</summary>
-	public class BusinessLayerTests : IDisposable
+	public class BusinessLayerTests : CompanyFolderTests
 	{
-		readonly string folder = Path.Combine(Path.GetTempPath(), "prbl-" + Guid.NewGuid().ToString("N"));
-		readonly ConnectionInfo connection;
-
-		public BusinessLayerTests()
-		{
-			SampleCompany.Create(folder);
-			CRESessionFactory.GetCRESession().CompanyDataFolder = folder;
-			ServiceRegistry.Register("PR_Entity_Commands", new PRAgentFactory());
-			connection = new ConnectionInfo(folder);
-		}
-
-		public void Dispose()
-		{
-			connection.Dispose();
-			Directory.Delete(folder, true);
-		}
-
-		static Hashtable Run(IConnectionInfo connection, string command, params object[] inputs)
-		{
-			var values = new Hashtable();
-			for (int i = 0; i < inputs.Length; i += 2)
-				values[inputs[i]] = inputs[i + 1];
-			return new EntityService(connection).ExecuteAndReturn("PR_Entity_Commands:" + command, values,
-				new[] { "PRData", "MissingRequiredFieldsCount", "PRTaxStatusCount", "PRPayIDs", "ApplicationInstalled" });
-		}
-
-		Hashtable Run(string command, params object[] inputs) => Run(connection, command, inputs);
-
-		DataTable Get(string command, string table, params object[] inputs) => ((DataSet)Run(command, inputs)["PRData"]).Tables[table];
-
-		class Recorder : Agent
-		{
-			public List<string> Log;
-			protected override void OnActivate()
-			{
-				Log.Add(InstanceName);
-				if (InstanceName == "second")
-					throw new InvalidOperationException(InstanceName);
-			}
-		}
-
-		[Fact]
-		public void CompositeRunsChildrenInOrderAndStopsAtAFailingChild()
-		{
-			var log = new List<string>();
-			var composite = new CompositeAgent();
-			foreach (string name in new[] { "first", "second", "third" })
-				composite.AddAgent(new Recorder { InstanceName = name, Log = log });
-			Assert.Throws<InvalidOperationException>(() => composite.Activate(new WorkingSet()));
-			Assert.Equal(new[] { "first", "second" }, log);
-		}
-
 		[Fact]
 		public void UpdateAllEmployeeDataRollsBackEveryTableWhenOneFails()
 		{

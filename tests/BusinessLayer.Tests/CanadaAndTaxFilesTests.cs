@@ -5,33 +5,17 @@ using Sage.Business.CRE.ElectronicFundsTransfer;
 using Sage.Business.CRE.Payroll;
 using Sage.Business.CRE.Payroll.CanadaROE;
 using Sage.Business.CRE.Payroll.Common;
-using Sage.Data.AOF;
-using Sage.Data.CRE;
 using Xunit;
 
 namespace BusinessLayer.Tests
 {
 	/// <summary>Tax files status (job 10), Canadian EFT settings (job 11) and the Canada ROE and validation helpers (job 12).</summary>
-	public class CanadaAndTaxFilesTests : IDisposable
+	public class CanadaAndTaxFilesTests : CompanyFolderTests
 	{
-		readonly string folder = Path.Combine(Path.GetTempPath(), "prca-" + Guid.NewGuid().ToString("N"));
-
-		public CanadaAndTaxFilesTests()
-		{
-			SampleCompany.Create(folder);
-			CRESessionFactory.GetCRESession().CompanyDataFolder = folder;
-		}
-
-		public void Dispose()
-		{
-			Directory.Delete(folder, true);
-		}
-
 		[Fact]
 		public void TaxFilesStatusReportsTheTaxRatesFileAndBothDownloads()
 		{
 			string downloads = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Accounting.Miscellaneous");
-			using (var connection = new ConnectionInfo(folder))
 			try
 			{
 				var workingSet = new WorkingSet();

@@ -1,50 +1,17 @@
 using System;
-using System.Collections;
 using System.Data;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using Sage.AOF;
-using Sage.Business.CRE.Payroll;
 using Sage.Data.AOF;
-using Sage.Data.CRE;
 using Xunit;
-
-// The host has one company session per process (CRESessionFactory), which these tests point at their own folders.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace BusinessLayer.Tests
 {
 	/// <summary>Employee records (job 4) through PR_Entity_Commands, and the rules of the payroll's own agents they rest on.</summary>
-	public class EmployeeRecordsTests : IDisposable
+	public class EmployeeRecordsTests : CompanyFolderTests
 	{
-		readonly string folder = Path.Combine(Path.GetTempPath(), "prer-" + Guid.NewGuid().ToString("N"));
-		readonly ConnectionInfo connection;
-
-		public EmployeeRecordsTests()
-		{
-			SampleCompany.Create(folder);
-			ServiceRegistry.Register("PR_Entity_Commands", new PRAgentFactory());
-			connection = new ConnectionInfo(folder);
-		}
-
-		public void Dispose()
-		{
-			connection.Dispose();
-			Directory.Delete(folder, true);
-		}
-
-		static Hashtable Run(IConnectionInfo on, string command, params object[] inputs)
-		{
-			var values = new Hashtable();
-			for (int i = 0; i < inputs.Length; i += 2)
-				values[inputs[i]] = inputs[i + 1];
-			return new EntityService(on).ExecuteAndReturn("PR_Entity_Commands:" + command, values, new[] { "PRData", "PREmployeeDeductionsCount" });
-		}
-
-		DataTable Get(string command, string table) => ((DataSet)Run(connection, command)["PRData"]).Tables[table];
-
 		static DataRow Row(DataTable table, string column, string value) => table.Rows.Cast<DataRow>().Single(r => (string)r[column] == value);
 
 		static string Refusal(Action edit) => Assert.IsType<RowColumnException>(Record.Exception(edit)).Message;
