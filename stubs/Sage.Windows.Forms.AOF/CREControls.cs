@@ -23,15 +23,11 @@ namespace Sage.Windows.Forms.CRE.Controls
 	/// </summary>
 	public class ComboBoxExt1GridCellModel : GridComboBoxCellModel
 	{
-		readonly WorkingSet workingSet;
-		readonly string controlInitializationAgentName;
 		readonly IListDataProvider provider;
 
 		public ComboBoxExt1GridCellModel(GridModel model, WorkingSet workingSet, string controlInitializationAgentName, IListDataProvider provider)
 			: base(model)
 		{
-			this.workingSet = workingSet;
-			this.controlInitializationAgentName = controlInitializationAgentName;
 			this.provider = provider;
 		}
 

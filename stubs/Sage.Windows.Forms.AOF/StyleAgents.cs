@@ -109,7 +109,7 @@ namespace Sage.Windows.Forms.AOF.STO
 	/// <summary>
 	/// Applies the style filters under StyleCriteria each time a cell's style is queried. A criterion
 	/// reads RowIndex, a member path from the grid (Grid.Model.RowCount), [COLUMN] (the row's value),
-	/// true, false, numbers and 'text', with ==, !=, !, &amp;&amp;, || and parentheses.
+	/// true, false and numbers, with ==, !=, &amp;&amp;, || and parentheses.
 	/// </summary>
 	public class GridDynamicStyleSetupAgent : GridAgentBase
 	{
@@ -133,7 +133,7 @@ namespace Sage.Windows.Forms.AOF.STO
 		/// <summary>A parsed criterion.</summary>
 		class Criterion
 		{
-			static readonly Regex token = new Regex(@"\s*(\[[^\]]+\]|'[^']*'|\d+(\.\d+)?|==|!=|&&|\|\||[()!]|[A-Za-z_][\w.]*)");
+			static readonly Regex token = new Regex(@"\s*(\[[^\]]+\]|\d+(\.\d+)?|==|!=|&&|\|\||[()]|[A-Za-z_][\w.]*)");
 			readonly List<string> tokens;
 			int at;
 			Func<GridDataBoundGrid, int, object> test;
@@ -198,20 +198,10 @@ namespace Sage.Windows.Forms.AOF.STO
 					at++;
 					return inner;
 				}
-				if (t == "!")
-				{
-					var operand = Primary();
-					return (g, r) => !(operand(g, r) is bool b && b);
-				}
 				if (t.StartsWith("["))
 				{
 					string name = t.Substring(1, t.Length - 2);
 					return (g, r) => g.ValueAt(r, name);
-				}
-				if (t.StartsWith("'"))
-				{
-					string text = t.Substring(1, t.Length - 2);
-					return (g, r) => text;
 				}
 				if (char.IsDigit(t[0]))
 				{
