@@ -1,17 +1,9 @@
 // Stand-in for the host's setup-screen infrastructure: what a setup window needs of a tab page.
-using System;
-using System.Threading.Tasks;
-
 namespace Sage.CRE300.SetupInfrastructure.Setup.ViewModel
 {
 	public interface ISetupPageViewModel
 	{
-		string HelpFile { get; set; }
-		string HelpTopic { get; set; }
-		bool HasModifiableFields { get; }
-		bool IsInitialized { get; }
+		/// <summary>The caption of the page's tab.</summary>
 		string Name { get; set; }
-		Task InitializeViewModelAsync();
-		Tuple<string, string> FormatValueForAudit(string propertyname, object value);
 	}
 }

@@ -5,10 +5,8 @@ namespace Sage.CRE300.SetupInfrastructure.Setup.ViewModel
 	{
 		public SetupContentViewModel(SetupViewModel owner)
 		{
-			Owner = owner;
 		}
 
-		public SetupViewModel Owner { get; }
 		/// <summary>The layout of the pages ("Tabbed").</summary>
 		public string Name { get; set; }
 	}

@@ -10,10 +10,8 @@ namespace Sage.CRE300.SetupInfrastructure.Setup.ViewModel
 	{
 		protected SetupSearchViewModel(SetupViewModel owner)
 		{
-			Owner = owner;
 		}
 
-		public SetupViewModel Owner { get; }
 		public abstract string NewRecordSectionFormat { get; }
 		public abstract bool ShowNewRecordSectionFormat { get; }
 		public abstract List<SetupSearchItemViewModel> SearchItems { get; }
@@ -32,26 +30,14 @@ namespace Sage.CRE300.SetupInfrastructure.Setup.ViewModel
 			string isLoadedPropertyName, string isReadOnlyPropertyName, bool showDescription, int maxLength,
 			Func<Task<Dictionary<string, Dictionary<string, string>>>> fetchList, Func<string, Task> loadRecord)
 		{
-			Owner = owner;
 			Column = column;
 			KeyPropertyPath = keyPropertyPath;
-			DescriptionPropertyPath = descriptionPropertyPath;
-			IsLoadedPropertyName = isLoadedPropertyName;
-			IsReadOnlyPropertyName = isReadOnlyPropertyName;
-			ShowDescription = showDescription;
-			MaxLength = maxLength;
 			this.fetchList = fetchList;
 			this.loadRecord = loadRecord;
 		}
 
-		public SetupViewModel Owner { get; }
 		public string Column { get; }
 		public string KeyPropertyPath { get; }
-		public string DescriptionPropertyPath { get; }
-		public string IsLoadedPropertyName { get; }
-		public string IsReadOnlyPropertyName { get; }
-		public bool ShowDescription { get; }
-		public int MaxLength { get; }
 
 		public Task<Dictionary<string, Dictionary<string, string>>> FetchListAsync() => fetchList();
 
