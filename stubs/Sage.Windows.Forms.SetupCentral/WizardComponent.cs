@@ -165,9 +165,6 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 			}
 		}
 
-		/// <summary>The pages created, in order.</summary>
-		public IList<WizardElement> Elements => elements.AsReadOnly();
-
 		/// <summary>The page shown; null before the wizard starts.</summary>
 		public WizardElement CurrentElement => current >= 0 && current < elements.Count ? elements[current] : null;
 
