@@ -21,10 +21,6 @@ namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard
 		private TextService _textService;
 		private SettingsCoordinator _settingsCoordinator;
 
-		public PRWizardBaseElement()
-		{
-		}
-
 		public PRWizardBaseElement(object oWorkingSet)
 		{
 			_wizardWorkingSet = (WorkingSet) oWorkingSet;

@@ -14,10 +14,6 @@ namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard.EmployeeDetailsWizard
     {
         private WorkingSet _workingSet;
 
-        public EmployeeDetailsWindowBaseElement()
-        {
-        }
-
         public EmployeeDetailsWindowBaseElement( object oWorkingSet )
         {
             _workingSet = (WorkingSet)oWorkingSet;
