@@ -21,7 +21,7 @@ namespace Sage.Windows.Forms.AOF.STO
 	/// Sets controls up from the metadata of their source table. For each grid of the control container
 	/// the extender gives a source table: the terminology tokens in its headers become words, and a
 	/// drop-down column without a list gets the column's value list from the data dictionary of the
-	/// company the session has open. Registers itself in the working set under its InstanceName.
+	/// company the session has open.
 	/// </summary>
 	public class ControlInitializationAgent : IDisposable
 	{
@@ -43,8 +43,6 @@ namespace Sage.Windows.Forms.AOF.STO
 
 		public void Activate(WorkingSet workingSet)
 		{
-			if (!string.IsNullOrEmpty(InstanceName))
-				workingSet.SetValue(InstanceName, this);
 			var extender = workingSet.GetValue(ControlExtender ?? "") as AgentControlExtender;
 			if (extender == null || !(workingSet.GetValue(ControlContainer ?? "") is IEnumerable controls))
 				return;
