@@ -48,12 +48,10 @@ namespace Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll
         public STPEmployeeService(RepositoryContainer repositories, IPRFormulaEvaluator payFormula, DateTime payDate)
         {
             Repositories = repositories;
-            PayFormula = payFormula;
             PayDate = payDate;
         }
 
         public RepositoryContainer Repositories { get; }
-        public IPRFormulaEvaluator PayFormula { get; }
         public DateTime PayDate { get; }
 
         /// <summary>

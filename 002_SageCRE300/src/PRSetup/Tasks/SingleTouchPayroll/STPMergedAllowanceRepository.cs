@@ -23,7 +23,7 @@ namespace Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll
         public List<STPOtherAllowance> GetAll()
         {
             return _otherAllowances.GetAll()
-                .Select(a => new STPOtherAllowance { Id = a.Pay_ID, Description = a.Description, Type = AllowanceType.Pay })
+                .Select(a => new STPOtherAllowance { Id = a.Pay_ID, Description = a.Description })
                 .ToList();
         }
     }

@@ -9,12 +9,11 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.Serialization
     public static class SerializerFactory
     {
         /// <summary>
-        /// Reads a file, or the serialized text itself when no such file exists.
+        /// Reads a code table file.
         /// </summary>
-        public static T Deserialize<T>(string pathOrSerializedString)
+        public static T Deserialize<T>(string path)
         {
-            string text = File.Exists(pathOrSerializedString) ? File.ReadAllText(pathOrSerializedString) : pathOrSerializedString;
-            return JsonConvert.DeserializeObject<T>(text);
+            return JsonConvert.DeserializeObject<T>(File.ReadAllText(path));
         }
     }
 }

@@ -11,15 +11,11 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
     /// </summary>
     public class EeoReportSetupViewModel : INotifyPropertyChanged
     {
-        private readonly PRMEmployeeRepository _employeeRepo;
-        private readonly PRTCheckRepository _checkRepo;
         private readonly string _federalEmployerId;
         private Visibility _loadingDataVisibility = Visibility.Collapsed;
 
         public EeoReportSetupViewModel(PRMEmployeeRepository employeeRepo, PRTCheckRepository checkRepo, string federalEmployerId)
         {
-            _employeeRepo = employeeRepo;
-            _checkRepo = checkRepo;
             _federalEmployerId = federalEmployerId;
         }
 
@@ -29,14 +25,12 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
         public DateTime? PeriodEnd { get; set; }
         public int StatusCode { get; set; }
         public string UnitNumber { get; set; }
-        public string UnitName { get; set; }
         public string UnitAddress { get; set; }
         public string UnitAddress2 { get; set; }
         public string City { get; set; }
         public string State { get; set; }
         public string ZipCode { get; set; }
         public string CountyName { get; set; }
-        public int NaicsCode { get; set; }
 
         /// <summary>
         /// 1 yes, 2 no (the default).
@@ -59,7 +53,7 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
         /// </summary>
         public void GetCompanyInfo()
         {
-            EeoOptions.Current.UserId = EeoOptions.Current.UserId ?? Environment.UserName;
+            EeoOptions.Current.UserId = Environment.UserName;
         }
 
         /// <summary>
@@ -87,7 +81,6 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
             {
                 StatusCode = StatusCode,
                 UnitNumber = UnitNumber,
-                UnitName = UnitName,
                 UnitAddress = UnitAddress,
                 UnitAddress2 = UnitAddress2,
                 City = City,
@@ -95,7 +88,6 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
                 ZipCode = ZipCode,
                 CountyName = CountyName,
                 Fein = _federalEmployerId,
-                NaicsCode = NaicsCode,
                 QuestionB2C = QuestionB2C,
                 QuestionD2 = QuestionD2
             });

@@ -53,12 +53,11 @@ namespace Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll.Model
 	}
 
 	/// <summary>
-	/// An allowance reported as "other": its pay or formula ID and description.
+	/// An allowance reported as "other": its pay ID and description.
 	/// </summary>
 	public class STPOtherAllowance
 	{
 		public string Id { get; set; }
 		public string Description { get; set; }
-		public AllowanceType Type { get; set; }
 	}
 }
