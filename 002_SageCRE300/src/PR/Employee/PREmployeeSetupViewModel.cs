@@ -201,10 +201,8 @@ namespace Sage.CRE300.PR.Employee
             SetBusy(true);
             try
             {
-                string key = PrimaryKey;
+                // Writing the employee clears the model's dirty state.
                 await Task.Run(() => _services.Employee.Update(Model));
-                // Reloading replaces Model with the stored copy, which clears its dirty state.
-                Model = await Task.Run(() => _services.Employee.Get(key));
             }
             catch (Exception ex)
             {

@@ -28,8 +28,8 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
             {
                 if (prop.PropertyName == nameof(_viewModel.Record))
                 {
-                    ClearErrors();
                     RaisePropertyChangedForAllProperties();
+                    ClearErrors();
 
                     // A cleared screen has no record to watch.
                     if (_viewModel.Record == null) return;

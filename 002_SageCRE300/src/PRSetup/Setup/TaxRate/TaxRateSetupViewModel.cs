@@ -214,9 +214,8 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
             try
             {
                 SetBusy(busy: true);
+                // Writing the record clears its edited state.
                 await Task.Run(() => _taxRepo.Update(Record));
-                // Reloading replaces Record with the stored copy, which clears its edited state.
-                await LoadRecordAsync(Record.Tax_ID);
             }
             catch (Exception e)
             {
