@@ -77,8 +77,7 @@ namespace Sage.Data.AOF
 			{
 				string type = null;
 				metadata?.TryGetValue(column, out type);
-				Type clrType = type == "NUMERIC" || type == "DECIMAL" ? typeof(decimal) : type == "INTEGER" ? typeof(int) : type == "SMALLINT" ? typeof(short)
-					: type == "DATE" ? typeof(DateTime) : typeof(string);
+				Type clrType = type == null ? typeof(string) : CompanyDatabase.ClrType(type);
 				table.Columns.Add(column, clrType);
 				string value = store.Read(FileAbbreviation, UpdateID, column);
 				if (value != null)

@@ -181,7 +181,7 @@ namespace Sage.Data.AOF
 			table.TableName = ResultingTableName;
 			table.AcceptChanges();
 			foreach (DataColumn column in table.Columns)
-				if (column.DataType == typeof(int) || column.DataType == typeof(short) || column.DataType == typeof(decimal))
+				if (column.DataType == typeof(int) || column.DataType == typeof(decimal))
 					column.DefaultValue = Convert.ChangeType(0, column.DataType);
 			StoreTable(workingSet, ParentDataSetName, table);
 		}

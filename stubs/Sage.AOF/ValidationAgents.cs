@@ -56,7 +56,7 @@ namespace Sage.AOF
 				return null;
 			if (info.Type == "TEXT" && info.Size > 0 && value.ToString().Length > info.Size)
 				return column + " holds at most " + info.Size + " characters.";
-			if (info.Type != "NUMERIC" && info.Type != "DECIMAL" && info.Type != "INTEGER" && info.Type != "SMALLINT")
+			if (info.Type != "NUMERIC" && info.Type != "INTEGER")
 				return null;
 			if (!decimal.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Number, CultureInfo.InvariantCulture, out decimal number))
 				return column + " must be a number.";

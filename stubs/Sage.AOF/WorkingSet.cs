@@ -77,15 +77,10 @@ namespace Sage.AOF
 		public RowColumnException(DataRow row, string columnName, string message, DataRowAction action, MessageType type)
 			: base(message)
 		{
-			Row = row;
 			ColumnName = columnName;
-			Action = action;
-			Type = type;
 		}
 
-		public DataRow Row { get; }
+		/// <summary>The column whose cell shows the message.</summary>
 		public string ColumnName { get; }
-		public DataRowAction Action { get; }
-		public MessageType Type { get; }
 	}
 }

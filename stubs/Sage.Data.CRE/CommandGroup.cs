@@ -52,8 +52,6 @@ namespace Sage.Data.CRE
 			return commands.TryGetValue(name, out var command) ? command : throw new KeyNotFoundException("Command not found: " + name);
 		}
 
-		public bool Contains(string name) => commands.ContainsKey(name);
-
 		/// <summary>The SQL or call text of a command.</summary>
 		public string CommandText(string name) => Command(name).Value.Trim();
 

@@ -157,9 +157,8 @@ namespace Sage.Data.CRE
 
 		/// <summary>
 		/// Runs a query and returns its rows as a new table (column names as the query gives them).
-		/// A column's type follows its declared type: TEXT → string, INTEGER → int, SMALLINT → short,
-		/// NUMERIC / DECIMAL → decimal, DATE → DateTime, BOOLEAN → bool; a value that does not read as that type
-		/// (an empty date) reads as no value.
+		/// A column's type follows its declared type (see <see cref="ClrType"/>); a value that does not
+		/// read as that type (an empty date) reads as no value.
 		/// </summary>
 		public DataTable Query(string sql, IDictionary<string, object> parameters = null)
 		{
@@ -181,16 +180,16 @@ namespace Sage.Data.CRE
 			return table;
 		}
 
-		static Type ClrType(string declared)
+		/// <summary>The type a declared column type reads as: TEXT → string, INTEGER → int, NUMERIC → decimal, DATE → DateTime, BOOLEAN → bool, else object.</summary>
+		public static Type ClrType(string declared)
 		{
 			string type = Regex.Replace(declared ?? "", @"^\s*UNSIGNED\s+|\(.*$", "").Trim().ToUpperInvariant();
 			switch (type)
 			{
-				case "TEXT": case "CHAR": case "VARCHAR": return typeof(string);
-				case "INTEGER": case "INT": return typeof(int);
-				case "SMALLINT": return typeof(short);
-				case "NUMERIC": case "DECIMAL": return typeof(decimal);
-				case "DATE": case "DATETIME": return typeof(DateTime);
+				case "TEXT": return typeof(string);
+				case "INTEGER": return typeof(int);
+				case "NUMERIC": return typeof(decimal);
+				case "DATE": return typeof(DateTime);
 				case "BOOLEAN": return typeof(bool);
 				default: return typeof(object);
 			}
@@ -204,7 +203,6 @@ namespace Sage.Data.CRE
 			{
 				if (type == typeof(string)) return reader.GetValue(i).ToString();
 				if (type == typeof(int)) return Convert.ToInt32(reader.GetDecimal(i));
-				if (type == typeof(short)) return Convert.ToInt16(reader.GetDecimal(i));
 				if (type == typeof(decimal)) return reader.GetDecimal(i);
 				if (type == typeof(bool)) return reader.GetDecimal(i) != 0;
 				if (type == typeof(DateTime))

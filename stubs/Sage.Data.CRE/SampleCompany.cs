@@ -15,8 +15,8 @@ namespace Sage.Data.CRE
 				return reader.ReadToEnd();
 		}
 
-		/// <summary>Creates the folder's PRM, PRS, PRX, PRT and company files, with sample rows when asked.</summary>
-		public static void Create(string folder, bool withRows = true)
+		/// <summary>Creates the folder's PRM, PRS, PRX, PRT and company files with their sample rows.</summary>
+		public static void Create(string folder)
 		{
 			Directory.CreateDirectory(folder);
 			using (var database = CompanyDatabase.Open(folder))
@@ -25,8 +25,7 @@ namespace Sage.Data.CRE
 				commands.ExecuteNonQuery("CreatePRM", database, null);
 				commands.ExecuteNonQuery("CreatePRS", database, null);
 				database.Execute(Script("OtherProgramsTables"));
-				if (withRows)
-					database.Execute(Script("SampleRows"));
+				database.Execute(Script("SampleRows"));
 			}
 		}
 	}
