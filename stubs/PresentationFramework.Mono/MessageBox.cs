@@ -7,8 +7,6 @@ namespace System.Windows
 	{
 		public static MessageBoxResult Show(string messageBoxText) => Show(messageBoxText, null, MessageBoxButton.OK, MessageBoxImage.None);
 
-		public static MessageBoxResult Show(string messageBoxText, string caption) => Show(messageBoxText, caption, MessageBoxButton.OK, MessageBoxImage.None);
-
 		public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon)
 		{
 			Console.Error.WriteLine((string.IsNullOrEmpty(caption) ? "" : caption + ": ") + messageBoxText);
