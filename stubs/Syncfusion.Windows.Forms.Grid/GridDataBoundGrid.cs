@@ -78,12 +78,6 @@ namespace Syncfusion.Windows.Forms.Grid
 					DeleteRow(row.Index);
 				e.Handled = true;
 			};
-			view.UserDeletingRow += (s, e) =>
-			{
-				e.Cancel = true;
-				if (!e.Row.IsNewRow)
-					DeleteRow(e.Row.Index);
-			};
 			view.ColumnHeaderMouseDoubleClick += View_ColumnHeaderMouseDoubleClick;
 			view.MouseUp += (s, e) => OnMouseUp(e);
 		}
