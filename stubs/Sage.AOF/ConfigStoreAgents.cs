@@ -36,11 +36,11 @@ namespace Sage.Data.AOF
 			return (string)Entry(Load(), fileAbbreviation, updateId)?.Elements("Value").FirstOrDefault(v => (string)v.Attribute("Name") == column);
 		}
 
-		internal void Write(string fileAbbreviation, string updateId, DataRow row, params XAttribute[] attributes)
+		internal void Write(string fileAbbreviation, string updateId, DataRow row)
 		{
 			XDocument document = Load();
 			Entry(document, fileAbbreviation, updateId)?.Remove();
-			var entry = new XElement("Entry", new XAttribute("File", fileAbbreviation), new XAttribute("UpdateID", updateId), attributes);
+			var entry = new XElement("Entry", new XAttribute("File", fileAbbreviation), new XAttribute("UpdateID", updateId));
 			foreach (DataColumn column in row.Table.Columns)
 				if (!(row[column] is DBNull))
 					entry.Add(new XElement("Value", new XAttribute("Name", column.ColumnName),
@@ -89,7 +89,7 @@ namespace Sage.Data.AOF
 		}
 	}
 
-	/// <summary>Saves the row of DataSetName.DataTableName in the configuration store, noting the commands that read and write the real file.</summary>
+	/// <summary>Saves the row of DataSetName.DataTableName in the configuration store.</summary>
 	public class CustomFileConfigUpdaterAgent : Agent
 	{
 		public string DataSetName { get; set; }
@@ -108,8 +108,7 @@ namespace Sage.Data.AOF
 			DataRow row = table?.Rows.Cast<DataRow>().FirstOrDefault(r => r.RowState != DataRowState.Deleted);
 			if (row == null)
 				return;
-			new CustomFileConfigStore(EntityService.GetDefaultConnection(workingSet)).Write(FileAbbreviation, UpdateID, row,
-				new XAttribute("Service", DomainServiceName ?? ""), new XAttribute("GetCommand", GetCommand ?? ""), new XAttribute("UpdateCommand", UpdateCommand ?? ""));
+			new CustomFileConfigStore(EntityService.GetDefaultConnection(workingSet)).Write(FileAbbreviation, UpdateID, row);
 			table.AcceptChanges();
 		}
 	}

@@ -53,7 +53,7 @@ namespace Sage.Data.CRE
 			foreach (string file in Directory.GetFiles(Folder))
 			{
 				string name = Path.GetFileName(file);
-				if (Regex.IsMatch(name, @"^\w+\.\w{3}$") && !name.EndsWith(".sql", StringComparison.OrdinalIgnoreCase) && !attached.Contains(Alias(name)) && IsSqliteFile(file))
+				if (Regex.IsMatch(name, @"^\w+\.\w{3}$") && !attached.Contains(Alias(name)) && IsSqliteFile(file))
 					Attach(file);
 			}
 		}
@@ -274,15 +274,11 @@ namespace Sage.Data.CRE
 		public DataTable GetListValues(string table, string column)
 		{
 			string lists = table.Substring(0, table.IndexOf('_', table.IndexOf('_') + 1)) + "_LISTS";
-			var result = TableExists(lists)
-				? Query("SELECT ID AS Id, ABBREVIATION AS Abbreviation, DESCRIPTION AS Description FROM \"" + lists + "\" WHERE TABLENAME = @table COLLATE NOCASE AND COLUMNNAME = @column COLLATE NOCASE ORDER BY rowid",
-					new Dictionary<string, object> { { "@table", table }, { "@column", column } })
-				: null;
-			if (result == null || result.Columns.Count == 0)
-			{
-				result = new DataTable();
-				result.Columns.Add("Id"); result.Columns.Add("Abbreviation"); result.Columns.Add("Description");
-			}
+			if (TableExists(lists))
+				return Query("SELECT ID AS Id, ABBREVIATION AS Abbreviation, DESCRIPTION AS Description FROM \"" + lists + "\" WHERE TABLENAME = @table COLLATE NOCASE AND COLUMNNAME = @column COLLATE NOCASE ORDER BY rowid",
+					new Dictionary<string, object> { { "@table", table }, { "@column", column } });
+			var result = new DataTable();
+			result.Columns.Add("Id"); result.Columns.Add("Abbreviation"); result.Columns.Add("Description");
 			return result;
 		}
 		#endregion
