@@ -58,7 +58,6 @@ namespace Syncfusion.Windows.Forms.Grid
 
 			view.CellFormatting += View_CellFormatting;
 			view.CellBeginEdit += View_CellBeginEdit;
-			view.CellValidating += View_CellValidating;
 			view.DataError += View_DataError;
 			view.CellEndEdit += (s, e) => Binder.CheckEditMode();
 			view.CellValueChanged += (s, e) => Binder.CheckEditMode();
@@ -406,23 +405,6 @@ namespace Syncfusion.Windows.Forms.Grid
 				RaiseCurrentCellChanged();
 			}
 			Binder.CheckEditMode();
-		}
-
-		/// <summary>Refuses typed text that breaks the cell's checks, before it is committed.</summary>
-		void View_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
-		{
-			if (!view.IsCurrentCellInEditMode || e.RowIndex < 0
-				|| !view.IsCurrentCellDirty && Equals(e.FormattedValue, view[e.ColumnIndex, e.RowIndex].FormattedValue))
-				return;
-			GridStyleInfo style = StyleOf(e.RowIndex, e.ColumnIndex, out GridCellModelBase model);
-			string error = model is GridCheckBoxCellModel ? null : Check(Convert.ToString(e.FormattedValue, CultureInfo.CurrentCulture).Trim(), style, model);
-			if (error != null)
-			{
-				e.Cancel = true;
-				ReportError(e.RowIndex, e.ColumnIndex, error, null);
-			}
-			else
-				view.Rows[e.RowIndex].Cells[e.ColumnIndex].ErrorText = "";
 		}
 
 		/// <summary>What is wrong with text for a cell: not a number where one is required, out of range, or not of the value type; null when nothing.</summary>
