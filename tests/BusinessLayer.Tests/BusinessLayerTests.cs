@@ -24,6 +24,23 @@ namespace BusinessLayer.Tests
 		}
 
 		[Fact]
+		public void TimeWorkedKeepsTheSUIHoursInStepCapsTheHoursAndSavesWithALogEntry()
+		{
+			InCulture("en-US", () =>
+			{
+				DataSet data = (DataSet)Run("PRGetEmployeeStatesAndTaxesForEnteringTimeWorked", "TimeWorkedConnection", connection)["PRData"];
+				DataRow state = data.Tables["PREmployeeStates"].Rows.Cast<DataRow>().Single(r => (string)r["EMPID2"] == "1001");
+				Assert.Contains("cannot exceed", Refusal(() => state["E2QREGH"] = 99990m));    // with its 10 overtime hours
+				state["E2QREGH"] = 500m;
+				Run("PRUpdateEmployeeStatesAndTaxesForEnteringTimeWorked", "TimeWorkedConnection", connection, "PRData", data);
+				Assert.Equal(510m, Get("GetAllEmployeeTax", "PREmployeeTax").Rows.Cast<DataRow>().Single(r => (string)r["ETTXID"] == "ILSUI_E")["ETQSUIH"]);
+				Assert.Contains("1001 IL: E2QREGH", File.ReadAllText(Path.Combine(folder, "ActivityLog.txt")));
+				using (var other = new ConnectionInfo(folder))
+					Run(other, "PRGetEmployeeStatesAndTaxesForEnteringTimeWorked", "TimeWorkedConnection", other);
+			});
+		}
+
+		[Fact]
 		public void AccountingPeriodsComeFromPRMAndAreReadOnlyOnceTheCurrentPRTExists()
 		{
 			DataTable periods = Get("GetPRAccountingPeriods", "PRAccountingPeriods");

@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using Sage.AOF;
 using Sage.Business.CRE.Payroll;
 using Sage.Data.AOF;
@@ -46,5 +48,16 @@ namespace BusinessLayer.Tests
 		protected Hashtable Run(string command, params object[] inputs) => Run(connection, command, inputs);
 
 		protected DataTable Get(string command, string table, params object[] inputs) => ((DataSet)Run(command, inputs)["PRData"]).Tables[table];
+
+		/// <summary>The message of the rule an edit breaks.</summary>
+		protected static string Refusal(Action edit) => Assert.IsType<RowColumnException>(Record.Exception(edit)).Message;
+
+		protected static void InCulture(string name, Action action)
+		{
+			CultureInfo before = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+			try { action(); }
+			finally { Thread.CurrentThread.CurrentCulture = before; }
+		}
 	}
 }

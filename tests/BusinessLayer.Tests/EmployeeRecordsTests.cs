@@ -1,8 +1,6 @@
 using System;
 using System.Data;
-using System.Globalization;
 using System.Linq;
-using System.Threading;
 using Sage.AOF;
 using Sage.Data.AOF;
 using Xunit;
@@ -13,16 +11,6 @@ namespace BusinessLayer.Tests
 	public class EmployeeRecordsTests : CompanyFolderTests
 	{
 		static DataRow Row(DataTable table, string column, string value) => table.Rows.Cast<DataRow>().Single(r => (string)r[column] == value);
-
-		static string Refusal(Action edit) => Assert.IsType<RowColumnException>(Record.Exception(edit)).Message;
-
-		static void InCulture(string name, Action action)
-		{
-			CultureInfo before = Thread.CurrentThread.CurrentCulture;
-			Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
-			try { action(); }
-			finally { Thread.CurrentThread.CurrentCulture = before; }
-		}
 
 		[Fact]
 		public void DeductionsAreLoadedCheckedSavedAndCounted()
