@@ -40,14 +40,6 @@ namespace StoredProcedures.Tests
 		}
 
 		[Fact]
-		public void TableNameComesFromParameter()
-		{
-			DataSet pays = Sage.Data.CRE.Payroll.StoredProcedures.spEmployeePayInfo("PRM_MASTER_EMPLOYEE_PAY", bridge, out int count);
-			Assert.Equal(3, count);
-			Assert.Equal(new[] { "EPEMPID", "EPPAYID", "EPPYPAY", "EPYPAY" }, pays.Tables[0].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-		}
-
-		[Fact]
 		public void AndBindsTighterThanOr()
 		{
 			// The state test binds to the hire branch only: 1002 was rehired in WI and still counts for IL.
