@@ -2,7 +2,6 @@
 // message boards they post validation messages on, and the row/column exception they post.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Data;
 
 namespace Sage.AOF
@@ -17,8 +16,7 @@ namespace Sage.AOF
 	/// <summary>The named values agents read and write.</summary>
 	public class WorkingSet
 	{
-		static readonly MessageBoard processBoard = new MessageBoard();
-		readonly MessageBoard localBoard = new MessageBoard();
+		static readonly MessageBoard board = new MessageBoard();
 		readonly Hashtable values = new Hashtable();
 
 		public void AddValue(string key, object value)
@@ -42,9 +40,10 @@ namespace Sage.AOF
 			return values.ContainsKey(key);
 		}
 
+		/// <summary>The message board of a scope; nothing listens in this build, so every scope has the same one.</summary>
 		public MessageBoard MessageBoard(WorkingSetScope scope)
 		{
-			return scope == WorkingSetScope.Process ? processBoard : localBoard;
+			return board;
 		}
 	}
 
