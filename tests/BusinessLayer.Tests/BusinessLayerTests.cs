@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -11,6 +12,28 @@ namespace BusinessLayer.Tests
 	/// <summary>Payroll commands (001) through PR_Entity_Commands on a sample company folder, as the host's screens call them.</summary>
 	public class BusinessLayerTests : CompanyFolderTests
 	{
+		class Recorder : Agent
+		{
+			public List<string> Log;
+			protected override void OnActivate()
+			{
+				Log.Add(InstanceName);
+				if (InstanceName == "second")
+					throw new InvalidOperationException(InstanceName);
+			}
+		}
+
+		[Fact]
+		public void CompositeRunsChildrenInOrderAndStopsAtAFailingChild()
+		{
+			var log = new List<string>();
+			var composite = new CompositeAgent();
+			foreach (string name in new[] { "first", "second", "third" })
+				composite.AddAgent(new Recorder { InstanceName = name, Log = log });
+			Assert.Throws<InvalidOperationException>(() => composite.Activate(new WorkingSet()));
+			Assert.Equal(new[] { "first", "second" }, log);
+		}
+
 		[Fact]
 		public void UpdateAllEmployeeDataRollsBackEveryTableWhenOneFails()
 		{
