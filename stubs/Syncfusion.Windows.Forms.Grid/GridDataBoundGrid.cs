@@ -34,6 +34,8 @@ namespace Syncfusion.Windows.Forms.Grid
 		readonly DataGridView view;
 		object dataSource;
 		IList list;
+		// Rows started in the append row, with their values then (see PruneAppended).
+		readonly Dictionary<DataRow, object[]> appended = new Dictionary<DataRow, object[]>();
 		GridControllerOptions controllerOptions;
 
 		public GridDataBoundGrid()
@@ -64,7 +66,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			view.CurrentCellDirtyStateChanged += View_CurrentCellDirtyStateChanged;
 			view.EditingControlShowing += View_EditingControlShowing;
 			view.CellEnter += (s, e) => CurrentCellActivating?.Invoke(this, new GridCurrentCellActivatingEventArgs(e.RowIndex + 1, view.Columns[e.ColumnIndex].DisplayIndex + 1));
-			view.CurrentCellChanged += (s, e) => { CurrentCellMoved?.Invoke(this, new GridCurrentCellMovedEventArgs()); Binder.CheckEditMode(); };
+			view.CurrentCellChanged += (s, e) => { CurrentCellMoved?.Invoke(this, new GridCurrentCellMovedEventArgs()); Binder.CheckEditMode(); if (appended.Count > 0 && IsHandleCreated) BeginInvoke((Action)PruneAppended); };
 			view.RowValidating += View_RowValidating;
 			view.RowValidated += (s, e) => Binder.CheckEditMode();
 			// The Delete key deletes the selected rows as the row command does (through the bound list,
@@ -307,12 +309,44 @@ namespace Syncfusion.Windows.Forms.Grid
 				view.Columns.Add(viewColumn);
 			}
 			view.AllowUserToAddRows = list is IBindingList bindingList && bindingList.AllowNew;
+			appended.Clear();
+			if (view.AllowUserToAddRows)
+				((IBindingList)list).ListChanged += (s, e) =>
+				{
+					if (s == list && e.ListChangedType == ListChangedType.ItemAdded && ItemAt(e.NewIndex) is DataRowView row && row.IsNew && !appended.ContainsKey(row.Row))
+						appended.Add(row.Row, row.Row.ItemArray);
+				};
 			if (dataSource != null)
 				view.DataSource = dataSource;
 			// Sized to their contents once the rows are there.
 			foreach (DataGridViewColumn viewColumn in view.Columns)
 				if (((GridBoundColumn)viewColumn.Tag).StyleInfo.AutoSize)
 					viewColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+		}
+
+		/// <summary>
+		/// A row started in the append row and left with nothing typed into it is taken out of the list,
+		/// as a data-bound grid cancels it. Mono's DataGridView commits such a row when the user leaves it
+		/// (and commits a second one it starts while entering the append row), so it is removed once the
+		/// user is on another row.
+		/// </summary>
+		void PruneAppended()
+		{
+			DataRow current = (ItemAt(view.CurrentCell?.RowIndex ?? -1) as DataRowView)?.Row;
+			foreach (KeyValuePair<DataRow, object[]> entry in appended.Where(a => a.Key != current && a.Key.RowState != DataRowState.Detached).ToList())
+			{
+				appended.Remove(entry.Key);
+				if (entry.Key.RowState == DataRowState.Added && entry.Key.ItemArray.SequenceEqual(entry.Value))
+					entry.Key.Delete();
+			}
+			// Mono's view also shows a committed row twice; its rows are laid again from the list.
+			if (view.Rows.Count > list.Count + 1 && view.CurrentCell != null)
+			{
+				Point cell = view.CurrentCellAddress;
+				((CurrencyManager)BindingContext[dataSource]).Refresh();
+				if (cell.Y < list.Count)
+					view.CurrentCell = view[cell.X, cell.Y];
+			}
 		}
 
 		PropertyDescriptor PropertyOf(string mappingName)
