@@ -37,10 +37,14 @@ namespace Syncfusion.Windows.Forms.Grid
 		// Rows started in the append row, with their values then (see PruneAppended).
 		readonly Dictionary<DataRow, object[]> appended = new Dictionary<DataRow, object[]>();
 		GridControllerOptions controllerOptions;
+		// Set while the current cell moves, so one move leaves its row once.
+		bool leaving;
+		// Set when an edit ends in the row Mono's view still counts as its new row (see RowLeavingView).
+		bool newRowEditEnded;
 
 		public GridDataBoundGrid()
 		{
-			view = new DataGridView
+			view = new RowLeavingView(this)
 			{
 				Dock = DockStyle.Fill,
 				AutoGenerateColumns = false,
@@ -61,7 +65,7 @@ namespace Syncfusion.Windows.Forms.Grid
 			view.CellFormatting += View_CellFormatting;
 			view.CellBeginEdit += View_CellBeginEdit;
 			view.DataError += View_DataError;
-			view.CellEndEdit += (s, e) => Binder.CheckEditMode();
+			view.CellEndEdit += (s, e) => { newRowEditEnded = e.RowIndex == view.NewRowIndex; Binder.CheckEditMode(); };
 			view.CellValueChanged += (s, e) => Binder.CheckEditMode();
 			view.CurrentCellDirtyStateChanged += View_CurrentCellDirtyStateChanged;
 			view.EditingControlShowing += View_EditingControlShowing;
@@ -500,13 +504,13 @@ namespace Syncfusion.Windows.Forms.Grid
 			ReportError(e.RowIndex, e.ColumnIndex, null, e.Exception);
 		}
 
-		/// <summary>Leaving a row: RowLeave handlers first, then the row's edit is ended, so a rule the row breaks keeps the user on it.</summary>
-		void View_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
+		/// <summary>Leaving a row: RowLeave handlers first, then the row's edit is ended, so a rule the row breaks keeps the user on it (false).</summary>
+		bool LeaveRow(int viewRow)
 		{
-			if (e.RowIndex < 0 || e.RowIndex >= view.Rows.Count || view.Rows[e.RowIndex].IsNewRow)
-				return;
-			DataRowView row = ItemAt(e.RowIndex) as DataRowView;
-			var args = new GridRowEventArgs(e.RowIndex + 1, row?.IsNew == true);
+			if (viewRow < 0 || viewRow >= view.Rows.Count || view.Rows[viewRow].IsNewRow)
+				return true;
+			DataRowView row = ItemAt(viewRow) as DataRowView;
+			var args = new GridRowEventArgs(viewRow + 1, row?.IsNew == true);
 			try
 			{
 				RowLeave?.Invoke(this, args);
@@ -516,9 +520,53 @@ namespace Syncfusion.Windows.Forms.Grid
 			catch (Exception exception)
 			{
 				args.Cancel = true;
-				ReportError(e.RowIndex, view.CurrentCell?.ColumnIndex ?? -1, null, exception);
+				ReportError(viewRow, view.CurrentCell?.ColumnIndex ?? -1, null, exception);
 			}
-			e.Cancel = args.Cancel;
+			return !args.Cancel;
+		}
+
+		void View_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			if (!leaving)
+				e.Cancel = !LeaveRow(e.RowIndex);
+		}
+
+		/// <summary>
+		/// The view, which leaves the current row (with its cell's edit ended) before the current cell
+		/// moves to another one, while the row is still current: Mono's DataGridView raises no RowValidating.
+		/// Mono's view also moves on to a fresh append row once an edit in a row started there ends; the
+		/// user stays on the row instead.
+		/// </summary>
+		sealed class RowLeavingView : DataGridView
+		{
+			readonly GridDataBoundGrid grid;
+
+			internal RowLeavingView(GridDataBoundGrid grid)
+			{
+				this.grid = grid;
+			}
+
+			protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+			{
+				bool newRowEditEnded = grid.newRowEditEnded;
+				grid.newRowEditEnded = false;
+				if (newRowEditEnded && rowIndex == NewRowIndex)
+					return false;
+				if (grid.leaving)
+					return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+				grid.leaving = true;
+				try
+				{
+					int left = CurrentCellAddress.Y;
+					if (rowIndex >= 0 && left >= 0 && rowIndex != left && (IsCurrentCellInEditMode && !EndEdit() || !grid.LeaveRow(left)))
+						return false;
+					return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+				}
+				finally
+				{
+					grid.leaving = false;
+				}
+			}
 		}
 
 		#endregion

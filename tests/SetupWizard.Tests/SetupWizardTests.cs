@@ -182,6 +182,20 @@ namespace SetupWizard.Tests
 			Assert.Equal("0 0 0", string.Join(" ", Stored("SELECT (SELECT COUNT(*) FROM PRM_MASTER_EMPLOYEE WHERE EMPID = '1002'), (SELECT COUNT(*) FROM PRM_MASTER_EMPLOYEE_PAY WHERE EPEMPID = '1002'), (SELECT COUNT(*) FROM PRM_MASTER_EMPLOYEE_STATE WHERE EMPID2 = '1002')").Rows[0].ItemArray));
 		}
 
+		[Fact]
+		public void Job2_EmployeesPageKeepsTheUserOnANewRowLeftWithARequiredEntryBlank()
+		{
+			SampleCompany.Create(folder);
+			DataGridView view = Find<DataGridView>(Find<GridDataBoundGrid>(Show(NewWizard())));
+			int added = view.NewRowIndex;
+			view.CurrentCell = view.Rows[added].Cells["EMPID"];
+			view.BeginEdit(true);
+			view.EditingControl.Text = "3001";
+			view.CurrentCell = view.Rows[0].Cells["EMPID"];
+			Assert.Equal(added, view.CurrentCell.RowIndex);
+			Assert.Contains("This is a required entry.", view.Rows[added].Cells.Cast<DataGridViewCell>().Select(c => c.ErrorText));
+		}
+
 		[Theory]
 		[InlineData("en-US", "ESSN,EEICST,EPEN", "ESIN,EGID")]
 		[InlineData("en-CA", "ESIN,EWCST", "ESSN,EFSTAT,EPEX,EGID")]
