@@ -10,6 +10,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Xml.Linq;
 using Sage.ExternalDataAccess.StoredProcedureExecution;
 
@@ -135,7 +136,9 @@ namespace Sage.ExternalDataAccess.StoredProcedureExecution
 			args.Add(new DataBridge(database));
 			args.Add(0);
 			object[] array = args.ToArray();
-			object result = method.Invoke(null, array);
+			object result;
+			try { result = method.Invoke(null, array); }
+			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
 			recordsAffected = (int)array[array.Length - 1];
 			return result;
 		}

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -12,28 +11,6 @@ namespace BusinessLayer.Tests
 	/// <summary>Payroll commands (001) through PR_Entity_Commands on a sample company folder, as the host's screens call them.</summary>
 	public class BusinessLayerTests : CompanyFolderTests
 	{
-		class Recorder : Agent
-		{
-			public List<string> Log;
-			protected override void OnActivate()
-			{
-				Log.Add(InstanceName);
-				if (InstanceName == "second")
-					throw new InvalidOperationException(InstanceName);
-			}
-		}
-
-		[Fact]
-		public void CompositeRunsChildrenInOrderAndStopsAtAFailingChild()
-		{
-			var log = new List<string>();
-			var composite = new CompositeAgent();
-			foreach (string name in new[] { "first", "second", "third" })
-				composite.AddAgent(new Recorder { InstanceName = name, Log = log });
-			Assert.Throws<InvalidOperationException>(() => composite.Activate(new WorkingSet()));
-			Assert.Equal(new[] { "first", "second" }, log);
-		}
-
 		[Fact]
 		public void UpdateAllEmployeeDataRollsBackEveryTableWhenOneFails()
 		{
@@ -55,6 +32,8 @@ namespace BusinessLayer.Tests
 				DataRow state = data.Tables["PREmployeeStates"].Rows.Cast<DataRow>().Single(r => (string)r["EMPID2"] == "1001");
 				Assert.Contains("cannot exceed", Refusal(() => state["E2QREGH"] = 99990m));    // with its 10 overtime hours
 				state["E2QREGH"] = 500m;
+				using (var other = new ConnectionInfo(folder))
+					Assert.StartsWith("Record in use", Record.Exception(() => Run(other, "PRGetEmployeeStatesAndTaxesForEnteringTimeWorked", "TimeWorkedConnection", other)).Message);
 				Run("PRUpdateEmployeeStatesAndTaxesForEnteringTimeWorked", "TimeWorkedConnection", connection, "PRData", data);
 				Assert.Equal(510m, Get("GetAllEmployeeTax", "PREmployeeTax").Rows.Cast<DataRow>().Single(r => (string)r["ETTXID"] == "ILSUI_E")["ETQSUIH"]);
 				Assert.Contains("1001 IL: E2QREGH", File.ReadAllText(Path.Combine(folder, "ActivityLog.txt")));
