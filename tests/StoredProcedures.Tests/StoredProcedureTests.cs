@@ -85,8 +85,9 @@ namespace StoredProcedures.Tests
 		{
 			Sage.Data.CRE.Payroll.StoredProcedures.spGetDistinctEmployeeTaxIds("PRM_MASTER_EMPLOYEE_TAX", bridge, out int distinct);
 			Assert.Equal(5, distinct);
-			DataSet checks = Sage.Data.CRE.Payroll.StoredProcedures.spGetCurrentCheckTable("PRT_CURRENT_CHECK", "2026-03-01", "2026-03-10", bridge, out int count);
-			Assert.Equal(2, count);
+			DataSet checks = Sage.Data.CRE.Payroll.StoredProcedures.spGetCurrentCheckTable("PRT_CURRENT_CHECK", "2026-03-01", "2026-03-31", bridge, out int count);
+			Assert.Equal(4, count);
+			Assert.Equal(Column(checks, "CKDATE").OrderBy(d => DateTime.Parse(d)), Column(checks, "CKDATE"));
 		}
 	}
 }
