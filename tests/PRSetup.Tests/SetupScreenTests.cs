@@ -108,7 +108,7 @@ namespace PRSetup.Tests
 		}
 
 		[Fact]
-		public async Task TaxRateBrowsesByTaxIdSavesAndCancels()
+		public async Task TaxRateBrowsesByTaxIdSavesCancelsAndCreatesNone()
 		{
 			var repository = new PRXTaxRepository(Connect("TAX.PRX", "SYSTEM.PRS"));
 			var screen = await Open(new TaxRateSetupViewModel(repository));
@@ -126,6 +126,8 @@ namespace PRSetup.Tests
 			page.Formula = "0";
 			await Press(screen, "_Cancel");
 			Assert.Equal("GROSS*0.0375", page.Formula);
+			Assert.Equal("5,000.50", page.Limit);
+			await Press(screen, "N_ew");    // tax rates come with the tax file: New changes nothing
 			Assert.Equal("5,000.50", page.Limit);
 			Assert.Empty(errors);
 		}

@@ -31,8 +31,6 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
                     RaisePropertyChangedForAllProperties();
                     ClearErrors();
 
-                    // A cleared screen has no record to watch.
-                    if (_viewModel.Record == null) return;
                     _viewModel.Record.PropertyChanged += (x, modelProp) =>
                     {
                         // These four fields decide which rate and code fields are visible, so any

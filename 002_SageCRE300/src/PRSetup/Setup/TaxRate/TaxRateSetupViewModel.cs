@@ -228,13 +228,11 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
         }
 
         /// <summary>
-        /// Tax rates come with the tax file and are not created here; New clears the screen for
-        /// the next search.
+        /// Tax rates come with the tax file and are not created here; New changes nothing.
         /// </summary>
         /// <returns></returns>
         protected override Task CreateNewRecordAsync()
         {
-            Record = null;
             return Task.FromResult(0);
         }
 
