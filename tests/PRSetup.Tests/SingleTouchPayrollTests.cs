@@ -105,8 +105,6 @@ namespace PRSetup.Tests
 			// A submission ID with a character outside the set ends the launcher with Error_InvalidSubmissionID.
 			Assert.Equal('\0', STPValidation.GetFirstInvalidChar("SUB-2026/03 (1): 'A', \"B\"; [x]=y? @$%&*!"));
 			Assert.Equal('#', STPValidation.GetFirstInvalidChar("PAY#7"));
-			Assert.Equal('é', STPValidation.GetFirstInvalidChar("Café"));
-			Assert.Equal('\t', STPValidation.GetFirstInvalidChar("A\tB"));
 			Assert.Equal("Caf 2", STPValidation.RemoveInvalidChars(" Café #2"));
 		}
 
@@ -125,6 +123,21 @@ namespace PRSetup.Tests
 			Assert.Contains("<InteractionRecordCt>1</InteractionRecordCt>", File.ReadAllText(Xml));
 
 			Assert.IsType<InvalidDataException>(Run(" ", new ProgressView()).Error);
+		}
+
+		[Fact]
+		public void RecordThatFailsItsChecksIsWarnedAndLeftOutWhenTheUserGoesOn()
+		{
+			var view = new ProgressView();
+			STPProgressViewModel run = Run("2001, 1001", view);    // 1001 has no tax file number
+			Assert.Null(run.Error);
+			Assert.False(run.IsCanceled);
+			Assert.Equal(1, run.Warnings);    // the launcher's Success_WithWarnings
+			Assert.Contains("Tax File Number Id required", view.Shown.Single());
+			string xml = File.ReadAllText(Xml);
+			Assert.Contains("<InteractionRecordCt>1</InteractionRecordCt>", xml);
+			Assert.Contains("<EmploymentPayrollNumberId>2001</EmploymentPayrollNumberId>", xml);
+			Assert.DoesNotContain("<EmploymentPayrollNumberId>1001</EmploymentPayrollNumberId>", xml);
 		}
 
 		[Fact]

@@ -81,9 +81,13 @@ namespace Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll
                         return;
                     continue;
                 }
-                // A record with problems is still reported when the user goes on.
-                if (!Warn("Employee " + employeeId, employee.Validate()))
+                // A record that fails its checks is shown as a warning and, when the user goes on,
+                // left out of the pay event.
+                Collection<string> problems = employee.Validate();
+                if (!Warn("Employee " + employeeId, problems))
                     return;
+                if (problems.Count > 0)
+                    continue;
                 payEvent.AddEmployee(employee);
                 documentId++;
             }
