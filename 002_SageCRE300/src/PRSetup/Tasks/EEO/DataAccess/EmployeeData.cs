@@ -332,9 +332,7 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.DataAccess
 
             if (genderCodes == null)
             {
-                string empEthnicityAndGender = "";
-                try { empEthnicityAndGender = string.Format(" Race/Gender: {0}/{1}", employee.Ethnic, employee.Gender); } catch { }
-                var ex = new Exception(string.Format(PRSetupResources.Resources.Eeo_ErrorInvalidEthnicityGenderCode, employee.Employee, empEthnicityAndGender));
+                var ex = new Exception("Employee " + employee.Employee + ": " + string.Format(PRSetupResources.Resources.Eeo_ErrorInvalidEthnicityGenderCode, employee.Ethnic, employee.Gender, ""));
                 LogFactory.Write(LogTypes.Error, nameof(EmployeeData), nameof(GetEmployeeRaceEthnicityGenderCode), ex.Message);
                 throw ex;
             }
@@ -400,7 +398,7 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.DataAccess
 
 
             var ex2 = new InvalidDataException(string.Format(PRSetupResources.Resources.Eeo_ErrorMissingCompensationBand,
-                        employee.Salary.ToString("$#,##0.00")) ?? "");
+                        employee.Employee) ?? "");
             LogFactory.Write(LogTypes.Error, nameof(EmployeeData), nameof(GetEmployeeCompensationBand), ex2.Message);
             throw ex2;
         }
