@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows;
 using Microsoft.Win32;
 using Sage.CRE300.AcctgInfrastructure.Repositories;
 using Sage.CRE300.DatabaseConnection.Pervasive;
@@ -9,7 +10,6 @@ using Sage.CRE300.PRSetup.Tasks.EEO;
 using Sage.CRE300.PRSetup.Tasks.EEO.DataAccess;
 using Sage.CRE300.PRSetup.Tasks.EEO.Logging;
 using Sage.CRE300.PRSetup.Tasks.EEO.Model;
-using Sage.CRE300.PRSetup.Tasks.EEO.Reporting;
 using Sage.CRE300.PRSetup.Tasks.EEO.ViewModels;
 using Sage.Data.CRE;
 using Xunit;
@@ -21,6 +21,7 @@ namespace PRSetup.Tests
 	{
 		const string Header = "\"USERID\",\"STATUSCODE\",\"UNITNUMBER\",\"UNITNAME\",\"UNITADDRESS\",\"UNITADDRESS2\",\"CITY\",\"STATE\",\"ZIPCODE\",\"COUNTYNAME\",\"FEIN\",\"NAICSCODE\",\"QUESTIONB2C\",\"QUESTIOND2\",\"JOBCATEGORY\",\"RACEETHNICITYGENDER\",\"ANNUALSALARY\",\"TOTALEMPLOYEES\",\"TOTALHOURS\"";
 		readonly string folder = Path.Combine(Path.GetTempPath(), "eeo-" + Guid.NewGuid().ToString("N"));
+		readonly SetupScreenTests.Answers answers = new SetupScreenTests.Answers();
 		string Csv => Path.Combine(folder, "eeo.csv");
 
 		/// <summary>The host's installation: the registry names the application data folder whose Accounting\Misc holds the code tables (copied beside the tests).</summary>
@@ -33,11 +34,12 @@ namespace PRSetup.Tests
 		public EeoReportTests()
 		{
 			SampleCompany.Create(folder);
+			CRESessionFactory.GetCRESession().CompanyDataFolder = folder;
 		}
 
 		public void Dispose() => Directory.Delete(folder, true);
 
-		/// <summary>PRTasksLauncher.EEO up to the employee list, with the setup dialog filled in for unit 001 and March 2026.</summary>
+		/// <summary>PRTasksLauncher.EEO up to the employee list, with the setup dialog filled in for unit 001 and March 2026 (name and address from the company's information).</summary>
 		EmployeeListViewModel OpenEmployeeList()
 		{
 			var connect = new PervasiveConnect { dataFolder = folder };
@@ -61,16 +63,13 @@ namespace PRSetup.Tests
 			setup.PeriodEnd = new DateTime(2026, 3, 31);
 			setup.StatusCode = 1;
 			setup.UnitNumber = "001";
-			setup.UnitAddress = "1 Main St";
-			setup.City = "Springfield";
-			setup.State = "IL";
-			setup.ZipCode = "62701";
+			setup.UnitAddress2 = "Suite 4, Floor 2";
 			setup.CountyName = "Sangamon";
 			Assert.True(setup.IsValidEntry());
 			// The setup dialog's worker loads the employees and their wages of the year before it closes.
 			Assert.NotEmpty(EmployeeData.EmployeeList);
 			EmployeeData.GetEmployeeAnnualPay(EeoOptions.Current.SelectedPayPeriodEnd.Year);
-			return new EmployeeListViewModel(setup.CreateEEO());
+			return new EmployeeListViewModel(setup.CreateEEO(), answers);
 		}
 
 		[Fact]
@@ -84,10 +83,11 @@ namespace PRSetup.Tests
 			EeoOptions.Current = null;
 
 			Assert.True(list.ExportSuccessful);
-			string unit = "\"" + Environment.UserName + "\",1,\"001\",\"\",\"1 Main St\",\"\",\"Springfield\",\"IL\",62701,\"Sangamon\",\"361234567\",0,2,2,";
+			string unit = "\"" + Environment.UserName + "\",1,\"001\",\"Sample Builders Inc.\",\"1 Main St\",\"Suite 4  Floor 2\",\"Springfield\",\"IL\",62701,\"Sangamon\",\"361234567\",0,2,2,";
 			Assert.Equal(new[] { Header, unit + "7,\"hfemale\",1,1,40", unit + "7,\"wmale\",1,1,82" }, File.ReadAllLines(Csv));
 			string log = File.ReadAllText(Path.Combine(folder, "EEO", "EEOC Log.log"));
 			Assert.Contains("Employee 2001 is missing hours and salary", log);
+			Assert.Empty(answers.Shown);
 		}
 
 		[Fact]
@@ -109,27 +109,41 @@ namespace PRSetup.Tests
 		}
 
 		[Fact]
-		public void AnExistingReportIsAmendedWithItsCountsOrOverwritten()
+		public void ASecondRunIntoTheSameFileAmendsItAnsweredNoAndHasTheCountsOfOneRunAnsweredYes()
 		{
-			Eeo Report() => new Eeo
-			{
-				UserId = "payroll",
-				Establishments =
-				{
-					new EeoEstablishment
-					{
-						StatusCode = 1, UnitNumber = "001", City = "Springfield, IL", Fein = "361234567",
-						EmployeeSummaries = new List<EeoEmployeeSummary> { new EeoEmployeeSummary { JobCategory = 7, RaceEthnicityGender = "wmale", AnnualSalary = 1, TotalEmployees = 1, TotalHours = 82 } }
-					}
-				}
-			};
-			ReportFactory.GenerateReport(Report(), Csv, ReportTypes.Csv);
-			ReportFactory.GenerateReport(Report(), Csv, ReportTypes.Csv);
-			Assert.Equal("\"payroll\",1,\"001\",\"\",\"\",\"\",\"Springfield  IL\",\"\",,\"\",\"361234567\",0,0,0,7,\"wmale\",1,2,164", File.ReadAllLines(Csv).Last());
+			EmployeeListViewModel list = OpenEmployeeList();
+			list.OutputPath = Csv;
+			list.GenerateReportCommand.Execute(null);
+			string[] once = File.ReadAllLines(Csv);
+			list.GenerateReportCommand.Execute(null);
+			Assert.EndsWith(",7,\"wmale\",1,2,164", File.ReadAllLines(Csv).Last());
+			answers.Queue.Enqueue(MessageBoxResult.Yes);
+			list.GenerateReportCommand.Execute(null);
+			LogFactory.StopSession();
 
-			ReportFactory.GenerateReport(Report(), Csv, ReportTypes.Csv, ReportExistsOptions.Overwrite);
-			Assert.EndsWith(",7,\"wmale\",1,1,82", File.ReadAllLines(Csv).Last());
-			Assert.Equal(2, File.ReadAllLines(Csv).Length);
+			Assert.Equal(once, File.ReadAllLines(Csv));
+			Assert.Equal(2, answers.Shown.Count(m => m.Contains("A report with the same file name exists")));
+		}
+
+		[Fact]
+		public void TheUserIsToldOfDataErrorsWithTheLogAndOfNoEmployeeToReport()
+		{
+			EmployeeListViewModel list = OpenEmployeeList();
+			string logPath = EeoOptions.Current.LogPath;
+			EmployeeData.EmployeeList.Single(e => e.Employee == "1001").Ethnic = 9;
+			list.OutputPath = Csv;
+			list.GenerateReportCommand.Execute(null);
+			Assert.Equal("Data loaded with errors.  Detailed report is saved at " + logPath + ".", answers.Shown.Single());
+			File.Delete(Csv);
+
+			list.DeselectAllEmployees();
+			list.GenerateReportCommand.Execute(null);
+			LogFactory.StopSession();
+
+			Assert.False(list.ExportSuccessful);
+			Assert.False(File.Exists(Csv));
+			Assert.Equal("Warning: No data to report on.", answers.Shown.Last());
+			Assert.Contains("Employee 1001: Error: Invalid PRXCC code=9 gender=1", File.ReadAllText(Path.Combine(folder, "EEO", "EEOC Log.log")));
 		}
 	}
 }

@@ -170,7 +170,7 @@ namespace PRSetup.Tests
 		}
 
 		/// <summary>Answers the screen's questions from a queue (No when empty) and keeps what it was shown.</summary>
-		class Answers : ISystemContainer, IWindowsWrapper, IMessageBoxWrapper
+		internal class Answers : ISystemContainer, IWindowsWrapper, IMessageBoxWrapper
 		{
 			public readonly Queue<MessageBoxResult> Queue = new Queue<MessageBoxResult>();
 			public readonly List<string> Shown = new List<string>();

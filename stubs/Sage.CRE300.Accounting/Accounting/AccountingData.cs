@@ -29,6 +29,10 @@ namespace Sage.CRE300.Accounting.Domain
 	public interface ICompanyInfo
 	{
 		string CompanyName { get; }
+		string Address { get; }
+		string City { get; }
+		string State { get; }
+		string ZipCode { get; }
 	}
 }
 
@@ -125,18 +129,26 @@ namespace Sage.CRE300.Accounting
 		}
 	}
 
-	/// <summary>The information of the current company (the session's company file).</summary>
+	/// <summary>The information of the current company (the session's company file): its name and address.</summary>
 	public class CompanyInfoServices
 	{
 		public ICompanyInfo GetCompanyInfo()
 		{
 			using (CompanyDatabase database = CompanyDatabase.Open(CRESessionFactory.GetCRESession().CompanyDataFolder))
-				return new CompanyInfo { CompanyName = database.Scalar("SELECT CONAME FROM CTL_TS_COMPANY_INFORMATION ORDER BY rowid LIMIT 1") as string };
+			{
+				DataTable rows = database.Query("SELECT CONAME, COADDR1, COCITY, COSTATE, COZIP FROM CTL_TS_COMPANY_INFORMATION ORDER BY rowid LIMIT 1");
+				DataRow row = rows.Rows.Count == 0 ? rows.NewRow() : rows.Rows[0];
+				return new CompanyInfo { CompanyName = row["CONAME"] as string, Address = row["COADDR1"] as string, City = row["COCITY"] as string, State = row["COSTATE"] as string, ZipCode = row["COZIP"] as string };
+			}
 		}
 
 		class CompanyInfo : ICompanyInfo
 		{
 			public string CompanyName { get; set; }
+			public string Address { get; set; }
+			public string City { get; set; }
+			public string State { get; set; }
+			public string ZipCode { get; set; }
 		}
 	}
 }

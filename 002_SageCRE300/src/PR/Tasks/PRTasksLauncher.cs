@@ -8,6 +8,7 @@ using Sage.CRE300.PRSetup.Tasks.EEO.Logging;
 using Sage.Payroll.PRWriter.STPAdditionalOtherAllowances;
 using Sage.CRE300.DatabaseConnection.Pervasive;
 using Sage.Data.CRE;
+using Sage.SystemWrapper;
 using Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll;
 using Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll.Model;
 using Sage.CRE300.PRSetup.Tasks.EEO.DataAccess;
@@ -255,7 +256,7 @@ namespace Sage.CRE300.PR.Tasks
 
                 if (view.ShowDialog() == true)
                 {
-                    var viewModel2 = new EmployeeListViewModel(viewModel.CreateEEO());
+                    var viewModel2 = new EmployeeListViewModel(viewModel.CreateEEO(), new SystemContainer());
                     var view2 = new EmployeeListView(viewModel2);
 
                     var result = view2.ShowDialog();

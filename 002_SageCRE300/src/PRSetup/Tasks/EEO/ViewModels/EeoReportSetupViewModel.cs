@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
+using Sage.CRE300.Accounting;
+using Sage.CRE300.Accounting.Domain;
 using Sage.CRE300.AcctgInfrastructure.Repositories;
 using Sage.CRE300.PRSetup.Tasks.EEO.Model;
 
@@ -25,6 +27,7 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
         public DateTime? PeriodEnd { get; set; }
         public int StatusCode { get; set; }
         public string UnitNumber { get; set; }
+        public string UnitName { get; set; }
         public string UnitAddress { get; set; }
         public string UnitAddress2 { get; set; }
         public string City { get; set; }
@@ -49,11 +52,19 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
         }
 
         /// <summary>
-        /// The user the report is made for.
+        /// The user the report is made for, and the establishment's name and address from the
+        /// company's information, which the user can still change.
         /// </summary>
         public void GetCompanyInfo()
         {
             EeoOptions.Current.UserId = Environment.UserName;
+            ICompanyInfo company = new CompanyInfoServices().GetCompanyInfo();
+            UnitName = company.CompanyName;
+            UnitAddress = company.Address;
+            City = company.City;
+            State = company.State;
+            ZipCode = company.ZipCode;
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));
         }
 
         /// <summary>
@@ -81,6 +92,7 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
             {
                 StatusCode = StatusCode,
                 UnitNumber = UnitNumber,
+                UnitName = UnitName,
                 UnitAddress = UnitAddress,
                 UnitAddress2 = UnitAddress2,
                 City = City,

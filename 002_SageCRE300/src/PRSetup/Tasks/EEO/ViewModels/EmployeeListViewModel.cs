@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Windows;
 using System.Windows.Input;
 using Sage.CRE300.PRSetup.Tasks.EEO.DataAccess;
 using Sage.CRE300.PRSetup.Tasks.EEO.Logging;
 using Sage.CRE300.PRSetup.Tasks.EEO.Model;
 using Sage.CRE300.PRSetup.Tasks.EEO.Reporting;
+using Sage.SystemWrapper;
 
 namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
 {
@@ -16,10 +19,12 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
     public class EmployeeListViewModel
     {
         private readonly Eeo _eeo;
+        private readonly ISystemContainer _system;
 
-        public EmployeeListViewModel(Eeo eeo)
+        public EmployeeListViewModel(Eeo eeo, ISystemContainer system)
         {
             _eeo = eeo;
+            _system = system;
             Employees = EmployeeData.EmployeeList.Select(e => new PRMEmployeeEeoViewModel(e)).ToList();
             GenerateReportCommand = new ReportCommand(GenerateReport);
         }
@@ -54,22 +59,47 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
             employees.ForEach(e => e.IsIncluded = !e.IsIncluded);
         }
 
+        /// <summary>
+        /// Writes the report after telling the user of data errors; with no employee to report it
+        /// only warns. An existing file is overwritten when the user answers Yes, else amended.
+        /// </summary>
         private void GenerateReport()
         {
+            string referToLog = string.Format(Properties.Resources.Eeo_ReferToLog, EeoOptions.Current.LogPath);
             try
             {
+                int errors = 0;
                 foreach (EeoEstablishment establishment in _eeo.Establishments)
                 {
-                    EstablishmentData.GetEstablishmentEmployeeSummaries(establishment);
+                    errors += EstablishmentData.GetEstablishmentEmployeeSummaries(establishment);
                 }
-                ReportFactory.GenerateReport(_eeo, OutputPath, ReportTypes.Csv);
+                if (errors > 0)
+                {
+                    Tell(Properties.Resources.Eeo_DataSetLoadedWithErrors + "  " + referToLog, MessageBoxImage.Warning);
+                }
+                if (_eeo.Establishments.All(e => e.EmployeeSummaries.Count == 0))
+                {
+                    Tell(Properties.Resources.Eeo_WarningEmployeeCount, MessageBoxImage.Warning);
+                    ExportSuccessful = false;
+                    return;
+                }
+                var fileExistsOption = File.Exists(OutputPath) && _system.Windows.MessageBox.Show(Properties.Resources.Eeo_WarningReportExists,
+                    Properties.Resources.Title, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes
+                    ? ReportExistsOptions.Overwrite : ReportExistsOptions.AppendAmend;
+                ReportFactory.GenerateReport(_eeo, OutputPath, ReportTypes.Csv, fileExistsOption);
                 ExportSuccessful = true;
             }
             catch (Exception ex)
             {
                 LogFactory.Write(LogTypes.Error, nameof(EmployeeListViewModel), nameof(GenerateReport), Properties.Resources.Eeo_ErrorReportGeneration + " " + ex);
+                Tell(Properties.Resources.Eeo_ErrorReportGeneration + "  " + referToLog, MessageBoxImage.Error);
                 ExportSuccessful = false;
             }
+        }
+
+        private void Tell(string message, MessageBoxImage icon)
+        {
+            _system.Windows.MessageBox.Show(message, Properties.Resources.Title, MessageBoxButton.OK, icon);
         }
 
         private class ReportCommand : ICommand
