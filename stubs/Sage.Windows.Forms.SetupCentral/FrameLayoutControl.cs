@@ -19,7 +19,7 @@ namespace Sage.Windows.Forms.CommonLayoutControls
 		readonly Label pageTitle = new Label { Dock = DockStyle.Top, Height = 20, Padding = new Padding(6, 4, 0, 0) };
 		readonly Label pageDescription = new Label { Dock = DockStyle.Fill, Padding = new Padding(6, 2, 6, 0) };
 		readonly Panel content = new Panel { Dock = DockStyle.Fill, Padding = new Padding(6) };
-		readonly FlowLayoutPanel frameControls = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4) };
+		readonly FlowLayoutPanel frameControls = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4), CausesValidation = false };
 		readonly Panel statusBar = new Panel { Dock = DockStyle.Bottom, Height = 22 };
 		Control statusBarControl;
 

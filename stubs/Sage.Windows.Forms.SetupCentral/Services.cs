@@ -1,14 +1,12 @@
 // Stand-in for the Setup Central services and helpers a setup wizard calls: its configuration and
 // text files, file creation, the accounting connection of a working set, the "please wait" window
-// that runs work on a worker thread, terminology tokens in texts, the help tip and the application
-// image.
+// shown while work runs, terminology tokens in texts, the help tip and the application image.
 using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -122,8 +120,9 @@ namespace Sage.Windows.Forms.CRE.Shared
 	}
 
 	/// <summary>
-	/// Shows a modal "please wait" window with the message while the work runs on a thread of the
-	/// given apartment; returns when the work has finished, throwing what the work threw.
+	/// Shows a "please wait" window with the message while the work runs; returns when the work has
+	/// finished, throwing what the work threw. The work runs on the calling thread (of the apartment
+	/// given), since it changes data bound to that thread's controls.
 	/// </summary>
 	public static class WaitProgress
 	{
@@ -134,23 +133,13 @@ namespace Sage.Windows.Forms.CRE.Shared
 
 		public static void ShowDialog(WorkerDelegate work, object parameters, string message, ApartmentState apartmentState)
 		{
-			Exception error = null;
 			using (var window = new Form { Text = Application.ProductName, FormBorderStyle = FormBorderStyle.FixedDialog, ControlBox = false, ShowInTaskbar = false, StartPosition = FormStartPosition.CenterScreen, ClientSize = new Size(320, 80) })
 			{
 				window.Controls.Add(new Label { Text = message, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
-				var worker = new Thread(() =>
-				{
-					try { work(window, new WorkerEventArgs(parameters)); }
-					catch (Exception e) { error = e; }
-					finally { window.BeginInvoke((MethodInvoker)window.Close); }
-				});
-				worker.SetApartmentState(apartmentState);
-				window.Shown += (sender, e) => worker.Start();
-				window.ShowDialog();
-				worker.Join();
+				window.Show();
+				window.Refresh();
+				work(window, new WorkerEventArgs(parameters));
 			}
-			if (error != null)
-				ExceptionDispatchInfo.Capture(error).Throw();
 		}
 	}
 

@@ -49,13 +49,14 @@ namespace Sage.Windows.Forms.CRE.SetupCentral
 	/// Runs the wizard named by WizardID: its configuration file (ConfigurationService) gives the
 	/// title and the pages (Elements/Element with AssemblyName, ClassName, Title, LinkText), which are
 	/// created with this control's working set when the control is first shown. Finish raises Finish;
-	/// Finish Later and Cancel raise Close.
+	/// Finish Later and Cancel raise Close; after any of them the wizard counts as closed.
 	/// </summary>
 	public class WizardHostControl : UserControl
 	{
 		readonly FrameLayoutControl frame = new FrameLayoutControl { Dock = DockStyle.Fill };
 		readonly WizardConfigurationComponent wizard = new WizardConfigurationComponent(null);
 		bool started;
+		bool closed;
 
 		public WizardHostControl()
 		{
@@ -64,9 +65,9 @@ namespace Sage.Windows.Forms.CRE.SetupCentral
 			wizard.DelayInitialization = true;
 			wizard.WizardHost = frame;
 			wizard.SetCustomTokenReplacer(new FormattingService());
-			wizard.FinishClicked += (sender, e) => Finish?.Invoke(this, EventArgs.Empty);
-			wizard.FinishLaterClicked += (sender, e) => Close?.Invoke(this, EventArgs.Empty);
-			wizard.CancelClicked += (sender, e) => Close?.Invoke(this, EventArgs.Empty);
+			wizard.FinishClicked += (sender, e) => { closed = true; Finish?.Invoke(this, EventArgs.Empty); };
+			wizard.FinishLaterClicked += (sender, e) => { closed = true; Close?.Invoke(this, EventArgs.Empty); };
+			wizard.CancelClicked += (sender, e) => { closed = true; Close?.Invoke(this, EventArgs.Empty); };
 		}
 
 		public event EventHandler Close;
@@ -103,16 +104,20 @@ namespace Sage.Windows.Forms.CRE.SetupCentral
 			wizard.InitializeElements();
 		}
 
-		/// <summary>No page of this host refuses a close.</summary>
+		/// <summary>A close is refused while the current page refuses validation (a grid row that breaks its checks).</summary>
 		public bool CanClose()
 		{
-			return true;
+			return closed || wizard.ValidateCurrentElement();
 		}
 
-		/// <summary>The checklist's window closes: the current page is left, so it keeps its changes.</summary>
+		/// <summary>
+		/// The checklist's window closes: the current page is left, so it keeps its changes, unless the
+		/// wizard was closed (Finish and Finish Later have left it already; Cancel keeps nothing).
+		/// </summary>
 		public void OnContentWindowClose()
 		{
-			wizard.DeactivateCurrentElement(ElementDeactivationDirection.Forward);
+			if (!closed)
+				wizard.DeactivateCurrentElement(ElementDeactivationDirection.Forward);
 		}
 	}
 

@@ -67,10 +67,14 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 		public bool SubLevelElement { get; set; }
 	}
 
-	/// <summary>A frame button the host may show, hide, enable or disable.</summary>
+	/// <summary>
+	/// A frame button the host may show, hide, enable or disable. Taking the focus validates nothing (nor
+	/// does the frame's button area, which Mono also asks): the wizard validates the page when it leaves
+	/// it, and Cancel does not.
+	/// </summary>
 	public class ButtonContainer
 	{
-		internal readonly Button Button = new Button { AutoSize = true, MinimumSize = new Size(80, 24) };
+		internal readonly Button Button = new Button { AutoSize = true, MinimumSize = new Size(80, 24), CausesValidation = false };
 
 		public bool Visible { get => Button.Visible; set => Button.Visible = value; }
 		public bool Enabled { get => Button.Enabled; set => Button.Enabled = value; }
@@ -95,9 +99,9 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 	/// <summary>
 	/// Builds and runs a wizard in its WizardHost. The pages are created by InitializeElements (at
 	/// EndInit unless DelayInitialization) with WorkingSetAsObjectReference; the wizard starts at
-	/// CurrentElementIndex. Leaving a page calls its OnElementDeactivate (false keeps it); showing
-	/// one calls OnOneTimePreActivate the first time, then OnElementActivate. Finish and Finish Later
-	/// leave the current page before they are raised; Cancel does not.
+	/// CurrentElementIndex. Leaving a page validates it, then calls its OnElementDeactivate (a refusal
+	/// keeps it); showing one calls OnOneTimePreActivate the first time, then OnElementActivate. Finish
+	/// and Finish Later leave the current page before they are raised; Cancel does not.
 	/// </summary>
 	public class WizardConfigurationComponent : Component, ISupportInitialize
 	{
@@ -197,10 +201,19 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 			GoTo(Math.Max(0, Math.Min(CurrentElementIndex, elements.Count - 1)), ElementDeactivationDirection.Forward);
 		}
 
-		/// <summary>Leaves the current page (its OnElementDeactivate); false when it refuses.</summary>
+		/// <summary>Leaves the current page (validated, then its OnElementDeactivate); false when it refuses.</summary>
 		public bool DeactivateCurrentElement(ElementDeactivationDirection direction)
 		{
-			return CurrentElement == null || CurrentElement.OnElementDeactivate(direction);
+			return CurrentElement == null || ValidateCurrentElement() && CurrentElement.OnElementDeactivate(direction);
+		}
+
+		/// <summary>
+		/// Validates the current page's controls, as the form's Validate does on Windows (Mono's does
+		/// nothing), so a grid ends its cell and row edit; false when one refuses.
+		/// </summary>
+		internal bool ValidateCurrentElement()
+		{
+			return CurrentElement?.ValidateChildren() != false;
 		}
 
 		void GoTo(int index, ElementDeactivationDirection direction)
@@ -222,8 +235,6 @@ namespace Sage.Windows.Forms.Controls.WizardComponent
 
 		void Leave(FrameControlsCancelEventHandler handler)
 		{
-			if (host?.FindForm() is Form form)
-				form.Validate();
 			if (DeactivateCurrentElement(ElementDeactivationDirection.Forward))
 				handler?.Invoke(this, new CancelEventArgs());
 		}

@@ -110,6 +110,14 @@ namespace SetupWizard.Tests
 
 		static IList Rows(Control parent) => (IList)Find<GridDataBoundGrid>(parent).DataSource;
 
+		/// <summary>Types text into a cell, leaving its edit open.</summary>
+		static void Type(DataGridView view, int row, string column, string text)
+		{
+			view.CurrentCell = view.Rows[row].Cells[column];
+			view.BeginEdit(true);
+			view.EditingControl.Text = text;
+		}
+
 		[Fact]
 		public void Job1_OpensOnAnEmptyFolderCreatingPRMAndPRSAndReportsFinishAndClose()
 		{
@@ -194,6 +202,42 @@ namespace SetupWizard.Tests
 			view.CurrentCell = view.Rows[0].Cells["EMPID"];
 			Assert.Equal(added, view.CurrentCell.RowIndex);
 			Assert.Contains("This is a required entry.", view.Rows[added].Cells.Cast<DataGridViewCell>().Select(c => c.ErrorText));
+		}
+
+		[Fact]
+		public void Job2_FinishAndAcceptKeepTheEditOfTheCurrentRow()
+		{
+			SampleCompany.Create(folder);
+			PRSetupWizard wizard = NewWizard();
+			EmployeeSetupWindow page = Show(wizard);
+			WhenShown<EmployeeDetailsWizardDialog>(dialog =>
+			{
+				Type(Find<DataGridView>(Find<Control>(dialog, "_employeePaysGrid")), 0, "EPAMT", "27");
+				Click(dialog, "&Accept");
+			});
+			Click(page, "Employee &Details");
+			Type(Find<DataGridView>(page), 0, "LASTNAME", "Smith");
+			Click(window, "&Finish");
+
+			Assert.Equal("Smith; John", Stored("SELECT ENAME FROM PRM_MASTER_EMPLOYEE WHERE EMPID = '1001'").Rows[0][0]);
+			Assert.Equal(27m, Convert.ToDecimal(Stored("SELECT EPAMT FROM PRM_MASTER_EMPLOYEE_PAY WHERE EPEMPID = '1001'").Rows[0][0]));
+		}
+
+		[Fact]
+		public void Job2_ClosingChecksTheCurrentRowAndCancelSavesNothing()
+		{
+			SampleCompany.Create(folder);
+			PRSetupWizard wizard = NewWizard();
+			DataGridView view = Find<DataGridView>(Show(wizard));
+			Type(view, 0, "LASTNAME", "Smith");
+			Type(view, view.NewRowIndex, "EMPID", "3001");
+			Assert.False(wizard.CanClose());
+
+			Click(window, "Cancel");
+			Assert.True(wizard.CanClose());
+			wizard.OnContentWindowClose();
+			Assert.Equal("Adams; John", Stored("SELECT ENAME FROM PRM_MASTER_EMPLOYEE WHERE EMPID = '1001'").Rows[0][0]);
+			Assert.Equal(0, Stored("SELECT * FROM PRM_MASTER_EMPLOYEE WHERE EMPID = '3001'").Rows.Count);
 		}
 
 		[Theory]
