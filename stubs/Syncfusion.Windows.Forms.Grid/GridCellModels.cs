@@ -65,7 +65,7 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 		}
 
-		internal override DataGridViewColumn CreateViewColumn() => new DataGridViewCheckBoxColumn { ThreeState = false };
+		internal override DataGridViewColumn CreateViewColumn() => new DataGridViewCheckBoxColumn { CellTemplate = new GridCheckCell() };
 	}
 
 	/// <summary>A drop-down list cell: its entries come from the style's DataSource (ValueMember stored,
@@ -109,6 +109,24 @@ namespace Syncfusion.Windows.Forms.Grid
 			return DataGridView?.Parent is GridDataBoundGrid grid
 				? grid.Parse(this, formattedValue)
 				: base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+		}
+	}
+
+	/// <summary>A check box that a click or the space bar toggles only when the cell's edit begins (a read-only
+	/// or disabled cell refuses it); Mono's check box toggles even when its edit is refused.</summary>
+	internal class GridCheckCell : DataGridViewCheckBoxCell
+	{
+		protected override void OnContentClick(DataGridViewCellEventArgs e)
+		{
+			if (IsInEditMode || DataGridView.BeginEdit(false))
+				base.OnContentClick(e);
+		}
+
+		protected override void OnKeyUp(KeyEventArgs e, int rowIndex)
+		{
+			// The keys Mono's check box takes (those with the space bar's bit).
+			if ((e.KeyData & Keys.Space) != Keys.Space || IsInEditMode || DataGridView.BeginEdit(false))
+				base.OnKeyUp(e, rowIndex);
 		}
 	}
 

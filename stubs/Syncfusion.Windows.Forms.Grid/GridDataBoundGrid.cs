@@ -12,6 +12,7 @@ using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
@@ -538,11 +539,17 @@ namespace Syncfusion.Windows.Forms.Grid
 		/// The view, which leaves the current row (with its cell's edit ended) before the current cell
 		/// moves to another one, while the row is still current: Mono's DataGridView raises no RowValidating.
 		/// Mono's view also moves on to a fresh append row once an edit in a row started there ends; the
-		/// user stays on the row instead.
+		/// user stays on the row instead. When the current cell moves within a row Mono started there with
+		/// nothing typed, the row stays started: Mono would cancel it midway and then leave a cell no longer
+		/// shown. Escape ends a cell's edit with CellEndEdit and the focus back on the view: Mono's
+		/// CancelEdit raises none and leaves the focus on the editor it takes away.
 		/// </summary>
 		sealed class RowLeavingView : DataGridView
 		{
+			// Mono's mark of a row it started in the append row and has not ended (none on other runtimes).
+			static readonly FieldInfo newRowStarted = typeof(DataGridView).GetField("new_row_editing", BindingFlags.NonPublic | BindingFlags.Instance);
 			readonly GridDataBoundGrid grid;
+			bool keepNewRow;
 
 			internal RowLeavingView(GridDataBoundGrid grid)
 			{
@@ -558,6 +565,9 @@ namespace Syncfusion.Windows.Forms.Grid
 				if (grid.leaving)
 					return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
 				grid.leaving = true;
+				keepNewRow = newRowStarted != null && rowIndex == CurrentCellAddress.Y && rowIndex == NewRowIndex && !IsCurrentCellInEditMode && (bool)newRowStarted.GetValue(this);
+				if (keepNewRow)
+					newRowStarted.SetValue(this, false);
 				try
 				{
 					int left = CurrentCellAddress.Y;
@@ -567,8 +577,28 @@ namespace Syncfusion.Windows.Forms.Grid
 				}
 				finally
 				{
+					if (keepNewRow)
+						newRowStarted.SetValue(this, true);
+					keepNewRow = false;
 					grid.leaving = false;
 				}
+			}
+
+			protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+			{
+				if (!keepNewRow)
+					base.OnUserAddedRow(e);
+			}
+
+			protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+			{
+				if (e.KeyData != Keys.Escape || !IsCurrentCellInEditMode)
+					return base.ProcessDataGridViewKey(e);
+				Point cell = CurrentCellAddress;
+				CancelEdit();
+				OnCellEndEdit(new DataGridViewCellEventArgs(cell.X, cell.Y));
+				Focus();
+				return true;
 			}
 		}
 

@@ -5,6 +5,7 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Sage.AOF;
@@ -100,6 +101,15 @@ namespace Grids.Tests
 			return View(grid).EndEdit();
 		}
 
+		/// <summary>Clicks a check box cell as a user does; whether the click changed the box.</summary>
+		static bool Click(GridDataBoundGrid grid, int row, string mappingName)
+		{
+			DataGridView view = View(grid);
+			view.CurrentCell = view[Col(grid, mappingName) - 1, row - 1];
+			typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new DataGridViewCellEventArgs(view.CurrentCell.ColumnIndex, row - 1) });
+			return ((IDataGridViewEditingCell)view.CurrentCell).EditingCellValueChanged;
+		}
+
 		static string[] Choices(GridDataBoundGrid grid, int row, string mappingName)
 		{
 			Assert.True(Begin(grid, row, mappingName));
@@ -146,6 +156,7 @@ namespace Grids.Tests
 			Assert.Equal(3, grid.Model.RowCount);
 			Assert.Equal(new[] { false, false, false }, new[] { "EPAUTO", "EPLIMIT", "EPPER" }.Select(c => Enabled(grid, 1, c)));
 			Assert.Equal(new[] { false, false, false, true }, new[] { "EPAUTO", "EPFREQ", "EPLIMIT", "EPAMT" }.Select(c => Enabled(grid, 2, c)));
+			Assert.False(Click(grid, 2, "EPAUTO"));
 			Assert.False(Enabled(grid, 3, "EPAMT"));
 			Assert.Equal(new[] { "BONUS - Bonus", "OT - Overtime", "REG - Regular" }, Choices(grid, 3, "EPPAYID"));
 
@@ -156,6 +167,7 @@ namespace Grids.Tests
 			salariedControl.Initialize("1002", salaried.Tables["PREmployeePays"], new SettingsCoordinator());
 			GridDataBoundGrid salariedGrid = Show(salariedControl);
 			Assert.Equal(new[] { true, true, true }, new[] { "EPAUTO", "EPFREQ", "EPLIMIT" }.Select(c => Enabled(salariedGrid, 2, c)));
+			Assert.True(Click(salariedGrid, 2, "EPAUTO"));
 		}
 
 		[Fact]

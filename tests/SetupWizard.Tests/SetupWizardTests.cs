@@ -174,7 +174,8 @@ namespace SetupWizard.Tests
 				view.EditingControl.Text = edit.Text;
 				view.EndEdit();
 				Assert.NotEqual("", view.Rows[0].Cells[edit.Column].ErrorText);
-				view.CancelEdit();
+				typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new KeyEventArgs(Keys.Escape) });
+				Assert.Equal("", view.Rows[0].Cells[edit.Column].ErrorText);
 			}
 			Assert.Equal("Adams", ((DataRowView)Rows(page)[0])["LASTNAME"]);
 
@@ -196,6 +197,7 @@ namespace SetupWizard.Tests
 			SampleCompany.Create(folder);
 			DataGridView view = Find<DataGridView>(Find<GridDataBoundGrid>(Show(NewWizard())));
 			int added = view.NewRowIndex;
+			view.CurrentCell = view.Rows[added].Cells["LASTNAME"];
 			view.CurrentCell = view.Rows[added].Cells["EMPID"];
 			view.BeginEdit(true);
 			view.EditingControl.Text = "3001";
