@@ -2,11 +2,14 @@
 // shared working set with an AccountingConnection for the company folder given, registers
 // PR_Entity_Commands, creates PRSetupWizard, runs CheckPreconditions() (which makes the PRM and PRS
 // files an empty folder lacks) and shows HostControl in a form until the wizard raises Close or
-// Finish. A missing folder is made from the sample scripts.
-// Usage: ChecklistHost <company folder>
+// Finish. A missing folder is made from the sample scripts. The culture (en-US when not given) is set
+// before the wizard is made, as its columns and lists follow it.
+// Usage: ChecklistHost <company folder> [culture]
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Sage.AOF;
 using Sage.Business.CRE.Payroll;
@@ -19,11 +22,12 @@ static class Program
 	[STAThread]
 	static int Main(string[] args)
 	{
-		if (args.Length != 1)
+		if (args.Length < 1)
 		{
-			Console.Error.WriteLine("Usage: ChecklistHost <company folder>");
+			Console.Error.WriteLine("Usage: ChecklistHost <company folder> [culture]");
 			return 2;
 		}
+		Thread.CurrentThread.CurrentCulture = new CultureInfo(args.Length > 1 ? args[1] : "en-US");
 		string folder = Path.GetFullPath(args[0]);
 		if (!Directory.Exists(folder))
 			SampleCompany.Create(folder);
