@@ -34,6 +34,18 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.Views
         {
             InitializeComponent();
             DataContext = vm;
+            // The view's fields are named, not bound: join each to its view model property.
+            periodBegin.SetBinding(DatePicker.SelectedDateProperty, nameof(vm.PeriodBegin));
+            periodEnd.SetBinding(DatePicker.SelectedDateProperty, nameof(vm.PeriodEnd));
+            statusCode.IsEditable = true;
+            statusCode.SetBinding(ComboBox.TextProperty, nameof(vm.StatusCode));
+            unitNumber.SetBinding(TextBox.TextProperty, nameof(vm.UnitNumber));
+            unitAddress.SetBinding(TextBox.TextProperty, nameof(vm.UnitAddress));
+            unitAddress2.SetBinding(TextBox.TextProperty, nameof(vm.UnitAddress2));
+            city.SetBinding(TextBox.TextProperty, nameof(vm.City));
+            state.SetBinding(TextBox.TextProperty, nameof(vm.State));
+            zipCode.SetBinding(TextBox.TextProperty, nameof(vm.ZipCode));
+            county.SetBinding(TextBox.TextProperty, nameof(vm.CountyName));
             SetupHelpIcon();
         }
 
