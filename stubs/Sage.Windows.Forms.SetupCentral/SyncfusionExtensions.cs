@@ -1,8 +1,7 @@
-// Stand-in for the grid extensions only the setup wizard's employee grid uses: the masked text cell,
-// the row/column exception a row-leave check throws, and the drop-down column's extra properties.
+// Stand-in for the grid extensions only the setup wizard's employee grid uses: the masked text cell
+// and the drop-down column's extra properties.
 using System.Linq;
 using System.Text;
-using Sage.AOF;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 
@@ -40,20 +39,6 @@ namespace Sage.Windows.Forms.SyncfusionExtensions
 			string literals = new string(Mask(style).Where(c => Placeholders.IndexOf(c) < 0).ToArray());
 			return style.MaskEdit.ClipMode == ClipModes.ExcludeLiterals ? new string(text.Where(c => literals.IndexOf(c) < 0).ToArray()) : text;
 		}
-	}
-
-	/// <summary>A rule a grid row breaks at a cell (grid coordinates); thrown from RowLeave it keeps the user on the row with the message.</summary>
-	public class GridRowColumnException : RowColumnException
-	{
-		public GridRowColumnException(int rowIndex, int colIndex, string message, MessageType type)
-			: base(null, null, message, System.Data.DataRowAction.Nothing, type)
-		{
-			RowIndex = rowIndex;
-			ColIndex = colIndex;
-		}
-
-		public int RowIndex { get; }
-		public int ColIndex { get; }
 	}
 }
 

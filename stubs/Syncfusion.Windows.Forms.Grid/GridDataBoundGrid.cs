@@ -15,6 +15,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Sage.Windows.Forms.SyncfusionExtensions;
 
 [assembly: InternalsVisibleTo("Sage.Windows.Forms.AOF")]
 
@@ -524,7 +525,9 @@ namespace Syncfusion.Windows.Forms.Grid
 			catch (Exception exception)
 			{
 				args.Cancel = true;
-				ReportError(viewRow, view.CurrentCell?.ColumnIndex ?? -1, null, exception);
+				// A refusal that names its cell is shown on that cell; others on the current cell.
+				DataGridViewColumn named = exception is GridRowColumnException cell ? ViewColumnAt(cell.ColIndex) : null;
+				ReportError(viewRow, named?.Index ?? view.CurrentCell?.ColumnIndex ?? -1, null, exception);
 			}
 			return !args.Cancel;
 		}

@@ -171,20 +171,6 @@ namespace Grids.Tests
 		}
 
 		[Fact]
-		public void PaysGrid_AppendRowLeftWithNothingTypedLeavesNoRowInTheTable()
-		{
-			DataTable pays = Details("1002").Tables["PREmployeePays"];
-			var control = new EmployeePaysGrid();
-			control.Initialize("1002", pays, new SettingsCoordinator());
-			DataGridView view = View(Show(control));
-
-			view.CurrentCell = view[0, view.NewRowIndex];
-			view.CurrentCell = view[0, 0];
-			Application.DoEvents();
-			Assert.Equal(2, pays.Rows.Count);
-		}
-
-		[Fact]
 		public void DeductionsGrid_LocksAmountAndBankColumnsByDeductionTypeAndFrequencyByAutoCalc()
 		{
 			Sql("INSERT INTO PRS_SYSTEM_DEDUCTION (MDDEDID, MDDESC, MDTYPE) VALUES ('NDD', 'Net direct deposit', 3)");

@@ -203,7 +203,7 @@ namespace SetupWizard.Tests
 			view.EditingControl.Text = "3001";
 			view.CurrentCell = view.Rows[0].Cells["EMPID"];
 			Assert.Equal(added, view.CurrentCell.RowIndex);
-			Assert.Contains("This is a required entry.", view.Rows[added].Cells.Cast<DataGridViewCell>().Select(c => c.ErrorText));
+			Assert.Equal("This is a required entry.", view.Rows[added].Cells["LASTNAME"].ErrorText);
 		}
 
 		[Fact]
@@ -218,9 +218,11 @@ namespace SetupWizard.Tests
 				Click(dialog, "&Accept");
 			});
 			Click(page, "Employee &Details");
+			Type(Find<DataGridView>(page), 3, "LASTNAME", "NguyenTran");
 			Type(Find<DataGridView>(page), 0, "LASTNAME", "Smith");
 			Click(window, "&Finish");
 
+			Assert.Equal("NguyenTran; Linh", Stored("SELECT ENAME FROM PRM_MASTER_EMPLOYEE WHERE EMPID = '2001'").Rows[0][0]);
 			Assert.Equal("Smith; John", Stored("SELECT ENAME FROM PRM_MASTER_EMPLOYEE WHERE EMPID = '1001'").Rows[0][0]);
 			Assert.Equal(27m, Convert.ToDecimal(Stored("SELECT EPAMT FROM PRM_MASTER_EMPLOYEE_PAY WHERE EPEMPID = '1001'").Rows[0][0]));
 		}
