@@ -53,7 +53,7 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.ViewModels
 
         /// <summary>
         /// The user the report is made for, and the establishment's name and address from the
-        /// company's information, which the user can still change.
+        /// company's information; the view lets the user change the address, not the name.
         /// </summary>
         public void GetCompanyInfo()
         {
