@@ -527,6 +527,9 @@ namespace Syncfusion.Windows.Forms.Grid
 				args.Cancel = true;
 				// A refusal that names its cell is shown on that cell; others on the current cell.
 				DataGridViewColumn named = exception is GridRowColumnException cell ? ViewColumnAt(cell.ColIndex) : null;
+				Rectangle shown = named == null ? Rectangle.Empty : view.GetColumnDisplayRectangle(named.Index, false);
+				if (named != null && (shown.Width == 0 || shown.Right > view.ClientSize.Width))
+					view.CurrentCell = view[named.Index, viewRow]; // out of view: the current cell goes there, so that its mark is seen
 				ReportError(viewRow, named?.Index ?? view.CurrentCell?.ColumnIndex ?? -1, null, exception);
 			}
 			return !args.Cancel;
