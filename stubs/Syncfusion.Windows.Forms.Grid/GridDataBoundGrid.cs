@@ -75,8 +75,9 @@ namespace Syncfusion.Windows.Forms.Grid
 			view.CurrentCellChanged += (s, e) => { CurrentCellMoved?.Invoke(this, new GridCurrentCellMovedEventArgs()); Binder.CheckEditMode(); if (appended.Count > 0 && IsHandleCreated) BeginInvoke((Action)PruneAppended); };
 			view.RowValidating += View_RowValidating;
 			// The form's validation (and the focus leaving the grid) ends the current cell's edit and leaves
-			// the current row, as a runtime that raises RowValidating there does; a refusal cancels it.
-			view.Validating += (s, e) => e.Cancel = view.IsCurrentCellInEditMode && !view.EndEdit() || !LeaveRow(view.CurrentCellAddress.Y);
+			// the current row, as a runtime that raises RowValidating there does; a refusal cancels it, with the
+			// focus back on the view (Mono leaves it on the editor that EndEdit takes away).
+			view.Validating += (s, e) => { e.Cancel = view.IsCurrentCellInEditMode && !view.EndEdit() || !LeaveRow(view.CurrentCellAddress.Y); if (e.Cancel) view.Focus(); };
 			view.RowValidated += (s, e) => Binder.CheckEditMode();
 			// The Delete key deletes the selected rows as the row command does (through the bound list,
 			// with RowsDeleting and RowsDeleted, which Mono's own Delete key handling does not raise).
