@@ -593,8 +593,13 @@ namespace Syncfusion.Windows.Forms.Grid
 
 			protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
 			{
-				if (!keepNewRow)
-					base.OnUserAddedRow(e);
+				if (keepNewRow)
+					return;
+				// Mono's removal of the append row it replaces by the added row would move the current cell off it and
+				// cancel the added row; the current cell goes up first, as a change of the list's position moves it.
+				if (CurrentCellAddress.Y == NewRowIndex)
+					base.SetCurrentCellAddressCore(NewRowIndex > 0 ? CurrentCellAddress.X : -1, NewRowIndex - 1, false, false, false);
+				base.OnUserAddedRow(e);
 			}
 
 			protected override bool ProcessDataGridViewKey(KeyEventArgs e)
