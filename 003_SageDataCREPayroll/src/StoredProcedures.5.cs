@@ -296,7 +296,7 @@ namespace Sage.Data.CRE.Payroll
         [StoredProcedureAliasInformation(new string[] {"EMPID"}, new string[] { "EMPID" }, new string[] { "__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>" }, new string[] { "__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>" })]
         [StoredProcedureCall("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredProcedures;spGetEmployeeNewHiresForState [!String:PRM_EmployeeTableName:Default:@PRM_EmployeeTableName], [!String:reportingState:Default:@reportingState], [!String:startDate:Default:@startDate], [!String:endDate:Default:@endDate]")]
         [StoredProcedureTableName("__paramPRM_EmployeeTableName<PRM_MASTER_EMPLOYEE>")]
-        [StoredProcedureOriginalQuery("CREATE PROCEDURE spGetEmployeeNewHiresForState(@PRM_EmployeeTableName String, @reportingState String, @startDate String, @endDate String) AS SELECT EMPID FROM @PRM_EmployeeTableName<PRM_MASTER_EMPLOYEE> WHERE EWORK2 = @reportingState AND EHIRE >= @startDate AND EHIRE <= @endDate OR EREHIRE >= @startDate AND EREHIRE <= @endDate")]
+        [StoredProcedureOriginalQuery("CREATE PROCEDURE spGetEmployeeNewHiresForState(@PRM_EmployeeTableName String, @reportingState String, @startDate String, @endDate String) AS SELECT EMPID FROM @PRM_EmployeeTableName<PRM_MASTER_EMPLOYEE> WHERE EWORK2 = @reportingState AND (EHIRE >= @startDate AND EHIRE <= @endDate OR EREHIRE >= @startDate AND EREHIRE <= @endDate)")]
 		[StoredProcedureColumns(new string[] {"EMPID"})]
         public static System.Data.DataSet spGetEmployeeNewHiresForState(string __paramPRM_EmployeeTableName, string __paramreportingState, string __paramstartDate, string __paramendDate, IDataBridge dbconnection, out int recordsaffected)
         {
@@ -322,7 +322,7 @@ namespace Sage.Data.CRE.Payroll
                         // exactly as in the StoredProcedureOriginalQuery text. Keep the two
                         // identical when editing either one. Each __param token is spelled the
                         // same as a key in equalsParamReplacements.
-                        string queryClause = " " + "EWORK2" + " = " + "__paramreportingState" + " " + "  " + "AND" + "  " + " " + "EHIRE" + " >= " + "__paramstartDate" + " " + "  " + "AND" + "  " + " " + "EHIRE" + " <= " + "__paramendDate" + " " + "  " + "OR" + "  " + " " + "EREHIRE" + " >= " + "__paramstartDate" + " " + "  " + "AND" + "  " + " " + "EREHIRE" + " <= " + "__paramendDate" + " " ;
+                        string queryClause = " " + "EWORK2" + " = " + "__paramreportingState" + " " + "  " + "AND" + "  " + " (" + "EHIRE" + " >= " + "__paramstartDate" + " " + "  " + "AND" + "  " + " " + "EHIRE" + " <= " + "__paramendDate" + " " + "  " + "OR" + "  " + " " + "EREHIRE" + " >= " + "__paramstartDate" + " " + "  " + "AND" + "  " + " " + "EREHIRE" + " <= " + "__paramendDate" + ") " ;
             result = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", queryClause, equalsParamReplacements, notEqualParamReplacements, queryColumns, orderbyClause, LockAction.LOCK_NONE, "");
             DataSetResult.Tables.Add(result);
             if (null != result)

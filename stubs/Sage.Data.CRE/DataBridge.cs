@@ -65,7 +65,7 @@ namespace Sage.Data.CRE
 	/// <summary>The bridge over one open company folder.</summary>
 	public class DataBridge : IDataBridge
 	{
-		static readonly Regex token = new Regex(@"\s*(?:(?<op><>|>=|<=|=)|(?<word>[A-Za-z_][A-Za-z0-9_]*(?:\.[A-Za-z_][A-Za-z0-9_]*)?)|(?<number>-?\d+))\s*");
+		static readonly Regex token = new Regex(@"\s*(?:(?<op><>|>=|<=|=|\(|\))|(?<word>[A-Za-z_][A-Za-z0-9_]*(?:\.[A-Za-z_][A-Za-z0-9_]*)?)|(?<number>-?\d+))\s*");
 		readonly CompanyDatabase database;
 
 		public DataBridge(CompanyDatabase database) { this.database = database; }
@@ -73,7 +73,7 @@ namespace Sage.Data.CRE
 		static string Quote(string name) => string.Join(".", name.Split('.').Select(part => "\"" + part + "\""));
 
 		/// <summary>
-		/// Turns a filter (columns, __param tokens, integers, = &gt;= &lt;= &lt;&gt;, AND, OR) into a
+		/// Turns a filter (columns, __param tokens, integers, = &gt;= &lt;= &lt;&gt;, AND, OR, parentheses) into a
 		/// WHERE clause whose values are all SQL parameters.
 		/// </summary>
 		static string Where(string filter, Hashtable parameters, Dictionary<string, object> values)

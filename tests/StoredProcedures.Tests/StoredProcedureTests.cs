@@ -40,11 +40,13 @@ namespace StoredProcedures.Tests
 		}
 
 		[Fact]
-		public void AndBindsTighterThanOr()
+		public void NewHiresForStateTakesTheStateOnHiresAndRehires()
 		{
-			// The state test binds to the hire branch only: 1002 was rehired in WI and still counts for IL.
+			// 1002 was rehired in 2024 in WI: a new hire for WI, not for IL.
 			DataSet hires = Sage.Data.CRE.Payroll.StoredProcedures.spGetEmployeeNewHiresForState("PRM_MASTER_EMPLOYEE", "IL", "2024-01-01", "2024-12-31", bridge, out int count);
-			Assert.Equal(new[] { "1001", "1002" }, Column(hires, "EMPID").OrderBy(e => e));
+			Assert.Equal(new[] { "1001" }, Column(hires, "EMPID"));
+			hires = Sage.Data.CRE.Payroll.StoredProcedures.spGetEmployeeNewHiresForState("PRM_MASTER_EMPLOYEE", "WI", "2024-01-01", "2024-12-31", bridge, out count);
+			Assert.Equal(new[] { "1002" }, Column(hires, "EMPID"));
 			DataSet none = Sage.Data.CRE.Payroll.StoredProcedures.spGetEmployeeNewHires("PRM_MASTER_EMPLOYEE", "2025-01-01", "2025-12-31", bridge, out count);
 			Assert.Equal(0, count);
 		}
