@@ -671,9 +671,9 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
             netDirectDeductionStyleFilter.ColumnSet.AddRange(new string[] { "EDAMT", "EDAUTO", "EDFREQ", "EDLIMIT", "EDPER" });
 
             // The set of bank columns locked in the buffer row follows the same culture split as
-            // SetupGridColumnsForCurrentCulture. For en-CA no bank columns are added because they
-            // are removed from the grid.
-            if (Thread.CurrentThread.CurrentCulture.Name.Equals("en-US"))
+            // SetupGridColumnsForCurrentCulture: cultures other than en-AU and en-CA take the en-US
+            // set. For en-CA no bank columns are added because they are removed from the grid.
+            if (!Thread.CurrentThread.CurrentCulture.Name.Equals("en-AU") && !Thread.CurrentThread.CurrentCulture.Name.Equals("en-CA"))
             {
                 netDirectDeductionStyleFilter.ColumnSet.AddRange(new string[] { "EDBNKI", "EDBNKA", "EDATYPE", "EDPNOTE" });
             }
