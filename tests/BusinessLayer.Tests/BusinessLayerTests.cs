@@ -31,6 +31,8 @@ namespace BusinessLayer.Tests
 				DataSet data = (DataSet)Run("PRGetEmployeeStatesAndTaxesForEnteringTimeWorked", "TimeWorkedConnection", connection)["PRData"];
 				DataRow state = data.Tables["PREmployeeStates"].Rows.Cast<DataRow>().Single(r => (string)r["EMPID2"] == "1001");
 				Assert.Contains("cannot exceed", Refusal(() => state["E2QREGH"] = 99990m));    // with its 10 overtime hours
+				state["E2QREGH"] = DBNull.Value;    // no regular hours: the SUI hours are the overtime alone
+				Assert.Equal(10d, Convert.ToDouble(data.Tables["PREmployeeTax"].Rows.Cast<DataRow>().Single(r => (string)r["ETEMPID"] == "1001" && (string)r["ETTXID"] == "ILSUI_E")["ETQSUIH"]));
 				state["E2QREGH"] = 500m;
 				using (var other = new ConnectionInfo(folder))
 					Assert.StartsWith("Record in use", Record.Exception(() => Run(other, "PRGetEmployeeStatesAndTaxesForEnteringTimeWorked", "TimeWorkedConnection", other)).Message);

@@ -137,7 +137,8 @@ namespace Sage.Business.CRE.Payroll.Agents
                     try
                     {
                         rows[0].BeginEdit();
-                        rows[0]["ETQSUIH"] = Convert.ToDouble(stateRow["E2QREGH"]) + Convert.ToDouble(stateRow["E2QOTH"]);
+                        // A null hours column counts as zero hours, as in EmployeeStatesTable_ColumnChanging.
+                        rows[0]["ETQSUIH"] = (stateRow.IsNull("E2QREGH") ? 0 : Convert.ToDouble(stateRow["E2QREGH"])) + (stateRow.IsNull("E2QOTH") ? 0 : Convert.ToDouble(stateRow["E2QOTH"]));
                         rows[0]["ETQSUIW"] = stateRow["E2QWKS"];
                     }
                     finally
