@@ -24,8 +24,7 @@ namespace Sage.Business.CRE.Payroll
 		
 		
 		/// <summary>
-		/// Exceptions are swallowed and the result is always true, so a failed open shows up later
-		/// in Load as a null repository or file number.
+		/// Opens the payroll master file and its repository session; false when either fails.
 		/// </summary>
 		bool _Init()
 		{
@@ -37,7 +36,8 @@ namespace Sage.Business.CRE.Payroll
 			}
 			catch (Exception)
 			{
-				
+				_fileOpener.CloseDataFile(_prmFileNum);
+				return false;
 			}
 			return true;
 		}
@@ -58,31 +58,40 @@ namespace Sage.Business.CRE.Payroll
         [global::System.CLSCompliant(false)]
         public bool Load()
 		{
-			_Init();
-			
-			// The company name comes from company info; every other value comes from the stored PR
-			// EFT settings.
-			ICompanyInfo compInfo = new CompanyInfoServices().GetCompanyInfo();
-			this.CompanyName = compInfo.CompanyName;
+			if (!_Init())
+			{
+				return false;
+			}
+			try
+			{
+				// The company name comes from company info; every other value comes from the stored PR
+				// EFT settings.
+				ICompanyInfo compInfo = new CompanyInfoServices().GetCompanyInfo();
+				this.CompanyName = compInfo.CompanyName;
 
-			Sage.CRE300.Accounting.Domain.IPREFTSettings EFTSettings = _prMasterRepository.GetPREFTSettings();
+				Sage.CRE300.Accounting.Domain.IPREFTSettings EFTSettings = _prMasterRepository.GetPREFTSettings();
 
-			this.OriginatorsID = EFTSettings.OriginatorsID;
-			this.DestinationDataCentre = EFTSettings.DestinationDataCentre;
-			this.ReturnsInstitutionID = EFTSettings.ReturnsInstitutionID;
-			this.ReturnsBranchRoutingNumber = EFTSettings.ReturnsBranchRoutingNumber;
-			this.ReturnsAccountNumber = EFTSettings.ReturnsAccountNumber;
-			this.SettlementInstitutionID = EFTSettings.SettlementInstitutionID;
-			this.SettlementBranchRoutingNumber = EFTSettings.SettlementBranchRoutingNumber;
-			this.SettlementAccountNumber = EFTSettings.SettlementAccountNumber;
-			this.IncludeOptionalHardReturn = EFTSettings.IncludeOptionalHardReturn;
-			this.IncludeItemTrace = EFTSettings.IncludeItemTrace;
-			this.DefaultTransactionType = _defaultTransactionType;
-			// The master file opened in _Init is closed here, after all settings are copied; an
-			// exception before this leaves it open.
-			_fileOpener.CloseDataFile(_prmFileNum);
+				this.OriginatorsID = EFTSettings.OriginatorsID;
+				this.DestinationDataCentre = EFTSettings.DestinationDataCentre;
+				this.ReturnsInstitutionID = EFTSettings.ReturnsInstitutionID;
+				this.ReturnsBranchRoutingNumber = EFTSettings.ReturnsBranchRoutingNumber;
+				this.ReturnsAccountNumber = EFTSettings.ReturnsAccountNumber;
+				this.SettlementInstitutionID = EFTSettings.SettlementInstitutionID;
+				this.SettlementBranchRoutingNumber = EFTSettings.SettlementBranchRoutingNumber;
+				this.SettlementAccountNumber = EFTSettings.SettlementAccountNumber;
+				this.IncludeOptionalHardReturn = EFTSettings.IncludeOptionalHardReturn;
+				this.IncludeItemTrace = EFTSettings.IncludeItemTrace;
+				this.DefaultTransactionType = _defaultTransactionType;
+			}
+			finally
+			{
+				// The master file opened in _Init is closed once the settings are copied, or when
+				// reading them fails.
+				_fileOpener.CloseDataFile(_prmFileNum);
+			}
 			
-			// Load reports true on every path that returns normally.
+			// Load reports true on every path that copies the settings, false when the master file
+			// or its session cannot be opened.
 			return true;
 
 		}

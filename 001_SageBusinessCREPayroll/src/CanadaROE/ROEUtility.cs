@@ -101,10 +101,10 @@ namespace Sage.Business.CRE.Payroll.CanadaROE
 
         public static int GetMaxInsurableHours(DateTime firstDayWorked, DateTime lastDayForWhichPaid, int payPeriodType)
         {
-            // The result counts whole days between the two dates and excludes the last day, so
-            // equal dates give 0. For example, 10 days give 240 hours, and the total is capped at
-            // 8904. payPeriodType is not used.
-            int daysInPeriod = (lastDayForWhichPaid - firstDayWorked).Days;
+            // The result counts the days from the first to the last day, both included, so
+            // equal dates give one day. For example, 10 days give 240 hours, and the total is
+            // capped at 8904. payPeriodType is not used.
+            int daysInPeriod = (lastDayForWhichPaid - firstDayWorked).Days + 1;
             int hoursInPeriod = daysInPeriod * 24;
             int maxInsurableHours = Math.Min(hoursInPeriod, 8904);
             return maxInsurableHours;
