@@ -168,6 +168,11 @@ namespace PRSetup.Tests
 
 			await screen.SetCustomLabelAsync("SSN", "Tax ID");
 			Assert.Equal("Tax ID", await screen.GetCustomLabelAsync("SSN"));
+
+			var other = await Open(new PREmployeeSetupViewModel(services));
+			await other.LoadRecordAsync("2001");    // opened from the search: the first move goes on from it
+			await Press(other, "_Previous");
+			Assert.Equal("1003", other.PrimaryKey);
 			Assert.Empty(errors);
 		}
 

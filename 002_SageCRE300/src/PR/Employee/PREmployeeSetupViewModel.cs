@@ -174,9 +174,10 @@ namespace Sage.CRE300.PR.Employee
                 // blank record rather than the previous one.
                 Model = await Task.Run(() => _services.Employee.Get(key));
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 Model = null; // Return null record if error occurred
+                OnHandleException(ex, SetupInfrastructure.Properties.Resources.IDS_LOAD_DATA_FAILED);
             }
             finally
             {
@@ -241,6 +242,11 @@ namespace Sage.CRE300.PR.Employee
                 SetBusy(true);
 
                 string newSelectionKey = null;
+                // The list is fetched only on the first move and reused after that.
+                if (_recordList == null)
+                {
+                    _recordList = await Task.Run(() => _services.Employee.GetAllList()); // Refetch the list
+                }
                 //The list should move as if the record is inside of the list
                 if (_recordList != null)
                 {
@@ -258,13 +264,6 @@ namespace Sage.CRE300.PR.Employee
                     // An index outside the list gives a null key, which leaves the current record
                     // in place. For example, next from index 2 of 3 gives 3.
                     newSelectionKey = nextIndex < _recordList.Count && nextIndex >= 0? _recordList.ElementAt(nextIndex).Key: null;
-                }
-                else
-                {
-                    // The list is fetched only on the first move and reused after that. On an
-                    // empty list the default pair has a null key, so nothing is loaded.
-                    _recordList = await Task.Run(() => _services.Employee.GetAllList()); // Refetch the list
-                    newSelectionKey = _recordList?.FirstOrDefault().Key;                    
                 }
 
                 if(newSelectionKey != null)
