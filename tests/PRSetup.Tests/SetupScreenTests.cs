@@ -101,6 +101,9 @@ namespace PRSetup.Tests
 			Assert.Equal("Harbour Works Pty Ltd", created.Payer_Organisation_Name);
 			Assert.False(string.IsNullOrEmpty(created.Payer_BMS_Identifier));
 
+			screen.LoadABN("51 824 753 556");    // opened from the search: the next ABN follows it
+			await Press(screen, "_Next");
+			Assert.Equal("53 004 085 616", screen.ABNNumber);
 			system.Queue.Enqueue(MessageBoxResult.Yes);
 			await Press(screen, "_Delete");
 			Assert.Equal(new[] { "51 824 753 556" }, repository.GetAll().Select(c => c.Payer_ABN));

@@ -249,9 +249,9 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
 
                 }
             }
-            catch 
+            catch (Exception e)
             {
-                
+                OnHandleException(e, SetupInfrastructure.Properties.Resources.IDS_LOAD_DATA_FAILED);
             }
         }
 
@@ -339,9 +339,9 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
                 }
                
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                // do nothing?
+                OnHandleException(e, Properties.Resources.IDS_RANDOM_ERROR_MESSAGE);
             }
             finally
             {
@@ -412,9 +412,9 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
 
                 return;
             }
-            catch
+            catch (Exception e)
             {
-                // do nothing?
+                OnHandleException(e, Properties.Resources.IDS_RANDOM_ERROR_MESSAGE);
             }
             finally
             {
@@ -487,9 +487,9 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
 
                 await MoveToNextRecordAsync(false);
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                // leave for now.
+                OnHandleException(e, Properties.Resources.IDS_RANDOM_ERROR_MESSAGE);
             }
             finally
             {
@@ -527,9 +527,10 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
                     if (Record?.PrimaryKey != null)
                     {
                         
-                        // IndexOf returns -1 when Record is not in the list, so moving forward
-                        // then opens the first record.
-                        nextIndex = _recordList.IndexOf(Record);
+                        // Record is found in the list by its key, as a record opened from the
+                        // search is another instance. IndexOf returns -1 when it is not in the
+                        // list, so moving forward then opens the first record.
+                        nextIndex = _recordList.IndexOf(_recordList.FirstOrDefault(x => x.Payer_ABN == Record.Payer_ABN && x.Payer_Branch_Code == Record.Payer_Branch_Code));
                         nextIndex += moveBack ? -1 : 1;
                     }
 
