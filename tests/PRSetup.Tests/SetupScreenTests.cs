@@ -132,7 +132,24 @@ namespace PRSetup.Tests
 			Assert.Equal("5,000.50", page.Limit);
 			await Press(screen, "N_ew");    // tax rates come with the tax file: New changes nothing
 			Assert.Equal("5,000.50", page.Limit);
+			await Press(screen, "_Next");    // the first move goes on from the rate opened from the search
+			Assert.Equal("PAYG", screen.Tax);
 			Assert.Empty(errors);
+		}
+
+		[Fact]
+		public async Task FailedStpCompanySaveAndTaxRateLoadAreShown()
+		{
+			var stp = await Open(new PRSTPCompanySetupViewModel(new PRSSTPCompanyRepository(Connect("SYSTEM.PRS")), system));
+			await Press(stp, "_Next");
+			((PRSTPCompanySetupGeneralPageViewModel)stp.PageViews[0]).City = "Parramatta";
+			var tax = await Open(new TaxRateSetupViewModel(new PRXTaxRepository(Connect("TAX.PRX"))));
+
+			Directory.Move(folder, folder + "-away");    // the company folder can no longer be reached
+			await stp.SaveCommand.ExecuteAsync(null);
+			await tax.SearchViewModel.SearchItems[0].LoadRecordAsync("ILSUI");
+			Directory.Move(folder + "-away", folder);
+			Assert.Equal(2, errors.Count);
 		}
 
 		[Fact]

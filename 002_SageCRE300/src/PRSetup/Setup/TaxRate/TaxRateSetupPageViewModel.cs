@@ -80,9 +80,9 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
                 {
                     return _limit;
                 }
-                // Zero shows as blank. Other values use invariant two-decimal grouping, so 1234.5
-                // shows as "1,234.50".
-                return AcctgMath.IsNotZero(Model.Limit) ? Model.Limit.ToString("N2", CultureInfo.InvariantCulture) : String.Empty;                
+                // Zero, or no record, shows as blank. Other values use invariant two-decimal
+                // grouping, so 1234.5 shows as "1,234.50".
+                return Model != null && AcctgMath.IsNotZero(Model.Limit) ? Model.Limit.ToString("N2", CultureInfo.InvariantCulture) : String.Empty;                
             }
 
             set

@@ -89,11 +89,13 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
             _setupViewModel.SetBusy(busy: true);
             try
             {
-                // Any exception from the load is swallowed here, so a failed lookup leaves the
-                // previous record on screen with no message.
+                // A failed lookup leaves the previous record on screen and is reported.
                 await _setupViewModel.LoadRecordAsync(key);
             }
-            catch (Exception) { }
+            catch (Exception e)
+            {
+                _setupViewModel.HandleException(e, SetupInfrastructure.Properties.Resources.IDS_LOAD_DATA_FAILED);
+            }
             finally
             {
                 _setupViewModel.SetBusy(busy: false);

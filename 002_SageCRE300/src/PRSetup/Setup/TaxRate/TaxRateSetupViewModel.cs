@@ -134,6 +134,14 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
         }
 
         /// <summary>
+        /// Reports an error of the search's load to the user, as the screen's own actions do.
+        /// </summary>
+        internal void HandleException(Exception e, string message)
+        {
+            OnHandleException(e, message);
+        }
+
+        /// <summary>
         /// Method to load the record into the screen.
         /// </summary>
         /// <param name="taxId">The identifier of the record to load into the screen.</param>
@@ -148,8 +156,8 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
             // Update the record in the recordlist, if any; a search made before any move has no
             // list yet.
             var found = _recordList?.FirstOrDefault(x => x.Tax_ID == taxId);
-            // The freshly fetched instance replaces the stale one in the list so that
-            // IndexOf(Record) in MoveToNextRecordAsync finds the current record by reference.
+            // The freshly fetched instance replaces the stale one in the list, so the list holds
+            // the stored copy.
             int index = _recordList?.IndexOf(found) ?? -1;
             if (index >= 0)
             {
@@ -252,28 +260,28 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
                 await Task.FromResult(0);
                 SetBusy(busy: true);
                 PRXTax nextRecordKey = null;
+                // The list is filled only on the first move and then reused.
+                if (_recordList == null)
+                {
+                    _recordList = _taxRepo.GetAll().ToList();
+                }
                 if (_recordList != null)
                 {
                     var nextRecordIndex = 0;
                     // If the current record is not a new record
                     if (this.Record?.PrimaryKey != null)
                     {
-                        // If Record is not in the list, IndexOf returns -1, so next moves to index
-                        // 0 and back moves to -2, which the range check then rejects.
-                        nextRecordIndex = _recordList.IndexOf(Record);
+                        // Record is found in the list by its tax ID, as a record opened from the
+                        // search is another instance. If it is not there, IndexOf returns -1, so
+                        // next moves to index 0 and back moves to -2, which the range check then
+                        // rejects.
+                        nextRecordIndex = _recordList.IndexOf(_recordList.FirstOrDefault(x => x.Tax_ID == Record.Tax_ID));
                         nextRecordIndex += moveBack ? -1 : 1;
                     }
                     // Past either end the key is null and nothing loads, so the current record
                     // stays; for example with 3 records, next from index 2 gives 3 and does
                     // nothing.
                     nextRecordKey = nextRecordIndex < _recordList.Count && nextRecordIndex >= 0 ? _recordList[nextRecordIndex] : null;
-                }
-                else
-                {
-                    // The list is filled only on the first move and then reused, and that first
-                    // move always lands on the first record whatever the direction.
-                    _recordList = _taxRepo.GetAll().ToList();
-                    nextRecordKey = _recordList?.FirstOrDefault();
                 }
                 if (nextRecordKey != null)
                 {
