@@ -144,6 +144,11 @@ namespace PRSetup.Tests
 			Assert.False(File.Exists(Csv));
 			Assert.Equal("Warning: No data to report on.", answers.Shown.Last());
 			Assert.Contains("Employee 1001: Error: Invalid PRXCC code=9 gender=1", File.ReadAllText(Path.Combine(folder, "EEO", "EEOC Log.log")));
+
+			// Asked to open the log of event-source logging, which writes no file: nothing opens.
+			EeoOptions.Current = new EeoOptions { LoggingMethod = LogMethods.EventSource };
+			LogFactory.OpenLog();
+			EeoOptions.Current = null;
 		}
 	}
 }

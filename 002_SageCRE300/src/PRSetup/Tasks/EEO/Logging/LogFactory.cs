@@ -116,9 +116,10 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.Logging
 
         public static void OpenLog()
         {
-            // This opens the file with its associated program; it relies on LogPath being set,
-            // which happens only for text logging.
-            System.Diagnostics.Process.Start(EeoOptions.Current.LogPath);
+            // This opens the file with its associated program. LogPath is set only for text
+            // logging; event-source logging writes no file, so there is nothing to open.
+            if (!string.IsNullOrWhiteSpace(EeoOptions.Current.LogPath))
+                System.Diagnostics.Process.Start(EeoOptions.Current.LogPath);
         }
     }
 }
