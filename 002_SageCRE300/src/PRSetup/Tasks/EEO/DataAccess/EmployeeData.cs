@@ -108,10 +108,9 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.DataAccess
             {
                 try
                 {
-                    // A missing employee is added to ExcludedEmployeeIds, which keeps that
-                    // employee's checks out of GetCondensedEmployeeChecks and
-                    // GetEmployeesWithHoursAndWages. An exception is only logged: it neither adds
-                    // to errorCount nor excludes the ID.
+                    // A missing employee, or one that fails to load, is counted as an error and
+                    // added to ExcludedEmployeeIds, which keeps that employee's checks out of
+                    // GetCondensedEmployeeChecks and GetEmployeesWithHoursAndWages.
                     var emp = EmployeeRepo.GetEmployeeById(empId);
                     if (emp == null)
                     {
@@ -127,9 +126,11 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.DataAccess
                 }
                 catch (Exception ex)
                 {
+                    errorCount++;
                     // Add to the trace log and debug output.
                     LogFactory.Write(LogTypes.Error, nameof(EmployeeData), nameof(GetEmployeesById),
                         string.Format(PRSetupResources.Resources.Eeo_ErrorDataLoad, ("Employee " + empId + ": " + ex.Message)));
+                    ExcludedEmployeeIds.Add(empId);
                 }
             }
 

@@ -49,9 +49,9 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.Reporting
             }
             catch (IOException ex)
             {
-                // The file-in-use case is recognised only by the English message text, so a
-                // localized framework message falls through to the generic error below.
-                if (ex.Message.ToLower().Contains("it is being used by another process"))
+                // The file-in-use case is recognised by its error code (sharing violation, 32), which
+                // does not change with the framework's language.
+                if ((ex.HResult & 0xFFFF) == 32)
                 {
                     var errorMessage = Resources.Eeo_ErrorReportFileAccessDenied;
                     LogFactory.Write(LogTypes.Error, "Eeo1C2CsvReportGenerator", "GenerateReport", Resources.Eeo_ErrorReportFileAccessDenied);

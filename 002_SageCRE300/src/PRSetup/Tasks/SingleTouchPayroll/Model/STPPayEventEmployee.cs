@@ -406,8 +406,8 @@ namespace Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll.Model
         {
             // Country must not be null. Values of two characters or fewer are passed through
             // lowercased. Names containing "zealand", "united" or "australia" map to nz, us and
-            // au, checked in that order. Anything else keeps its first two letters, so "Canada"
-            // becomes "ca".
+            // au, checked in that order; among the "united" names, "kingdom" gives gb and
+            // "emirates" ae. Anything else keeps its first two letters, so "Canada" becomes "ca".
             var country = Employee.Country.ToLowerInvariant();
             if (country.Length <= 2) // 2 character codes aren't spelled out
             {
@@ -419,7 +419,7 @@ namespace Sage.CRE300.PRSetup.Tasks.SingleTouchPayroll.Model
             }
             if (country.Contains("united"))
             {
-                return "us";
+                return country.Contains("kingdom") ? "gb" : country.Contains("emirates") ? "ae" : "us";
             }
             if (country.Contains("australia"))
             {
