@@ -101,6 +101,9 @@ namespace PRSetup.Tests
 			Assert.Equal("Harbour Works Pty Ltd", created.Payer_Organisation_Name);
 			Assert.False(string.IsNullOrEmpty(created.Payer_BMS_Identifier));
 
+			screen.LoadABN("51 824 753 556");    // opened from the search: the next ABN follows it
+			await Press(screen, "_Next");
+			Assert.Equal("53 004 085 616", screen.ABNNumber);
 			system.Queue.Enqueue(MessageBoxResult.Yes);
 			await Press(screen, "_Delete");
 			Assert.Equal(new[] { "51 824 753 556" }, repository.GetAll().Select(c => c.Payer_ABN));
@@ -129,7 +132,24 @@ namespace PRSetup.Tests
 			Assert.Equal("5,000.50", page.Limit);
 			await Press(screen, "N_ew");    // tax rates come with the tax file: New changes nothing
 			Assert.Equal("5,000.50", page.Limit);
+			await Press(screen, "_Next");    // the first move goes on from the rate opened from the search
+			Assert.Equal("PAYG", screen.Tax);
 			Assert.Empty(errors);
+		}
+
+		[Fact]
+		public async Task FailedStpCompanySaveAndTaxRateLoadAreShown()
+		{
+			var stp = await Open(new PRSTPCompanySetupViewModel(new PRSSTPCompanyRepository(Connect("SYSTEM.PRS")), system));
+			await Press(stp, "_Next");
+			((PRSTPCompanySetupGeneralPageViewModel)stp.PageViews[0]).City = "Parramatta";
+			var tax = await Open(new TaxRateSetupViewModel(new PRXTaxRepository(Connect("TAX.PRX"))));
+
+			Directory.Move(folder, folder + "-away");    // the company folder can no longer be reached
+			await stp.SaveCommand.ExecuteAsync(null);
+			await tax.SearchViewModel.SearchItems[0].LoadRecordAsync("ILSUI");
+			Directory.Move(folder + "-away", folder);
+			Assert.Equal(2, errors.Count);
 		}
 
 		[Fact]
@@ -168,6 +188,11 @@ namespace PRSetup.Tests
 
 			await screen.SetCustomLabelAsync("SSN", "Tax ID");
 			Assert.Equal("Tax ID", await screen.GetCustomLabelAsync("SSN"));
+
+			var other = await Open(new PREmployeeSetupViewModel(services));
+			await other.LoadRecordAsync("2001");    // opened from the search: the first move goes on from it
+			await Press(other, "_Previous");
+			Assert.Equal("1003", other.PrimaryKey);
 			Assert.Empty(errors);
 		}
 
