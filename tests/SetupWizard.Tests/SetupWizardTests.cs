@@ -204,6 +204,12 @@ namespace SetupWizard.Tests
 			view.CurrentCell = view.Rows[0].Cells["EMPID"];
 			Assert.Equal(added, view.CurrentCell.RowIndex);
 			Assert.Equal("This is a required entry.", view.Rows[added].Cells["LASTNAME"].ErrorText);
+
+			// A blank Social Security Number gets the same message.
+			Type(view, added, "LASTNAME", "Zed");
+			view.CurrentCell = view.Rows[0].Cells["EMPID"];
+			Assert.Equal(added, view.CurrentCell.RowIndex);
+			Assert.Equal("This is a required entry.", view.Rows[added].Cells["ESSN"].ErrorText);
 		}
 
 		[Fact]
