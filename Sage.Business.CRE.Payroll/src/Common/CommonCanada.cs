@@ -274,9 +274,9 @@ namespace Sage.Business.CRE.Payroll.Common
                 // if amount is not a multiple of .00001, it will cause an intermediate calc that is not a multiple of 0.01
                 // which is used for fixed amount calc methods. This causes them to not write at normal printer checks.
                 Int64 amt = Convert.ToInt64(Math.Round(amount * 100000.0, 0));
-                Int64 quotient = 0;
-                Math.DivRem(amt, 1000, out quotient);
-                if (quotient != 0)
+                Int64 remainder = 0;
+                Math.DivRem(amt, 1000, out remainder);
+                if (remainder != 0)
                 {
                     bValid = false;
                     strError = StringTable.GetString("InvalidCalcMethodAmount");
