@@ -87,14 +87,14 @@ namespace Sage.Business.CRE.Payroll
         /// </summary>
         private static void PopulateCustomColumnsFromExistingData(DataTable employeeTable)
         {
-            Regex idExtractorRegex = new Regex(@"(;)");
+            Regex separatorRegex = new Regex(@"(;)");
             foreach (DataRow employee in employeeTable.Rows)
             {
                 if (employee["ENAME"] != DBNull.Value && employee["ENAME"].ToString() != string.Empty)
                 {
                     // A limit of 3 yields at most last name, separator, first name, so index 4 is
                     // never reached and any suffix stays inside the first-name part.
-                    string[] nameComponents = idExtractorRegex.Split(employee["ENAME"].ToString(), 3);
+                    string[] nameComponents = separatorRegex.Split(employee["ENAME"].ToString(), 3);
                     if (nameComponents.Length > 0)
                     {
                         employee[LASTNAME_COLUMN] = nameComponents[0].Trim();
@@ -134,16 +134,16 @@ namespace Sage.Business.CRE.Payroll
                 {
                     // message is construct from relevant field descriptions concatenated together.
 
-                    RowColumnException t = new RowColumnException(
+                    RowColumnException exception = new RowColumnException(
                         e.Row,
                         e.Column.ColumnName,
                         StringTable.GetString("MaximumEmployeeNameLength"),
                         DataRowAction.Nothing);
 
                     this.workingSet.MessageBoard(WorkingSetScope.Local).SendMessage(
-                        new MessageTypeDescriptor("Validator").Xml, t);
+                        new MessageTypeDescriptor("Validator").Xml, exception);
 
-                    throw t;
+                    throw exception;
                 }
             }
         }
@@ -177,18 +177,18 @@ namespace Sage.Business.CRE.Payroll
         /// </summary>
         private string GetString(DataColumnChangeEventArgs e, string strColumnName)
         {
-            string emp = "";
+            string value = "";
 
             if (e.Column.ColumnName == strColumnName)
             {
-                emp = e.ProposedValue.ToString().Trim();                
+                value = e.ProposedValue.ToString().Trim();                
             }
             else
             {
-                emp = e.Row[strColumnName].ToString().Trim();
+                value = e.Row[strColumnName].ToString().Trim();
             }
 
-            return emp;
+            return value;
         }
 
         /// <summary>
