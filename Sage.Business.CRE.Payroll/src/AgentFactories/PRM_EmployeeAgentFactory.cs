@@ -128,11 +128,11 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
             // cultures, including fr-CA, get no SIN validation.
             if (System.Threading.Thread.CurrentThread.CurrentCulture.Name.Equals("en-CA"))
             {
-                SocialInsuranceNumberValidationAgent SSNValidator = new SocialInsuranceNumberValidationAgent();
-                SSNValidator.DataSetName = "PRData";
-                SSNValidator.DataTableName = "PREmployee";
-                SSNValidator.SocialInsuranceNumberColumns.Add("ESIN");
-                composite.AddAgent(SSNValidator);
+                SocialInsuranceNumberValidationAgent sinValidator = new SocialInsuranceNumberValidationAgent();
+                sinValidator.DataSetName = "PRData";
+                sinValidator.DataTableName = "PREmployee";
+                sinValidator.SocialInsuranceNumberColumns.Add("ESIN");
+                composite.AddAgent(sinValidator);
             }
 
 			return composite;

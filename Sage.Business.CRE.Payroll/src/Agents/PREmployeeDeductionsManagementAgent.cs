@@ -148,9 +148,9 @@ namespace Sage.Business.CRE.Payroll.Agents
             if (e.Column.ColumnName == "EDBNKI" && e.ProposedValue.ToString().Length > 0 && !e.ProposedValue.Equals(e.Row[e.Column]) && Thread.CurrentThread.CurrentCulture.Name.Equals("en-US"))
             {
                 //Set up the validation
-                GovernmentFieldValidation valResult = new GovernmentFieldValidation();              
-                if (!valResult.IsValidBankRoutingNumber(System.Convert.ToInt64(e.ProposedValue)))
-                    ReportError(e.Row, e.Column.ColumnName, valResult.ErrorInfo);
+                GovernmentFieldValidation routingNumberValidation = new GovernmentFieldValidation();              
+                if (!routingNumberValidation.IsValidBankRoutingNumber(System.Convert.ToInt64(e.ProposedValue)))
+                    ReportError(e.Row, e.Column.ColumnName, routingNumberValidation.ErrorInfo);
             }
         }
 
