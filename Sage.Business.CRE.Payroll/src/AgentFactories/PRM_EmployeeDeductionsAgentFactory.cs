@@ -159,18 +159,18 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
 		/// <summary>
 		/// Hashtable.Add throws on a duplicate key, so each validator needs its own fresh table.
 		/// </summary>
-		private static void AddSignedNumericOverrides(Hashtable h)
+		private static void AddSignedNumericOverrides(Hashtable overrides)
 		{
             // A value of false marks EDLIMIT as not signed, so negative limits are not accepted.
-            h.Add("EDLIMIT", false);
+            overrides.Add("EDLIMIT", false);
 		}
 
-		private static void AddMaximumValueOverrides(Hashtable h)
+		private static void AddMaximumValueOverrides(Hashtable overrides)
 		{
 			// Only en-AU caps EDBNKI at 999999; other cultures keep the metadata maximum.
 			if (System.Threading.Thread.CurrentThread.CurrentCulture.Name.Equals("en-AU"))
             {
-                h.Add("EDBNKI", "999999");
+                overrides.Add("EDBNKI", "999999");
 			}
 		}
 

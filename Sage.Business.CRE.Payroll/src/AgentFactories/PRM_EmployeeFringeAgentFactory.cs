@@ -151,11 +151,11 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
 			return metadataTableValidatorAgent;
 		}
 
-		private static void AddSignedNumericOverrides(Hashtable h)
+		private static void AddSignedNumericOverrides(Hashtable overrides)
 		{
 			// A value of false marks EFLIMIT as not signed. Hashtable.Add throws if the key is
 			// already present.
-			h.Add("EFLIMIT", false);
+			overrides.Add("EFLIMIT", false);
 		}
 
 		private static void AddAdditionalRequiredFields(StringCollection requiredFields)

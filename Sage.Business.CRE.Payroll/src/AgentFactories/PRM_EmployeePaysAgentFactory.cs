@@ -153,9 +153,9 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
 		/// A value of false marks EPLIMIT as not signed. Each validator passes its own table, since
 		/// Hashtable.Add rejects a duplicate key.
 		/// </summary>
-		private static void AddSignedNumericOverrides(Hashtable h)
+		private static void AddSignedNumericOverrides(Hashtable overrides)
 		{
-			h.Add("EPLIMIT", false);
+			overrides.Add("EPLIMIT", false);
 		}
 
 		private static void AddAdditionalRequiredFields(StringCollection requiredFields)

@@ -199,11 +199,11 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
         /// false turns off the metadata signed-number handling for these columns, so their sign is
         /// left to business logic. Hashtable.Add throws if a key is added twice to the same table.
         /// </summary>
-        private static void AddSignedNumericOverrides(System.Collections.Hashtable h)
+        private static void AddSignedNumericOverrides(System.Collections.Hashtable overrides)
         {
-            h.Add("E2TXDED", false);
-            h.Add("E2PERCR", false);
-            h.Add("E2PRCR", false);
+            overrides.Add("E2TXDED", false);
+            overrides.Add("E2PERCR", false);
+            overrides.Add("E2PRCR", false);
         }
 
         private static void AddAdditionalRequiredFields(StringCollection requiredFields)
