@@ -21,11 +21,9 @@ namespace Sage.Business.CRE.Payroll
                 new ResourceManager("Sage.Business.CRE.Payroll.Resources.StringTable",
                                     Assembly.GetExecutingAssembly());
 
-            FormattingService tempFormattingService = new FormattingService();
-
             // Description placeholders in the resource text are replaced before the string is
             // returned.
-            return tempFormattingService.ReplaceDescriptions(resourceManager.GetString(stringId));
+            return new FormattingService().ReplaceDescriptions(resourceManager.GetString(stringId));
         }
 
         #region Constructors
