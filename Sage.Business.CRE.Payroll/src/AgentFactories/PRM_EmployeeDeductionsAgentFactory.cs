@@ -140,9 +140,9 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
 			composite.AddAgent(formattingAgent);
 
 			// The management agent is added last, after formatting has normalised the row values.
-			PREmployeeDeductionsManagementAgent setupManagementAgent = new PREmployeeDeductionsManagementAgent();
-			setupManagementAgent.DataSetName = dataSetName;
-			composite.AddAgent(setupManagementAgent);
+			PREmployeeDeductionsManagementAgent employeeDeductionsAgent = new PREmployeeDeductionsManagementAgent();
+			employeeDeductionsAgent.DataSetName = dataSetName;
+			composite.AddAgent(employeeDeductionsAgent);
 
 			return composite;
 		}

@@ -132,9 +132,9 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
 			composite.AddAgent(formattingAgent);
 
 			// Runs after formatting so that it works on normalised values.
-			PREmployeeFringeManagementAgent setupManagementAgent = new PREmployeeFringeManagementAgent();
-			setupManagementAgent.DataSetName = dataSetName;
-			composite.AddAgent(setupManagementAgent);
+			PREmployeeFringeManagementAgent employeeFringeAgent = new PREmployeeFringeManagementAgent();
+			employeeFringeAgent.DataSetName = dataSetName;
+			composite.AddAgent(employeeFringeAgent);
 
 			return composite;
 		}

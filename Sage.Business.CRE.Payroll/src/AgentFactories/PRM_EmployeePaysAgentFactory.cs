@@ -134,9 +134,9 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
 			composite.AddAgent(formattingAgent);
 
 			// Added last, so it sees the formatted row values.
-			PREmployeePaysManagementAgent setupManagementAgent = new PREmployeePaysManagementAgent();
-			setupManagementAgent.DataSetName = dataSetName;
-			composite.AddAgent(setupManagementAgent);
+			PREmployeePaysManagementAgent employeePaysAgent = new PREmployeePaysManagementAgent();
+			employeePaysAgent.DataSetName = dataSetName;
+			composite.AddAgent(employeePaysAgent);
 
 			return composite;
 		}
