@@ -152,25 +152,25 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
 		{
 			get
 			{
-				StringCollection sc = new StringCollection();
-                sc.AddRange(new string[] {"EPGID", "EWORK2"});
+				StringCollection requiredFields = new StringCollection();
+                requiredFields.AddRange(new string[] {"EPGID", "EWORK2"});
 
                 if (System.Threading.Thread.CurrentThread.CurrentCulture.Name.Equals("en-US"))
                 {
-                    sc.Add("ESSN");
-                    sc.Add("EFSTAT");
+                    requiredFields.Add("ESSN");
+                    requiredFields.Add("EFSTAT");
                 }
 
                 if (System.Threading.Thread.CurrentThread.CurrentCulture.Name.Equals("en-AU"))
                 {
-                    sc.Add("EFSTAT");
+                    requiredFields.Add("EFSTAT");
                 }
 
 				// StringCollection is copied into a string array because AddRange on the validator
 				// takes an array.
-				string[] sa = new string[sc.Count];
-				sc.CopyTo(sa, 0);
-				return sa;
+				string[] requiredFieldArray = new string[requiredFields.Count];
+				requiredFields.CopyTo(requiredFieldArray, 0);
+				return requiredFieldArray;
 			}
 		}
 	}
