@@ -287,12 +287,12 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
 
             // Keys are GL column names and values are PR column names, so the GL payable column is
             // filled from HDUETO and the receivable column from HDFROM.
-            System.Collections.Hashtable ictable = new System.Collections.Hashtable();
+            System.Collections.Hashtable columnMap = new System.Collections.Hashtable();
 
-            ictable[GLServiceConstants.IntercompanyPayableBaseAccount] =
+            columnMap[GLServiceConstants.IntercompanyPayableBaseAccount] =
             "HDUETO";
 
-            ictable[GLServiceConstants.IntercompanyReceivableBaseAccount] =
+            columnMap[GLServiceConstants.IntercompanyReceivableBaseAccount] =
             "HDFROM";
 
             // Copies the config-loaded values between the GL intercompany table and
@@ -307,7 +307,7 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
 
             propAgent.DestinationDataTableName = "PRIntercompanyAccounts";
             
-            propAgent.ColumnMappingTable = ictable;
+            propAgent.ColumnMappingTable = columnMap;
 
             getCA.AddAgent(propAgent);
 
