@@ -72,5 +72,5 @@ namespace Sage.CRE.Payroll.Public
     }
 }
 
-// The payroll agents import this namespace; none of its types is used in this part.
+// The payroll agents import this namespace; none of its types is used in this assembly.
 namespace Sage.CRE.Payroll.Public.Data { internal static class NamespaceMarker { } }
