@@ -68,10 +68,10 @@ namespace Sage.Business.CRE.Payroll
                     if (tblPRPeriods.Rows.Count > 0)
                     {
                         // Test for DbNull Month
-                        Type typeVariable = Type.GetType("System.DBNull");
+                        Type dbNullType = Type.GetType("System.DBNull");
                         // Only the first row is checked, since the form keeps its posting
                         // variables in a single row.
-                        if (tblPRPeriods.Rows[0][CurrentMonthField].GetType() == typeVariable)
+                        if (tblPRPeriods.Rows[0][CurrentMonthField].GetType() == dbNullType)
                         {
                             // It is DBNull,change to default value
                             tblPRPeriods.Rows[0][CurrentMonthField] = tblPRPeriods.Columns[CurrentMonthField].DefaultValue;
@@ -81,10 +81,10 @@ namespace Sage.Business.CRE.Payroll
                         }
 
                         // Test for DbNull Year
-                        typeVariable = Type.GetType("System.DBNull");
+                        dbNullType = Type.GetType("System.DBNull");
                         // The year is checked on its own, so a saved month is kept while a missing
                         // year is still filled.
-                        if (tblPRPeriods.Rows[0][CurrentYearField].GetType() == typeVariable)
+                        if (tblPRPeriods.Rows[0][CurrentYearField].GetType() == dbNullType)
                         {
                             // It is DBNull,change to default value
                             tblPRPeriods.Rows[0][CurrentYearField] = tblPRPeriods.Columns[CurrentYearField].DefaultValue;
