@@ -183,11 +183,11 @@ namespace Sage.Business.CRE.Payroll.AgentFactories
 
         private static IAgent PRControlsUpdateValidatorAgent(string sTableName)
         {
-            var mevValidatorAgent = new MetaDataTableValidatorAgent();
-            mevValidatorAgent.DataSetName = "PRData";            
-            mevValidatorAgent.DataTableName = sTableName;
-            mevValidatorAgent.SourceTableName = "PRM_MASTER_PAYROLL_CONTROLS";
-            return mevValidatorAgent;
+            var validatorAgent = new MetaDataTableValidatorAgent();
+            validatorAgent.DataSetName = "PRData";            
+            validatorAgent.DataTableName = sTableName;
+            validatorAgent.SourceTableName = "PRM_MASTER_PAYROLL_CONTROLS";
+            return validatorAgent;
         }
 
         #endregion
