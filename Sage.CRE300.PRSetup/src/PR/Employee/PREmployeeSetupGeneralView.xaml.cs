@@ -18,9 +18,9 @@ namespace Sage.CRE300.PR.Employee
 
         private void OnHelpClick(object sender, RoutedEventArgs e)
         {
-            var _hlp = new WindowsHelp();
+            var help = new WindowsHelp();
             string topic = _vm.HelpTopic;
-            _hlp.ShowHelp(Sage.CRE300.PRSetup.Properties.Resources.IDS_PR_HELP_FILE, topic);
+            help.ShowHelp(Sage.CRE300.PRSetup.Properties.Resources.IDS_PR_HELP_FILE, topic);
         }
 
         private void OnLoaded(object sender, RoutedEventArgs e)

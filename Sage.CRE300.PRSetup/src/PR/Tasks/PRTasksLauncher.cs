@@ -256,10 +256,10 @@ namespace Sage.CRE300.PR.Tasks
 
                 if (view.ShowDialog() == true)
                 {
-                    var viewModel2 = new EmployeeListViewModel(viewModel.CreateEEO(), new SystemContainer());
-                    var view2 = new EmployeeListView(viewModel2);
+                    var employeeListViewModel = new EmployeeListViewModel(viewModel.CreateEEO(), new SystemContainer());
+                    var employeeListView = new EmployeeListView(employeeListViewModel);
 
-                    var result = view2.ShowDialog();
+                    var result = employeeListView.ShowDialog();
                     // Cleanup runs only on this path; declining the setup dialog or an exception
                     // leaves the log session and EeoOptions.Current in place.
                     CheckData.ClearChecks();

@@ -27,7 +27,7 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
             _setupViewModel = setupVM;
 
             // Initialize the search input.
-            var search1 = new SetupSearchItemViewModel(
+            var abnSearch = new SetupSearchItemViewModel(
                 this.SetupViewModel,
                 "ABN",
                 nameof(PRSTPCompanySetupViewModel.ABNNumber),
@@ -41,7 +41,7 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
 
             // Branch has no matching property on the setup view model, so a literal name is used;
             // the lengths 14 and 3 are passed through as they stand.
-            var search2 = new SetupSearchItemViewModel(
+            var branchSearch = new SetupSearchItemViewModel(
                 this.SetupViewModel,
                 "Branch",
                 "Branch",
@@ -55,8 +55,8 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
 
             // ABN is added before branch, so ABN comes before branch in the search list, and the
             // branch list is filtered by the chosen ABN.
-            _searchItems.Add(search1);
-            _searchItems.Add(search2);
+            _searchItems.Add(abnSearch);
+            _searchItems.Add(branchSearch);
         }
 
         /// <summary>

@@ -105,10 +105,10 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
                 // code is kept; a null record also ends up in the empty catch.
                 try
                 {
-                    var tmp = ushort.Parse(value);
-                    if(_record.Payer_Branch_Code != tmp)
+                    var branchCode = ushort.Parse(value);
+                    if(_record.Payer_Branch_Code != branchCode)
                     {
-                        _record.Payer_Branch_Code = tmp;
+                        _record.Payer_Branch_Code = branchCode;
                         RaisePropertyChanged();
                     }
                 }

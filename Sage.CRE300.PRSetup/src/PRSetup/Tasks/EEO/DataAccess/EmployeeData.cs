@@ -99,7 +99,7 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.DataAccess
                 string.Format(PRSetupResources.Resources.Eeo_DataLoadCompleted, "Checks"),
                 watch.ElapsedMilliseconds);
             // Track time for the append start
-            Stopwatch watch2 = Stopwatch.StartNew();
+            Stopwatch employeesWatch = Stopwatch.StartNew();
             LogFactory.Write(LogTypes.Informational, nameof(EmployeeData), nameof(GetEmployeesById),
                 string.Format(PRSetupResources.Resources.Eeo_LoadingData, (string.Format("{0} Employees by ID", empIds.Count()))));
 
@@ -139,7 +139,7 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.DataAccess
                 errorCount == 0 ?
                     string.Format(PRSetupResources.Resources.Eeo_DataLoadCompleted, "Employees") :
                     string.Format(PRSetupResources.Resources.Eeo_DataSetLoadedWithErrors, "Employees", errorCount.ToString()),
-                watch2.ElapsedMilliseconds);
+                employeesWatch.ElapsedMilliseconds);
             return employees;
         }
 

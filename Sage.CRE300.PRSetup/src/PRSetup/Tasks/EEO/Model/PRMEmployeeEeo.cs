@@ -58,24 +58,24 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.Model
             set { _salary = value; }
         }
        
-        public static PRMEmployeeEeo ConvertFromPrmEmployee(PRMEmployee obj)
+        public static PRMEmployeeEeo ConvertFromPrmEmployee(PRMEmployee employee)
         {
             var employeeEeo = new PRMEmployeeEeo();
 
             // Copies every public instance property by name; one that cannot be read or set is
             // logged and left at its default, so the result may be partly filled.
-            foreach (var property in obj.GetType().GetProperties(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
+            foreach (var property in employee.GetType().GetProperties(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
             {
                 try
                 {
-                    var value = property.GetValue(obj);
+                    var value = property.GetValue(employee);
                     // Only PRMEmployee properties are read, so IsIncluded, AnnualHours and Salary
                     // keep their defaults on the new object.
                     employeeEeo.GetType().GetProperty(property.Name).SetValue(employeeEeo, value);
                 }
                 catch (Exception ex)
                 {
-                    LogFactory.Write(LogTypes.Error, "PRMEmployeeEeo", "ConvertFromPrmEmployee", $"Unable to convert employee {obj.Employee} for to EEO specifications: {ex.ToString()}");
+                    LogFactory.Write(LogTypes.Error, "PRMEmployeeEeo", "ConvertFromPrmEmployee", $"Unable to convert employee {employee.Employee} for to EEO specifications: {ex.ToString()}");
                 }
             }
 

@@ -108,8 +108,8 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.Views
                 // These results are not kept here. The calls are made so the employee list and
                 // that year's annual pay are loaded while the spinner shows, and any load failure
                 // is caught below.
-                var emplist = EmployeeData.EmployeeList;
-                var emplist2 = EmployeeData.GetEmployeeAnnualPay(EeoOptions.Current.SelectedPayPeriodEnd.Year);
+                var employeeList = EmployeeData.EmployeeList;
+                var annualPay = EmployeeData.GetEmployeeAnnualPay(EeoOptions.Current.SelectedPayPeriodEnd.Year);
                 e.Result = true;
             }
             catch (Exception ex)
