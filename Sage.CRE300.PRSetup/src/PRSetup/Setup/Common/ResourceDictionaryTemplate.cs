@@ -18,13 +18,13 @@ namespace Sage.CRE300.PRSetup.Setup.Common
         public static ResourceDictionary GetResourceDictionary(string file)
         {
             ResourceDictionary result = null;
-            var resourcesNamespace = System.Reflection.Assembly.GetExecutingAssembly();
+            var assembly = System.Reflection.Assembly.GetExecutingAssembly();
             // WPF compiles XAML into a resource named after the assembly plus ".g.resources", for
             // example "MyModule.g.resources".
-            string resourceName = resourcesNamespace.GetName().Name + ".g.resources";
+            string resourceName = assembly.GetName().Name + ".g.resources";
             // Returns null when the assembly has no compiled resources, and the method then
             // returns null.
-            Stream stream = resourcesNamespace.GetManifestResourceStream(resourceName);
+            Stream stream = assembly.GetManifestResourceStream(resourceName);
             if (stream != null)
             {
                 using (var reader = new ResourceReader(stream))

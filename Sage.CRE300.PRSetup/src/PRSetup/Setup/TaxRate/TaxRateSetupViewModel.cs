@@ -259,7 +259,7 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
             {
                 await Task.FromResult(0);
                 SetBusy(busy: true);
-                PRXTax nextRecordKey = null;
+                PRXTax nextRecord = null;
                 // The list is filled only on the first move and then reused.
                 if (_recordList == null)
                 {
@@ -278,14 +278,14 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
                         nextRecordIndex = _recordList.IndexOf(_recordList.FirstOrDefault(x => x.Tax_ID == Record.Tax_ID));
                         nextRecordIndex += moveBack ? -1 : 1;
                     }
-                    // Past either end the key is null and nothing loads, so the current record
+                    // Past either end the record is null and nothing loads, so the current record
                     // stays; for example with 3 records, next from index 2 gives 3 and does
                     // nothing.
-                    nextRecordKey = nextRecordIndex < _recordList.Count && nextRecordIndex >= 0 ? _recordList[nextRecordIndex] : null;
+                    nextRecord = nextRecordIndex < _recordList.Count && nextRecordIndex >= 0 ? _recordList[nextRecordIndex] : null;
                 }
-                if (nextRecordKey != null)
+                if (nextRecord != null)
                 {
-                    await this.LoadRecordAsync(nextRecordKey.Tax_ID);
+                    await this.LoadRecordAsync(nextRecord.Tax_ID);
                 }
             }
             catch(Exception e)
