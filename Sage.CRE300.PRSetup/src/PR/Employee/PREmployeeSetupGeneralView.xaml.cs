@@ -19,8 +19,7 @@ namespace Sage.CRE300.PR.Employee
         private void OnHelpClick(object sender, RoutedEventArgs e)
         {
             var help = new WindowsHelp();
-            string topic = _vm.HelpTopic;
-            help.ShowHelp(Sage.CRE300.PRSetup.Properties.Resources.IDS_PR_HELP_FILE, topic);
+            help.ShowHelp(Sage.CRE300.PRSetup.Properties.Resources.IDS_PR_HELP_FILE, _vm.HelpTopic);
         }
 
         private void OnLoaded(object sender, RoutedEventArgs e)

@@ -54,7 +54,7 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
         /// New-ness is read from the entity's edited state, not from whether it exists in the
         /// repository.
         /// </summary>
-        public bool IsNewRecord { get => Record != null && (Record as IEntityBase).EditedState == EditedState.New; }
+        public bool IsNewRecord { get => Record != null && Record.EditedState == EditedState.New; }
         public bool IsBranchReadOnly
         {
             // The branch stays read-only until an ABN has produced a record.
@@ -324,7 +324,7 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
 
 
                 // revert to stored version
-                if ((Record as IEntityBase).EditedState == EditedState.New)
+                if (Record.EditedState == EditedState.New)
                 {
                     _selectedABN = string.Empty;
                     Record = null;
@@ -476,7 +476,7 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
                 }
 
                 // delete the current record
-                _companyRepo.Remove((Record).PrimaryKey);
+                _companyRepo.Remove(Record.PrimaryKey);
                
                 // With the list set to null, the move below fetches the list again and opens the
                 // first record.
@@ -604,10 +604,9 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
         }
         private bool OnContinueWithoutSaving()
         {
-            var info = CultureInfo.InvariantCulture;
             // The invariant culture keeps the formatting of the resource string the same for every
             // user locale.
-            var message = string.Format(info, Properties.Resources.Question_ContinueWithoutSaving, "company");
+            var message = string.Format(CultureInfo.InvariantCulture, Properties.Resources.Question_ContinueWithoutSaving, "company");
             MessageBoxResult result = _system.Windows.MessageBox.Show(message,
                                                                Properties.Resources.Title_ContinueWithoutSaving,
                                                                MessageBoxButton.YesNo,

@@ -14,7 +14,6 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
         {
             // Yields null when DataContext is unset or another type.
             _vm = this.DataContext as PRSTPCompanySetupGeneralPageViewModel;
-            _ = _vm;
         }
     }
 }

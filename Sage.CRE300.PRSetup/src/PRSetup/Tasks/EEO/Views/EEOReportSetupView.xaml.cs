@@ -131,8 +131,7 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.Views
             // DialogResult true accepts the dialog and false cancels it. Both close the window, so
             // a load failure closes it too. If DoWork threw outside its own catch, reading
             // e.Result here would rethrow the exception.
-            var close = (bool)e.Result;
-            this.DialogResult = close;
+            this.DialogResult = (bool)e.Result;
         }
 
         private void HelpButton_Click(object sender, RoutedEventArgs e)
