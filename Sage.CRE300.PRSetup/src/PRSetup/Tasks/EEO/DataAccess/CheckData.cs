@@ -71,9 +71,8 @@ namespace Sage.CRE300.PRSetup.Tasks.EEO.DataAccess
                 {
                     try
                     {
-                        // One lookup per check, for the FWH tax only; the (short)1 argument is
-                        // passed as it stands.
-                        var taxes = CheckTaxesRepo.GetEmployeeCheckTax(employee.Employee, check.Period_End_Date, check.Check_Sequence, (short)1, "FWH");
+                        // One lookup per check, for the federal withholding tax only.
+                        var taxes = CheckTaxesRepo.GetEmployeeCheckTax(employee.Employee, check.Period_End_Date, check.Check_Sequence, EeoOptions.FEDERAL_TAX_LEVEL, EeoOptions.TAX_ID);
                         if (taxes != null)
                         {
                             filteredCheckTaxes.Add(taxes);
