@@ -39,8 +39,7 @@ namespace Sage.CRE300.PRSetup.Setup.STPCompany
                 this.FetchABNListAsync,
                 LoadABNAsync);
 
-            // Branch has no matching property on the setup view model, so a literal name is used;
-            // the lengths 14 and 3 are passed through as they stand.
+            // Branch has no matching property on the setup view model, so a literal name is used.
             var branchSearch = new SetupSearchItemViewModel(
                 this.SetupViewModel,
                 "Branch",

@@ -37,8 +37,7 @@ namespace Sage.CRE300.PRSetup.Setup.TaxRate
                 10,
                 FetchListAsync,
                 LoadRecordAsync);
-            // This is the only search item, so the tax ID is the sole lookup key; the trailing 10
-            // and true are passed through to SetupSearchItemViewModel as they stand.
+            // This is the only search item, so the tax ID is the sole lookup key.
             _searchItems.Add(search);
         }
 
