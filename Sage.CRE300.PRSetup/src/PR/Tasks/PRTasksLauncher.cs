@@ -86,7 +86,7 @@ namespace Sage.CRE300.PR.Tasks
                 PRMEmployeeDeductRepository EmployeeDeductRepo = new PRMEmployeeDeductRepository(pervasiveConnect);
                 PRMEmployeeFringeRepository EmployeeFringeRepo = new PRMEmployeeFringeRepository(pervasiveConnect);
                 PRSSTPSettingsRepository PRSSTPOptionsRepo = new PRSSTPSettingsRepository(pervasiveConnect);
-                PRSSTPSpecialPaysSettingsRepository PRSPRSSpecialPayOptionsRepo = new PRSSTPSpecialPaysSettingsRepository(pervasiveConnect);
+                PRSSTPSpecialPaysSettingsRepository PRSSTPSpecialPayOptionsRepo = new PRSSTPSpecialPaysSettingsRepository(pervasiveConnect);
                 PRSSTPCompanyRepository PRSSTPCompanyRepo = new PRSSTPCompanyRepository(pervasiveConnect);
                 PRSPayRepository PRSPayRepo = new PRSPayRepository(pervasiveConnect);
                 PRSSTPOtherAllowancesRepository PRSSTPOtherAllowancesRepo = new PRSSTPOtherAllowancesRepository(pervasiveConnect);
@@ -128,7 +128,7 @@ namespace Sage.CRE300.PR.Tasks
                     EmployeeDeduct = EmployeeDeductRepo,
                     EmployeeFringe = EmployeeFringeRepo,
                     Settings = PRSSTPOptionsRepo,
-                    SpecialPaysSettings = PRSPRSSpecialPayOptionsRepo,
+                    SpecialPaysSettings = PRSSTPSpecialPayOptionsRepo,
                     CheckPay = CheckPayRepo,
                     Company = PRSSTPCompanyRepo,
                     CheckTax = CheckTaxRepo,
