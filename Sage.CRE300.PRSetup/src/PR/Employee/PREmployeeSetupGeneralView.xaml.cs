@@ -18,9 +18,8 @@ namespace Sage.CRE300.PR.Employee
 
         private void OnHelpClick(object sender, RoutedEventArgs e)
         {
-            var _hlp = new WindowsHelp();
-            string topic = _vm.HelpTopic;
-            _hlp.ShowHelp(Sage.CRE300.PRSetup.Properties.Resources.IDS_PR_HELP_FILE, topic);
+            var help = new WindowsHelp();
+            help.ShowHelp(Sage.CRE300.PRSetup.Properties.Resources.IDS_PR_HELP_FILE, _vm.HelpTopic);
         }
 
         private void OnLoaded(object sender, RoutedEventArgs e)

@@ -86,7 +86,7 @@ namespace Sage.CRE300.PR.Tasks
                 PRMEmployeeDeductRepository EmployeeDeductRepo = new PRMEmployeeDeductRepository(pervasiveConnect);
                 PRMEmployeeFringeRepository EmployeeFringeRepo = new PRMEmployeeFringeRepository(pervasiveConnect);
                 PRSSTPSettingsRepository PRSSTPOptionsRepo = new PRSSTPSettingsRepository(pervasiveConnect);
-                PRSSTPSpecialPaysSettingsRepository PRSPRSSpecialPayOptionsRepo = new PRSSTPSpecialPaysSettingsRepository(pervasiveConnect);
+                PRSSTPSpecialPaysSettingsRepository PRSSTPSpecialPayOptionsRepo = new PRSSTPSpecialPaysSettingsRepository(pervasiveConnect);
                 PRSSTPCompanyRepository PRSSTPCompanyRepo = new PRSSTPCompanyRepository(pervasiveConnect);
                 PRSPayRepository PRSPayRepo = new PRSPayRepository(pervasiveConnect);
                 PRSSTPOtherAllowancesRepository PRSSTPOtherAllowancesRepo = new PRSSTPOtherAllowancesRepository(pervasiveConnect);
@@ -128,7 +128,7 @@ namespace Sage.CRE300.PR.Tasks
                     EmployeeDeduct = EmployeeDeductRepo,
                     EmployeeFringe = EmployeeFringeRepo,
                     Settings = PRSSTPOptionsRepo,
-                    SpecialPaysSettings = PRSPRSSpecialPayOptionsRepo,
+                    SpecialPaysSettings = PRSSTPSpecialPayOptionsRepo,
                     CheckPay = CheckPayRepo,
                     Company = PRSSTPCompanyRepo,
                     CheckTax = CheckTaxRepo,
@@ -256,10 +256,10 @@ namespace Sage.CRE300.PR.Tasks
 
                 if (view.ShowDialog() == true)
                 {
-                    var viewModel2 = new EmployeeListViewModel(viewModel.CreateEEO(), new SystemContainer());
-                    var view2 = new EmployeeListView(viewModel2);
+                    var employeeListViewModel = new EmployeeListViewModel(viewModel.CreateEEO(), new SystemContainer());
+                    var employeeListView = new EmployeeListView(employeeListViewModel);
 
-                    var result = view2.ShowDialog();
+                    var result = employeeListView.ShowDialog();
                     // Cleanup runs only on this path; declining the setup dialog or an exception
                     // leaves the log session and EeoOptions.Current in place.
                     CheckData.ClearChecks();
