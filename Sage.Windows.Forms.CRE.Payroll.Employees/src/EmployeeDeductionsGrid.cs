@@ -910,7 +910,7 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
                 this._employeeDeductionsGrid.CurrentCell.ColIndex == deductionIDColumnIndex &&
                 this._employeeDeductionsGrid.CurrentCell.IsEditing)
             {
-                deductionID = ((object)this._employeeDeductionsGrid.CurrentCell.Renderer.ControlValue).ToString();
+                deductionID = this._employeeDeductionsGrid.CurrentCell.Renderer.ControlValue.ToString();
             }
 
             return deductionID;

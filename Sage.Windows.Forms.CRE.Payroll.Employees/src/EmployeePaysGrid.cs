@@ -475,9 +475,9 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
 
 				// Define Help Manager
 				this._workingSet.AddValue(this._gridFacilitiesAgent.GridHelp, this._gridHelp);
-				this._workingSet.AddValue(this._controlInitializationAgent.ControlContainer, (object) this.Controls);
-				this._workingSet.AddValue(this._controlInitializationAgent.ControlExtender, (object) this._agentControlExtender);
-				this._workingSet.SetValue(this._gridAgentOrganizer.SettingsCoordinatorName, (object) settingsCoordinator);
+				this._workingSet.AddValue(this._controlInitializationAgent.ControlContainer, this.Controls);
+				this._workingSet.AddValue(this._controlInitializationAgent.ControlExtender, this._agentControlExtender);
+				this._workingSet.SetValue(this._gridAgentOrganizer.SettingsCoordinatorName, settingsCoordinator);
 
 				SetupGridDynamicStyles();
 
