@@ -187,8 +187,8 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
 			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.CurrencyEdit.NullString = "";
 			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ReadOnly = false;
 			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.StrictValueType = true;
-			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Maximum = 1.7976931348623157E+308;
-			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Minimum = -1.7976931348623157E+308;
+			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Maximum = double.MaxValue;
+			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Minimum = double.MinValue;
 			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.NumberRequired = true;
 			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.WrapText = false;
 			// 
@@ -227,8 +227,8 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
 			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.CurrencyEdit.NullString = "";
 			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ReadOnly = false;
 			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.StrictValueType = true;
-			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Maximum = 1.7976931348623157E+308;
-			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Minimum = -1.7976931348623157E+308;
+			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Maximum = double.MaxValue;
+			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Minimum = double.MinValue;
 			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.NumberRequired = true;
 			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.WrapText = false;
 			// 

@@ -136,8 +136,8 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
 			this.E2QDAYS_GridBoundColumn_for__employeeTimeWorkedGrid.StyleInfo.CellValueType = typeof(short);
 			this.E2QDAYS_GridBoundColumn_for__employeeTimeWorkedGrid.StyleInfo.ReadOnly = false;
 			this.E2QDAYS_GridBoundColumn_for__employeeTimeWorkedGrid.StyleInfo.StrictValueType = true;
-			this.E2QDAYS_GridBoundColumn_for__employeeTimeWorkedGrid.StyleInfo.ValidateValue.Maximum = 32767;
-			this.E2QDAYS_GridBoundColumn_for__employeeTimeWorkedGrid.StyleInfo.ValidateValue.Minimum = -32768;
+			this.E2QDAYS_GridBoundColumn_for__employeeTimeWorkedGrid.StyleInfo.ValidateValue.Maximum = short.MaxValue;
+			this.E2QDAYS_GridBoundColumn_for__employeeTimeWorkedGrid.StyleInfo.ValidateValue.Minimum = short.MinValue;
 			this.E2QDAYS_GridBoundColumn_for__employeeTimeWorkedGrid.StyleInfo.ValidateValue.NumberRequired = true;
 			this.E2QDAYS_GridBoundColumn_for__employeeTimeWorkedGrid.StyleInfo.WrapText = false;
 			// 
