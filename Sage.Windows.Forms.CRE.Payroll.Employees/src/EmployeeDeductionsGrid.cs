@@ -662,28 +662,28 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
         {
             // Declare an arraylist and a style filter that will be added to the working set.
             ArrayList gridDynamicStyleSetupInputList = new ArrayList();
-            StyleFilter netDirectDeductionStyleFilter = new StyleFilter();
+            StyleFilter bufferRowStyleFilter = new StyleFilter();
 
             // Build the filter's criteria.
-            netDirectDeductionStyleFilter.Criteria = "Grid.Model.RowCount == RowIndex";
-            netDirectDeductionStyleFilter.Style.ReadOnly = true;
-            netDirectDeductionStyleFilter.Style.BackColor = System.Drawing.SystemColors.ControlLight;
-            netDirectDeductionStyleFilter.ColumnSet.AddRange(new string[] { "EDAMT", "EDAUTO", "EDFREQ", "EDLIMIT", "EDPER" });
+            bufferRowStyleFilter.Criteria = "Grid.Model.RowCount == RowIndex";
+            bufferRowStyleFilter.Style.ReadOnly = true;
+            bufferRowStyleFilter.Style.BackColor = System.Drawing.SystemColors.ControlLight;
+            bufferRowStyleFilter.ColumnSet.AddRange(new string[] { "EDAMT", "EDAUTO", "EDFREQ", "EDLIMIT", "EDPER" });
 
             // The set of bank columns locked in the buffer row follows the same culture split as
             // SetupGridColumnsForCurrentCulture: cultures other than en-AU and en-CA take the en-US
             // set. For en-CA no bank columns are added because they are removed from the grid.
             if (!Thread.CurrentThread.CurrentCulture.Name.Equals("en-AU") && !Thread.CurrentThread.CurrentCulture.Name.Equals("en-CA"))
             {
-                netDirectDeductionStyleFilter.ColumnSet.AddRange(new string[] { "EDBNKI", "EDBNKA", "EDATYPE", "EDPNOTE" });
+                bufferRowStyleFilter.ColumnSet.AddRange(new string[] { "EDBNKI", "EDBNKA", "EDATYPE", "EDPNOTE" });
             }
             else if (Thread.CurrentThread.CurrentCulture.Name.Equals("en-AU"))
             {
-                netDirectDeductionStyleFilter.ColumnSet.AddRange(new string[] { "EDBNKI", "EDBNKA", "EDTITLE" });
+                bufferRowStyleFilter.ColumnSet.AddRange(new string[] { "EDBNKI", "EDBNKA", "EDTITLE" });
             }
 
             // Add it to the arraylist.
-            gridDynamicStyleSetupInputList.Add(netDirectDeductionStyleFilter);
+            gridDynamicStyleSetupInputList.Add(bufferRowStyleFilter);
 
             // Put the arraylist in the working vset.
             this._workingSet.AddValue(this._gridDynamicStyleSetupAgent.StyleCriteria, gridDynamicStyleSetupInputList);

@@ -482,14 +482,14 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
 			// setup style criteria
 			ArrayList criteria = new ArrayList();
 
-			// delete row
-			StyleFilter deleteRowStyle = new StyleFilter();
+			// new row
+			StyleFilter newRowStyle = new StyleFilter();
 			// The row whose index equals the row count is the last grid row; every column but the
 			// fringe code is made read only there, so only a fringe code can be typed on it.
-			deleteRowStyle.Criteria = "Grid.Model.RowCount == RowIndex";
-			deleteRowStyle.Style.ReadOnly = true;
-			deleteRowStyle.Style.BackColor = SystemColors.ControlLight;
-			deleteRowStyle.ColumnSet.AddRange(
+			newRowStyle.Criteria = "Grid.Model.RowCount == RowIndex";
+			newRowStyle.Style.ReadOnly = true;
+			newRowStyle.Style.BackColor = SystemColors.ControlLight;
+			newRowStyle.ColumnSet.AddRange(
 				new string[] {
 								 "EFAMT",
 							 	 "EFAUTO",
@@ -497,17 +497,17 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
 							     "EFLIMIT",
 								 "EFPER"
 							 });
-			criteria.Add(deleteRowStyle);
+			criteria.Add(newRowStyle);
 
 			// frequency only applies to auto calc rows
-			StyleFilter unlimitedLimitPeriod = new StyleFilter();
+			StyleFilter frequencyStyle = new StyleFilter();
 			// Rows whose auto calc box is clear get a disabled frequency cell; the row count test
-			// keeps the last row under the delete row style instead.
-			unlimitedLimitPeriod.Criteria = "RowIndex != Grid.Model.RowCount && [" + EFAUTO_GridBoundColumn_for__employeeFringesGrid.MappingName + "] == false";
-			unlimitedLimitPeriod.Style.Enabled = false;
-			unlimitedLimitPeriod.Style.BackColor = SystemColors.ControlLight;
-			unlimitedLimitPeriod.ColumnSet.Add("EFFREQ");
-			criteria.Add(unlimitedLimitPeriod);
+			// keeps the last row under the new row style instead.
+			frequencyStyle.Criteria = "RowIndex != Grid.Model.RowCount && [" + EFAUTO_GridBoundColumn_for__employeeFringesGrid.MappingName + "] == false";
+			frequencyStyle.Style.Enabled = false;
+			frequencyStyle.Style.BackColor = SystemColors.ControlLight;
+			frequencyStyle.ColumnSet.Add("EFFREQ");
+			criteria.Add(frequencyStyle);
 
 			// The style agent reads this list from the working set when the organizer activates,
 			// so this must run before that activation.

@@ -523,14 +523,14 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
 			insertRowFilter.ColumnSet.AddRange( new string[]{ "EPAMT","EPAUTO","EPFREQ","EPLIMIT","EPPER" } );
 			styleCriteria.Add(insertRowFilter);
 
-			StyleFilter regularHourOvertimeFilter = new StyleFilter();
+			StyleFilter frequencyFilter = new StyleFilter();
 			// Frequency only applies to pays that are auto-calculated. The new-record row is
 			// excluded because the filter above already covers it.
-			regularHourOvertimeFilter.Criteria = "RowIndex != Grid.Model.RowCount && [EPAUTO] == false";
-			regularHourOvertimeFilter.Style.Enabled = false;
-			regularHourOvertimeFilter.Style.BackColor = System.Drawing.SystemColors.ControlLight;
-			regularHourOvertimeFilter.ColumnSet.Add( "EPFREQ" );
-			styleCriteria.Add(regularHourOvertimeFilter);
+			frequencyFilter.Criteria = "RowIndex != Grid.Model.RowCount && [EPAUTO] == false";
+			frequencyFilter.Style.Enabled = false;
+			frequencyFilter.Style.BackColor = System.Drawing.SystemColors.ControlLight;
+			frequencyFilter.ColumnSet.Add( "EPFREQ" );
+			styleCriteria.Add(frequencyFilter);
 
 			StyleFilter limitFilter = new StyleFilter();
 			// Limit and limit period are disabled for every EPPTYPE 2 row, and for EPPTYPE 1 rows
