@@ -192,21 +192,21 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees {
 			ArrayList styleCriteria = new ArrayList();
 
 			// Make the append row read-only.
-			StyleFilter sf = new StyleFilter();
+			StyleFilter appendRowFilter = new StyleFilter();
 			// The append row is the one whose index equals RowCount. It is read-only in every
 			// column except the state column, so a new row can only be started by picking a state
 			// first.
-			sf.Criteria = "Grid.Model.RowCount == RowIndex";
-			sf.Style.ReadOnly = true;
-			sf.Style.BackColor = SystemColors.ControlLight;
+			appendRowFilter.Criteria = "Grid.Model.RowCount == RowIndex";
+			appendRowFilter.Style.ReadOnly = true;
+			appendRowFilter.Style.BackColor = SystemColors.ControlLight;
 			foreach (GridBoundColumn column in _employeeStateTaxesGrid.GridBoundColumns) {
 				// E2WORK2 stays out of the read-only set so the append row still accepts a state.
 				if (column.MappingName != "E2WORK2") {
 					// Ignore the read-only logic for the state column.
-					sf.ColumnSet.Add(column.MappingName);
+					appendRowFilter.ColumnSet.Add(column.MappingName);
 				}
 			}
-			styleCriteria.Add(sf);
+			styleCriteria.Add(appendRowFilter);
 
 			// Disable the filing status and personal exemptions columns when "Same as Federal" is checked.
 			if (this._employeeStateTaxesGrid.GridBoundColumns.Contains(E2USEFD_GridBoundColumn_for__employeeStateTaxesGrid)) {
