@@ -187,8 +187,8 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
 			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.CurrencyEdit.NullString = "";
 			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ReadOnly = false;
 			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.StrictValueType = true;
-			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Maximum = 1.7976931348623157E+308;
-			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Minimum = -1.7976931348623157E+308;
+			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Maximum = double.MaxValue;
+			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Minimum = double.MinValue;
 			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.NumberRequired = true;
 			this.EDAMT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.WrapText = false;
 			// 
@@ -227,8 +227,8 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
 			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.CurrencyEdit.NullString = "";
 			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ReadOnly = false;
 			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.StrictValueType = true;
-			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Maximum = 1.7976931348623157E+308;
-			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Minimum = -1.7976931348623157E+308;
+			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Maximum = double.MaxValue;
+			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.Minimum = double.MinValue;
 			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.ValidateValue.NumberRequired = true;
 			this.EDLIMIT_GridBoundColumn_for__employeeDeductionsGrid.StyleInfo.WrapText = false;
 			// 
@@ -662,28 +662,28 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
         {
             // Declare an arraylist and a style filter that will be added to the working set.
             ArrayList gridDynamicStyleSetupInputList = new ArrayList();
-            StyleFilter netDirectDeductionStyleFilter = new StyleFilter();
+            StyleFilter bufferRowStyleFilter = new StyleFilter();
 
             // Build the filter's criteria.
-            netDirectDeductionStyleFilter.Criteria = "Grid.Model.RowCount == RowIndex";
-            netDirectDeductionStyleFilter.Style.ReadOnly = true;
-            netDirectDeductionStyleFilter.Style.BackColor = System.Drawing.SystemColors.ControlLight;
-            netDirectDeductionStyleFilter.ColumnSet.AddRange(new string[] { "EDAMT", "EDAUTO", "EDFREQ", "EDLIMIT", "EDPER" });
+            bufferRowStyleFilter.Criteria = "Grid.Model.RowCount == RowIndex";
+            bufferRowStyleFilter.Style.ReadOnly = true;
+            bufferRowStyleFilter.Style.BackColor = System.Drawing.SystemColors.ControlLight;
+            bufferRowStyleFilter.ColumnSet.AddRange(new string[] { "EDAMT", "EDAUTO", "EDFREQ", "EDLIMIT", "EDPER" });
 
             // The set of bank columns locked in the buffer row follows the same culture split as
             // SetupGridColumnsForCurrentCulture: cultures other than en-AU and en-CA take the en-US
             // set. For en-CA no bank columns are added because they are removed from the grid.
             if (!Thread.CurrentThread.CurrentCulture.Name.Equals("en-AU") && !Thread.CurrentThread.CurrentCulture.Name.Equals("en-CA"))
             {
-                netDirectDeductionStyleFilter.ColumnSet.AddRange(new string[] { "EDBNKI", "EDBNKA", "EDATYPE", "EDPNOTE" });
+                bufferRowStyleFilter.ColumnSet.AddRange(new string[] { "EDBNKI", "EDBNKA", "EDATYPE", "EDPNOTE" });
             }
             else if (Thread.CurrentThread.CurrentCulture.Name.Equals("en-AU"))
             {
-                netDirectDeductionStyleFilter.ColumnSet.AddRange(new string[] { "EDBNKI", "EDBNKA", "EDTITLE" });
+                bufferRowStyleFilter.ColumnSet.AddRange(new string[] { "EDBNKI", "EDBNKA", "EDTITLE" });
             }
 
             // Add it to the arraylist.
-            gridDynamicStyleSetupInputList.Add(netDirectDeductionStyleFilter);
+            gridDynamicStyleSetupInputList.Add(bufferRowStyleFilter);
 
             // Put the arraylist in the working vset.
             this._workingSet.AddValue(this._gridDynamicStyleSetupAgent.StyleCriteria, gridDynamicStyleSetupInputList);
@@ -910,7 +910,7 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
                 this._employeeDeductionsGrid.CurrentCell.ColIndex == deductionIDColumnIndex &&
                 this._employeeDeductionsGrid.CurrentCell.IsEditing)
             {
-                deductionID = ((object)this._employeeDeductionsGrid.CurrentCell.Renderer.ControlValue).ToString();
+                deductionID = this._employeeDeductionsGrid.CurrentCell.Renderer.ControlValue.ToString();
             }
 
             return deductionID;

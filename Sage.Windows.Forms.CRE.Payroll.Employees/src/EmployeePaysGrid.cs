@@ -475,9 +475,9 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
 
 				// Define Help Manager
 				this._workingSet.AddValue(this._gridFacilitiesAgent.GridHelp, this._gridHelp);
-				this._workingSet.AddValue(this._controlInitializationAgent.ControlContainer, (object) this.Controls);
-				this._workingSet.AddValue(this._controlInitializationAgent.ControlExtender, (object) this._agentControlExtender);
-				this._workingSet.SetValue(this._gridAgentOrganizer.SettingsCoordinatorName, (object) settingsCoordinator);
+				this._workingSet.AddValue(this._controlInitializationAgent.ControlContainer, this.Controls);
+				this._workingSet.AddValue(this._controlInitializationAgent.ControlExtender, this._agentControlExtender);
+				this._workingSet.SetValue(this._gridAgentOrganizer.SettingsCoordinatorName, settingsCoordinator);
 
 				SetupGridDynamicStyles();
 
@@ -523,14 +523,14 @@ namespace Sage.Windows.Forms.CRE.Payroll.Employees
 			insertRowFilter.ColumnSet.AddRange( new string[]{ "EPAMT","EPAUTO","EPFREQ","EPLIMIT","EPPER" } );
 			styleCriteria.Add(insertRowFilter);
 
-			StyleFilter regularHourOvertimeFilter = new StyleFilter();
+			StyleFilter frequencyFilter = new StyleFilter();
 			// Frequency only applies to pays that are auto-calculated. The new-record row is
 			// excluded because the filter above already covers it.
-			regularHourOvertimeFilter.Criteria = "RowIndex != Grid.Model.RowCount && [EPAUTO] == false";
-			regularHourOvertimeFilter.Style.Enabled = false;
-			regularHourOvertimeFilter.Style.BackColor = System.Drawing.SystemColors.ControlLight;
-			regularHourOvertimeFilter.ColumnSet.Add( "EPFREQ" );
-			styleCriteria.Add(regularHourOvertimeFilter);
+			frequencyFilter.Criteria = "RowIndex != Grid.Model.RowCount && [EPAUTO] == false";
+			frequencyFilter.Style.Enabled = false;
+			frequencyFilter.Style.BackColor = System.Drawing.SystemColors.ControlLight;
+			frequencyFilter.ColumnSet.Add( "EPFREQ" );
+			styleCriteria.Add(frequencyFilter);
 
 			StyleFilter limitFilter = new StyleFilter();
 			// Limit and limit period are disabled for every EPPTYPE 2 row, and for EPPTYPE 1 rows
