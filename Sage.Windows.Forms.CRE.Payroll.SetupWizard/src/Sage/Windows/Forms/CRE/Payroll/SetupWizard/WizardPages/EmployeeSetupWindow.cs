@@ -127,14 +127,14 @@ namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard.WizardPages
 
 			// Cell type names registered here must match the CellType strings set on the bound
 			// columns in InitializeComponent.
-			_employeeGrid.Model.CellModels.Add("PRState", new ComboBoxExt1GridCellModel(this._employeeGrid.Model, this._workingSet, (_controlInitializationAgent).InstanceName, this.PRStateProvider ));
-			_employeeGrid.Model.CellModels.Add("PRLocal", new ComboBoxExt1GridCellModel(this._employeeGrid.Model, this._workingSet, (_controlInitializationAgent).InstanceName, this.PRLocalProvider ));
+			_employeeGrid.Model.CellModels.Add("PRState", new ComboBoxExt1GridCellModel(this._employeeGrid.Model, this._workingSet, _controlInitializationAgent.InstanceName, this.PRStateProvider ));
+			_employeeGrid.Model.CellModels.Add("PRLocal", new ComboBoxExt1GridCellModel(this._employeeGrid.Model, this._workingSet, _controlInitializationAgent.InstanceName, this.PRLocalProvider ));
 
 			// Add the four new cells here.
-			_employeeGrid.Model.CellModels.Add("PRPayGroup", new ComboBoxExt1GridCellModel(this._employeeGrid.Model, this._workingSet, (_controlInitializationAgent).InstanceName, this.PRPayGroupProvider));
-			_employeeGrid.Model.CellModels.Add("PRPayID", new ComboBoxExt1GridCellModel(this._employeeGrid.Model, this._workingSet, (_controlInitializationAgent).InstanceName, this.PRPayIDProvider));
-			_employeeGrid.Model.CellModels.Add("FederalTaxStatus", new ComboBoxExt1GridCellModel(this._employeeGrid.Model, this._workingSet, (_controlInitializationAgent).InstanceName, this.PRFederalTaxStatusProvider));
-			_employeeGrid.Model.CellModels.Add("EICTaxStatus", new ComboBoxExt1GridCellModel(this._employeeGrid.Model, this._workingSet, (_controlInitializationAgent).InstanceName, this.PREICTaxStatusProvider));
+			_employeeGrid.Model.CellModels.Add("PRPayGroup", new ComboBoxExt1GridCellModel(this._employeeGrid.Model, this._workingSet, _controlInitializationAgent.InstanceName, this.PRPayGroupProvider));
+			_employeeGrid.Model.CellModels.Add("PRPayID", new ComboBoxExt1GridCellModel(this._employeeGrid.Model, this._workingSet, _controlInitializationAgent.InstanceName, this.PRPayIDProvider));
+			_employeeGrid.Model.CellModels.Add("FederalTaxStatus", new ComboBoxExt1GridCellModel(this._employeeGrid.Model, this._workingSet, _controlInitializationAgent.InstanceName, this.PRFederalTaxStatusProvider));
+			_employeeGrid.Model.CellModels.Add("EICTaxStatus", new ComboBoxExt1GridCellModel(this._employeeGrid.Model, this._workingSet, _controlInitializationAgent.InstanceName, this.PREICTaxStatusProvider));
 			
 			_employeeGrid.Model.CellModels.Add("FormattedTextBox", new FormattedTextBoxGridCellModel(this._employeeGrid.Model));
 
@@ -939,9 +939,9 @@ namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard.WizardPages
 
 			if (this.PreviewMode)
 			{
-				_workingSet.SetValue((_controlInitializationAgent).ControlExtender, _agentControlExtender);
-				_workingSet.SetValue((_controlInitializationAgent).ControlContainer, base.Controls);
-				_workingSet.SetValue((_columnSaverAgent).SettingsCoordinator, this.SettingsCoordinator);
+				_workingSet.SetValue(_controlInitializationAgent.ControlExtender, _agentControlExtender);
+				_workingSet.SetValue(_controlInitializationAgent.ControlContainer, base.Controls);
+				_workingSet.SetValue(_columnSaverAgent.SettingsCoordinator, this.SettingsCoordinator);
 				_controlInitializationAgent.Activate(_workingSet);				
 			}
 			else
@@ -949,9 +949,9 @@ namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard.WizardPages
 				// Data is loaded before the agents activate and the grid is bound after them.
 				GetPRData();
 
-				_workingSet.SetValue((_controlInitializationAgent).ControlExtender, _agentControlExtender);
-				_workingSet.SetValue((_controlInitializationAgent).ControlContainer, base.Controls);
-				_workingSet.SetValue((_columnSaverAgent).SettingsCoordinator, this.SettingsCoordinator);
+				_workingSet.SetValue(_controlInitializationAgent.ControlExtender, _agentControlExtender);
+				_workingSet.SetValue(_controlInitializationAgent.ControlContainer, base.Controls);
+				_workingSet.SetValue(_columnSaverAgent.SettingsCoordinator, this.SettingsCoordinator);
 				_controlInitializationAgent.Activate(_workingSet);
 
 				ConnectGridToDataSource();
