@@ -157,14 +157,14 @@ namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard
       /// </summary>
       public bool CheckPreconditions()
       {
-          TextService _textService = new TextService(new ConfigurationService().GetConfigFilePath(WizardID));
+          TextService textService = new TextService(new ConfigurationService().GetConfigFilePath(WizardID));
           string title = "Payroll Setup";
 
           // First, make sure the user isn't using unnamed files
           if (FileIsNamed("PRM") || FileIsNamed("PRS"))
           {
-              if (_textService != null)
-                  System.Windows.Forms.MessageBox.Show(_textService.GetText("//TextResources/ErrorsAndWarnings/Errors/NamedFilesEnabled"), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+              if (textService != null)
+                  System.Windows.Forms.MessageBox.Show(textService.GetText("//TextResources/ErrorsAndWarnings/Errors/NamedFilesEnabled"), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
               return false;
           }
@@ -172,8 +172,8 @@ namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard
           // Next, verify we can create the files if we need to
           if (!VerifyAndCreateFile("PRM") || !VerifyAndCreateFile("PRS"))
           {
-              if (_textService != null)
-                  System.Windows.Forms.MessageBox.Show(_textService.GetText("//TextResources/ErrorsAndWarnings/Errors/FileCreationFailed"), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+              if (textService != null)
+                  System.Windows.Forms.MessageBox.Show(textService.GetText("//TextResources/ErrorsAndWarnings/Errors/FileCreationFailed"), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
               return false;
           }
@@ -181,8 +181,8 @@ namespace Sage.Windows.Forms.CRE.Payroll.SetupWizard
           // Lastly, find out if there are missing required fields
           if (MissingRequiredFields())
           {
-              if (_textService != null)
-                  System.Windows.Forms.MessageBox.Show(_textService.GetText("//TextResources/ErrorsAndWarnings/Errors/MissingRequiredFields"), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+              if (textService != null)
+                  System.Windows.Forms.MessageBox.Show(textService.GetText("//TextResources/ErrorsAndWarnings/Errors/MissingRequiredFields"), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
               return false;
           }
