@@ -143,7 +143,7 @@ namespace Sage.Data.CRE.Payroll
 			System.Data.DataTable table1=null;
 			// Only rows whose TXID equals the argument are returned, and the scan asks for
 			// LockAction.None. A tax ID with no match gives a count of 0.
-			table1=dbconnection.ExecuteScan("PRX_TAX_TAX"," TXID = __paramtaxID ",(System.Collections.Hashtable) hashtable1,(System.Collections.Hashtable) hashtable2,(System.Collections.Specialized.StringCollection) collection1,(System.Collections.Hashtable) hashtable3,(Sage.LiveCode.CodeSpace.LockAction) Sage.LiveCode.CodeSpace.LockAction.None,"");
+			table1=dbconnection.ExecuteScan("PRX_TAX_TAX"," TXID = __paramtaxID ",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
 			dataset1.Tables.Add(table1);
 			if(table1!=null)
 			{
@@ -182,7 +182,7 @@ namespace Sage.Data.CRE.Payroll
 			System.Data.DataTable table1=null;
 			// There is no filter, so every row of PRM_MASTER_PAYROLL_CONTROLS is read. Callers get
 			// one LASTBAT for each controls row.
-			table1=dbconnection.ExecuteScan("PRM_MASTER_PAYROLL_CONTROLS","",(System.Collections.Hashtable) hashtable1,(System.Collections.Hashtable) hashtable2,(System.Collections.Specialized.StringCollection) collection1,(System.Collections.Hashtable) hashtable3,(Sage.LiveCode.CodeSpace.LockAction) Sage.LiveCode.CodeSpace.LockAction.None,"");
+			table1=dbconnection.ExecuteScan("PRM_MASTER_PAYROLL_CONTROLS","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
 			dataset1.Tables.Add(table1);
 			if(table1!=null)
 			{
@@ -217,7 +217,7 @@ namespace Sage.Data.CRE.Payroll
 			// The empty condition puts no WHERE on the UPDATE, so every row of
 			// PRM_MASTER_PAYROLL_CONTROLS gets the new LASTBAT. This matches the unfiltered read
 			// in spLastPRBatch. Here recordsaffected is set by this call, not by a row count.
-			dbconnection.ExecuteNonQuery("PRM_MASTER_PAYROLL_CONTROLS","",hashtable2,hashtable1,(Sage.LiveCode.CodeSpace.QueryType) Sage.LiveCode.CodeSpace.QueryType.UPDATE,table1,out recordsaffected);
+			dbconnection.ExecuteNonQuery("PRM_MASTER_PAYROLL_CONTROLS","",hashtable2,hashtable1,Sage.LiveCode.CodeSpace.QueryType.UPDATE,table1,out recordsaffected);
 			// A table with no columns means nothing came back, and the caller gets null instead of
 			// an empty DataTable.
 			if(table1.Columns.Count!=0)
@@ -358,7 +358,7 @@ namespace Sage.Data.CRE.Payroll
 			System.Data.DataTable table1=null;
 			// There is no filter, so every row of the chosen table is returned, covering all
 			// employees. Narrowing to one employee is left to the caller.
-			table1=dbconnection.ExecuteScan("__paramEmpStateTableName","",(System.Collections.Hashtable) hashtable1,(System.Collections.Hashtable) hashtable2,(System.Collections.Specialized.StringCollection) collection1,(System.Collections.Hashtable) hashtable3,(Sage.LiveCode.CodeSpace.LockAction) Sage.LiveCode.CodeSpace.LockAction.None,"");
+			table1=dbconnection.ExecuteScan("__paramEmpStateTableName","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
 			dataset1.Tables.Add(table1);
 			if(table1!=null)
 			{
@@ -432,7 +432,7 @@ namespace Sage.Data.CRE.Payroll
 			recordsaffected=0;
 			System.Data.DataTable table1=null;
 			// Unfiltered read, so every employee's rows for every tax level and tax ID come back.
-			table1=dbconnection.ExecuteScan("__paramEmpTaxTableName","",(System.Collections.Hashtable) hashtable1,(System.Collections.Hashtable) hashtable2,(System.Collections.Specialized.StringCollection) collection1,(System.Collections.Hashtable) hashtable3,(Sage.LiveCode.CodeSpace.LockAction) Sage.LiveCode.CodeSpace.LockAction.None,"");
+			table1=dbconnection.ExecuteScan("__paramEmpTaxTableName","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
 			dataset1.Tables.Add(table1);
 			if(table1!=null)
 			{
@@ -485,7 +485,7 @@ namespace Sage.Data.CRE.Payroll
 			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
 			recordsaffected=0;
 			System.Data.DataTable table1=null;
-			table1=dbconnection.ExecuteScan("__paramEmpPayTableName","",(System.Collections.Hashtable) hashtable1,(System.Collections.Hashtable) hashtable2,(System.Collections.Specialized.StringCollection) collection1,(System.Collections.Hashtable) hashtable3,(Sage.LiveCode.CodeSpace.LockAction) Sage.LiveCode.CodeSpace.LockAction.None,"");
+			table1=dbconnection.ExecuteScan("__paramEmpPayTableName","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
 			dataset1.Tables.Add(table1);
 			if(table1!=null)
 			{
@@ -542,7 +542,7 @@ namespace Sage.Data.CRE.Payroll
 			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
 			recordsaffected=0;
 			System.Data.DataTable table1=null;
-			table1=dbconnection.ExecuteScan("__paramEmpFringeTableName","",(System.Collections.Hashtable) hashtable1,(System.Collections.Hashtable) hashtable2,(System.Collections.Specialized.StringCollection) collection1,(System.Collections.Hashtable) hashtable3,(Sage.LiveCode.CodeSpace.LockAction) Sage.LiveCode.CodeSpace.LockAction.None,"");
+			table1=dbconnection.ExecuteScan("__paramEmpFringeTableName","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
 			dataset1.Tables.Add(table1);
 			if(table1!=null)
 			{
@@ -596,7 +596,7 @@ namespace Sage.Data.CRE.Payroll
 			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
 			recordsaffected=0;
 			System.Data.DataTable table1=null;
-			table1=dbconnection.ExecuteScan("__paramEmpDeductTableName","",(System.Collections.Hashtable) hashtable1,(System.Collections.Hashtable) hashtable2,(System.Collections.Specialized.StringCollection) collection1,(System.Collections.Hashtable) hashtable3,(Sage.LiveCode.CodeSpace.LockAction) Sage.LiveCode.CodeSpace.LockAction.None,"");
+			table1=dbconnection.ExecuteScan("__paramEmpDeductTableName","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
 			dataset1.Tables.Add(table1);
 			if(table1!=null)
 			{
@@ -636,7 +636,7 @@ namespace Sage.Data.CRE.Payroll
 			recordsaffected=0;
 			System.Data.DataTable table1=null;
 			// This scan reads ETTXID from every row, duplicates included.
-			table1=dbconnection.ExecuteScan("__paramEmpTaxTableName","",(System.Collections.Hashtable) hashtable1,(System.Collections.Hashtable) hashtable2,(System.Collections.Specialized.StringCollection) collection1,(System.Collections.Hashtable) hashtable3,(Sage.LiveCode.CodeSpace.LockAction) Sage.LiveCode.CodeSpace.LockAction.None,"");
+			table1=dbconnection.ExecuteScan("__paramEmpTaxTableName","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
 			dataset1.Tables.Add(table1);
 			if(table1!=null)
 			{
@@ -683,7 +683,7 @@ namespace Sage.Data.CRE.Payroll
 			recordsaffected=0;
 			System.Data.DataTable table1=null;
 			// There is no filter, so callers get one TGFEID1 for each row of the chosen table.
-			table1=dbconnection.ExecuteScan("__paramPRM_FedEmployerId","",(System.Collections.Hashtable) hashtable1,(System.Collections.Hashtable) hashtable2,(System.Collections.Specialized.StringCollection) collection1,(System.Collections.Hashtable) hashtable3,(Sage.LiveCode.CodeSpace.LockAction) Sage.LiveCode.CodeSpace.LockAction.None,"");
+			table1=dbconnection.ExecuteScan("__paramPRM_FedEmployerId","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
 			dataset1.Tables.Add(table1);
 			if(table1!=null)
 			{
@@ -727,7 +727,7 @@ namespace Sage.Data.CRE.Payroll
 			System.Data.DataTable table1=null;
 			// Unfiltered, so there is one CURYR for each controls row, just as spLastPRBatch
 			// returns one LASTBAT for each row.
-			table1=dbconnection.ExecuteScan("__paramPRM_PayrollControls","",(System.Collections.Hashtable) hashtable1,(System.Collections.Hashtable) hashtable2,(System.Collections.Specialized.StringCollection) collection1,(System.Collections.Hashtable) hashtable3,(Sage.LiveCode.CodeSpace.LockAction) Sage.LiveCode.CodeSpace.LockAction.None,"");
+			table1=dbconnection.ExecuteScan("__paramPRM_PayrollControls","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
 			dataset1.Tables.Add(table1);
 			if(table1!=null)
 			{
@@ -782,7 +782,7 @@ namespace Sage.Data.CRE.Payroll
 			recordsaffected=0;
 			System.Data.DataTable table1=null;
 			// Unfiltered, so there is one set of defaults for each controls row.
-			table1=dbconnection.ExecuteScan("__paramPRM_PayrollControls","",(System.Collections.Hashtable) hashtable1,(System.Collections.Hashtable) hashtable2,(System.Collections.Specialized.StringCollection) collection1,(System.Collections.Hashtable) hashtable3,(Sage.LiveCode.CodeSpace.LockAction) Sage.LiveCode.CodeSpace.LockAction.None,"");
+			table1=dbconnection.ExecuteScan("__paramPRM_PayrollControls","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
 			dataset1.Tables.Add(table1);
 			if(table1!=null)
 			{
