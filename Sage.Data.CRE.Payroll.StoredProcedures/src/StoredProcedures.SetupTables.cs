@@ -47,7 +47,7 @@ namespace Sage.Data.CRE.Payroll
             // The scan source is the same key string added to stringParameters, not a literal
             // table name, so the two strings have to change together. The empty filter string
             // matches a query with no WHERE clause.
-            __spdatatable = dbconnection.ExecuteScan("__paramCTL_COMP_INFO", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramCTL_COMP_INFO", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -95,7 +95,7 @@ namespace Sage.Data.CRE.Payroll
             System.Data.DataTable __spdatatable = null;
             // This query takes no table-name parameter, so the source is the literal table name.
             // The empty filter returns every row.
-            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -135,7 +135,7 @@ namespace Sage.Data.CRE.Payroll
             System.Data.DataTable __spdatatable = null;
             // This filter string repeats the WHERE clause of the query attribute. In this method
             // it is the only place the restriction is applied, so the two have to stay in step.
-            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", " JCERT = 1 ", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", " JCERT = 1 ", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -175,7 +175,7 @@ namespace Sage.Data.CRE.Payroll
             System.Data.DataTable __spdatatable = null;
             // As in spGetCompanyInformation, the parameter key stands as the scan source, and
             // there is no filter.
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_CertClassTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_CertClassTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -209,7 +209,7 @@ namespace Sage.Data.CRE.Payroll
             Hashtable blobParameters = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_W2SetupTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_W2SetupTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -243,7 +243,7 @@ namespace Sage.Data.CRE.Payroll
             Hashtable blobParameters = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_T4SetupTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_T4SetupTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -276,7 +276,7 @@ namespace Sage.Data.CRE.Payroll
             Hashtable blobParameters = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("PRX_TAX_TAX", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("PRX_TAX_TAX", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -312,7 +312,7 @@ namespace Sage.Data.CRE.Payroll
             Hashtable blobParameters = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRM_Company_Tax_Rate", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRM_Company_Tax_Rate", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -346,7 +346,7 @@ namespace Sage.Data.CRE.Payroll
             Hashtable blobParameters = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_DeductionTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_DeductionTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -380,7 +380,7 @@ namespace Sage.Data.CRE.Payroll
             Hashtable blobParameters = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_FringeTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_FringeTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -414,7 +414,7 @@ namespace Sage.Data.CRE.Payroll
             Hashtable blobParameters = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_UnionItemTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_UnionItemTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -449,7 +449,7 @@ namespace Sage.Data.CRE.Payroll
             Hashtable blobParameters = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_SystemPayTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_SystemPayTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -485,7 +485,7 @@ namespace Sage.Data.CRE.Payroll
             System.Data.DataTable __spdatatable = null;
             // The filter repeats the WHERE PTYPE = 3 of the query attribute. A caller that names
             // another table still gets only the rows that match it.
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayTableName", " PTYPE = 3 ", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayTableName", " PTYPE = 3 ", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -519,7 +519,7 @@ namespace Sage.Data.CRE.Payroll
             Hashtable blobParameters = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayGroupTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayGroupTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -553,7 +553,7 @@ namespace Sage.Data.CRE.Payroll
             Hashtable blobParameters = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_ROESettingsTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, 0, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_ROESettingsTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
