@@ -52,7 +52,7 @@ namespace Sage.Data.CRE.Payroll
             equalsParamReplacements.Add("__paramPRS_AatrixGroupTableName", __paramPRS_AatrixGroupTableName);
             // No not-equal replacements are used, so this table stays empty.
             System.Collections.Hashtable notEqualParamReplacements = new System.Collections.Hashtable();
-            System.Collections.Hashtable orderbyClause = new System.Collections.Hashtable();
+            System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
             // An out parameter must be assigned on every path. It starts at zero and takes the row
             // count once a table is returned.
             recordsaffected = 0;
@@ -62,12 +62,12 @@ namespace Sage.Data.CRE.Payroll
             // among the keys of equalsParamReplacements, which holds the table name the caller
             // passed in. The empty clause means no row filter, and LOCK_NONE keeps this scan
             // read-only with no lock taken.
-            result = dbconnection.ExecuteScan("__paramPRS_AatrixGroupTableName", "", equalsParamReplacements, notEqualParamReplacements, queryColumns, orderbyClause, LockAction.LOCK_NONE, "");
+            result = dbconnection.ExecuteScan("__paramPRS_AatrixGroupTableName", "", equalsParamReplacements, notEqualParamReplacements, queryColumns, columnAliases, LockAction.LOCK_NONE, "");
             DataSetResult.Tables.Add(result);
             if (null != result)
             {
                 // Clearing the sort leaves the view in the row order the scan returned.
-                // orderbyClause is empty, so no ordering is requested from the bridge either.
+                // The scan's last argument is empty, so the bridge is asked for no ordering either.
                 DataSetResult.Tables[0].DefaultView.Sort = "";
                 // Callers get the row count through recordsaffected, not the number of rows
                 // changed. Nothing is written.
@@ -99,11 +99,11 @@ namespace Sage.Data.CRE.Payroll
             System.Collections.Hashtable equalsParamReplacements = new System.Collections.Hashtable();
             equalsParamReplacements.Add("__paramPRS_AatrixGroupItemTableName", __paramPRS_AatrixGroupItemTableName);
             System.Collections.Hashtable notEqualParamReplacements = new System.Collections.Hashtable();
-            System.Collections.Hashtable orderbyClause = new System.Collections.Hashtable();
+            System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
             recordsaffected = 0;
             DataTable result = null;
             
-            result = dbconnection.ExecuteScan("__paramPRS_AatrixGroupItemTableName", "", equalsParamReplacements, notEqualParamReplacements, queryColumns, orderbyClause, LockAction.LOCK_NONE, "");
+            result = dbconnection.ExecuteScan("__paramPRS_AatrixGroupItemTableName", "", equalsParamReplacements, notEqualParamReplacements, queryColumns, columnAliases, LockAction.LOCK_NONE, "");
             DataSetResult.Tables.Add(result);
             if (null != result)
             {
@@ -136,11 +136,11 @@ namespace Sage.Data.CRE.Payroll
             System.Collections.Hashtable equalsParamReplacements = new System.Collections.Hashtable();
             equalsParamReplacements.Add("__paramPRM_StateEmployerIdsName", __paramPRM_StateEmployerIdsName);
             System.Collections.Hashtable notEqualParamReplacements = new System.Collections.Hashtable();
-            System.Collections.Hashtable orderbyClause = new System.Collections.Hashtable();
+            System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
             recordsaffected = 0;
             DataTable result = null;
             
-            result = dbconnection.ExecuteScan("__paramPRM_StateEmployerIdsName", "", equalsParamReplacements, notEqualParamReplacements, queryColumns, orderbyClause, LockAction.LOCK_NONE, "");
+            result = dbconnection.ExecuteScan("__paramPRM_StateEmployerIdsName", "", equalsParamReplacements, notEqualParamReplacements, queryColumns, columnAliases, LockAction.LOCK_NONE, "");
             DataSetResult.Tables.Add(result);
             if (null != result)
             {
@@ -228,11 +228,11 @@ namespace Sage.Data.CRE.Payroll
             System.Collections.Hashtable equalsParamReplacements = new System.Collections.Hashtable();
             equalsParamReplacements.Add("__paramPRM_EmployeeTableName", __paramPRM_EmployeeTableName);
             System.Collections.Hashtable notEqualParamReplacements = new System.Collections.Hashtable();
-            System.Collections.Hashtable orderbyClause = new System.Collections.Hashtable();
+            System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
             recordsaffected = 0;
             DataTable result = null;
             
-            result = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", "", equalsParamReplacements, notEqualParamReplacements, queryColumns, orderbyClause, LockAction.LOCK_NONE, "");
+            result = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", "", equalsParamReplacements, notEqualParamReplacements, queryColumns, columnAliases, LockAction.LOCK_NONE, "");
             DataSetResult.Tables.Add(result);
             if (null != result)
             {
@@ -269,7 +269,7 @@ namespace Sage.Data.CRE.Payroll
             equalsParamReplacements.Add("__paramstartDate", __paramstartDate);
             equalsParamReplacements.Add("__paramendDate", __paramendDate);
             System.Collections.Hashtable notEqualParamReplacements = new System.Collections.Hashtable();
-            System.Collections.Hashtable orderbyClause = new System.Collections.Hashtable();
+            System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
             recordsaffected = 0;
             DataTable result = null;
             
@@ -278,7 +278,7 @@ namespace Sage.Data.CRE.Payroll
                         // inclusive. Each __param token here is spelled the same as a key added to
                         // equalsParamReplacements above, so a rename must change both places.
                         string queryClause = " " + "EHIRE" + " >= " + "__paramstartDate" + " " + "  " + "AND" + "  " + " " + "EHIRE" + " <= " + "__paramendDate" + " " + "  " + "OR" + "  " + " " + "EREHIRE" + " >= " + "__paramstartDate" + " " + "  " + "AND" + "  " + " " + "EREHIRE" + " <= " + "__paramendDate" + " " ;
-            result = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", queryClause, equalsParamReplacements, notEqualParamReplacements, queryColumns, orderbyClause, LockAction.LOCK_NONE, "");
+            result = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", queryClause, equalsParamReplacements, notEqualParamReplacements, queryColumns, columnAliases, LockAction.LOCK_NONE, "");
             DataSetResult.Tables.Add(result);
             if (null != result)
             {
@@ -314,7 +314,7 @@ namespace Sage.Data.CRE.Payroll
             equalsParamReplacements.Add("__paramstartDate", __paramstartDate);
             equalsParamReplacements.Add("__paramendDate", __paramendDate);
             System.Collections.Hashtable notEqualParamReplacements = new System.Collections.Hashtable();
-            System.Collections.Hashtable orderbyClause = new System.Collections.Hashtable();
+            System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
             recordsaffected = 0;
             DataTable result = null;
             
@@ -323,7 +323,7 @@ namespace Sage.Data.CRE.Payroll
                         // identical when editing either one. Each __param token is spelled the
                         // same as a key in equalsParamReplacements.
                         string queryClause = " " + "EWORK2" + " = " + "__paramreportingState" + " " + "  " + "AND" + "  " + " (" + "EHIRE" + " >= " + "__paramstartDate" + " " + "  " + "AND" + "  " + " " + "EHIRE" + " <= " + "__paramendDate" + " " + "  " + "OR" + "  " + " " + "EREHIRE" + " >= " + "__paramstartDate" + " " + "  " + "AND" + "  " + " " + "EREHIRE" + " <= " + "__paramendDate" + ") " ;
-            result = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", queryClause, equalsParamReplacements, notEqualParamReplacements, queryColumns, orderbyClause, LockAction.LOCK_NONE, "");
+            result = dbconnection.ExecuteScan("__paramPRM_EmployeeTableName", queryClause, equalsParamReplacements, notEqualParamReplacements, queryColumns, columnAliases, LockAction.LOCK_NONE, "");
             DataSetResult.Tables.Add(result);
             if (null != result)
             {
@@ -357,14 +357,14 @@ namespace Sage.Data.CRE.Payroll
             // The year key must match the __parampayrollYear token in queryClause.
             equalsParamReplacements.Add("__parampayrollYear", __parampayrollYear);
             System.Collections.Hashtable notEqualParamReplacements = new System.Collections.Hashtable();
-            System.Collections.Hashtable orderbyClause = new System.Collections.Hashtable();
+            System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
             recordsaffected = 0;
             DataTable result = null;
             
                         // The payroll year is passed and compared as a string against ACPRYR, so
                         // the caller must supply it in the form stored in that column.
                         string queryClause = " " + "ACPRYR" + " = " + "__parampayrollYear" + " " ;
-            result = dbconnection.ExecuteScan("__paramPRM_ACAAllocHoursTableName", queryClause, equalsParamReplacements, notEqualParamReplacements, queryColumns, orderbyClause, LockAction.LOCK_NONE, "");
+            result = dbconnection.ExecuteScan("__paramPRM_ACAAllocHoursTableName", queryClause, equalsParamReplacements, notEqualParamReplacements, queryColumns, columnAliases, LockAction.LOCK_NONE, "");
             DataSetResult.Tables.Add(result);
             if (null != result)
             {
@@ -396,13 +396,13 @@ namespace Sage.Data.CRE.Payroll
             // The year key must match the __parampayrollYear token in queryClause.
             equalsParamReplacements.Add("__parampayrollYear", __parampayrollYear);
             System.Collections.Hashtable notEqualParamReplacements = new System.Collections.Hashtable();
-            System.Collections.Hashtable orderbyClause = new System.Collections.Hashtable();
+            System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
             recordsaffected = 0;
             DataTable result = null;
             
                         // Same year filter as the allocated-hours query, applied here to DPPRYR.
                         string queryClause = " " + "DPPRYR" + " = " + "__parampayrollYear" + " " ;
-            result = dbconnection.ExecuteScan("__paramPRM_ACADependentsTableName", queryClause, equalsParamReplacements, notEqualParamReplacements, queryColumns, orderbyClause, LockAction.LOCK_NONE, "");
+            result = dbconnection.ExecuteScan("__paramPRM_ACADependentsTableName", queryClause, equalsParamReplacements, notEqualParamReplacements, queryColumns, columnAliases, LockAction.LOCK_NONE, "");
             DataSetResult.Tables.Add(result);
             if (null != result)
             {
@@ -448,7 +448,7 @@ namespace Sage.Data.CRE.Payroll
             equalsParamReplacements.Add("__paramState", __paramState);
             equalsParamReplacements.Add("__paramExcludeTax", __paramExcludeTax);
             System.Collections.Hashtable notEqualParamReplacements = new System.Collections.Hashtable();
-            System.Collections.Hashtable orderbyClause = new System.Collections.Hashtable();
+            System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
             recordsaffected = 0;
             DataTable result = null;
             
@@ -457,7 +457,7 @@ namespace Sage.Data.CRE.Payroll
                         // tax id are dropped. Each __param token is spelled the same as a key in
                         // equalsParamReplacements.
                         string queryClause = " " + "CTEMPID" + " = " + "__paramEmpId" + " " + "  " + "AND" + "  " + " " + "CTLEV" + " = " + "__paramLevel" + " " + "  " + "AND" + "  " + " " + "CTRESST" + " = " + "__paramState" + " " + "  " + "AND" + "  " + " " + "CTTXID" + " <> " + "__paramExcludeTax" + " " ;
-            result = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTaxTableName", queryClause, equalsParamReplacements, notEqualParamReplacements, queryColumns, orderbyClause, LockAction.LOCK_NONE, "");
+            result = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTaxTableName", queryClause, equalsParamReplacements, notEqualParamReplacements, queryColumns, columnAliases, LockAction.LOCK_NONE, "");
             DataSetResult.Tables.Add(result);
             if (null != result)
             {
