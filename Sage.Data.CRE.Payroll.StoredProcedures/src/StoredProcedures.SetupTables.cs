@@ -41,13 +41,13 @@ namespace Sage.Data.CRE.Payroll
             // on to the scan here rather than rejected.
             stringParameters.Add("__paramCTL_COMP_INFO", __paramCTL_COMP_INFO);
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
             // The scan source is the same key string added to stringParameters, not a literal
             // table name, so the two strings have to change together. The empty filter string
             // matches a query with no WHERE clause.
-            __spdatatable = dbconnection.ExecuteScan("__paramCTL_COMP_INFO", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramCTL_COMP_INFO", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -90,12 +90,12 @@ namespace Sage.Data.CRE.Payroll
             additionalColumns.Add ("JCRTPRJ");
             Hashtable stringParameters = new Hashtable();
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
             // This query takes no table-name parameter, so the source is the literal table name.
             // The empty filter returns every row.
-            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -130,12 +130,12 @@ namespace Sage.Data.CRE.Payroll
             additionalColumns.Add ("JCRTPRJ");
             Hashtable stringParameters = new Hashtable();
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
             // This filter string repeats the WHERE clause of the query attribute. In this method
             // it is the only place the restriction is applied, so the two have to stay in step.
-            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", " JCERT = 1 ", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", " JCERT = 1 ", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -170,12 +170,12 @@ namespace Sage.Data.CRE.Payroll
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_CertClassTableName", __paramPRS_CertClassTableName);
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
             // As in spGetCompanyInformation, the parameter key stands as the scan source, and
             // there is no filter.
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_CertClassTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_CertClassTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -206,10 +206,10 @@ namespace Sage.Data.CRE.Payroll
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_W2SetupTableName", __paramPRS_W2SetupTableName);
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_W2SetupTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_W2SetupTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -240,10 +240,10 @@ namespace Sage.Data.CRE.Payroll
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_T4SetupTableName", __paramPRS_T4SetupTableName);
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_T4SetupTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_T4SetupTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -273,10 +273,10 @@ namespace Sage.Data.CRE.Payroll
             StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("PRX_TAX_TAX", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("PRX_TAX_TAX", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -309,10 +309,10 @@ namespace Sage.Data.CRE.Payroll
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRM_Company_Tax_Rate", __paramPRM_Company_Tax_Rate);
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRM_Company_Tax_Rate", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRM_Company_Tax_Rate", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -343,10 +343,10 @@ namespace Sage.Data.CRE.Payroll
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_DeductionTableName", __paramPRS_DeductionTableName);
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_DeductionTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_DeductionTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -377,10 +377,10 @@ namespace Sage.Data.CRE.Payroll
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_FringeTableName", __paramPRS_FringeTableName);
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_FringeTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_FringeTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -411,10 +411,10 @@ namespace Sage.Data.CRE.Payroll
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_UnionItemTableName", __paramPRS_UnionItemTableName);
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_UnionItemTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_UnionItemTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -446,10 +446,10 @@ namespace Sage.Data.CRE.Payroll
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_SystemPayTableName", __paramPRS_SystemPayTableName);
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_SystemPayTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_SystemPayTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -480,12 +480,12 @@ namespace Sage.Data.CRE.Payroll
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_PayTableName", __paramPRS_PayTableName);
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
             // The filter repeats the WHERE PTYPE = 3 of the query attribute. A caller that names
             // another table still gets only the rows that match it.
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayTableName", " PTYPE = 3 ", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayTableName", " PTYPE = 3 ", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -516,10 +516,10 @@ namespace Sage.Data.CRE.Payroll
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_PayGroupTableName", __paramPRS_PayGroupTableName);
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayGroupTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayGroupTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -550,10 +550,10 @@ namespace Sage.Data.CRE.Payroll
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_ROESettingsTableName", __paramPRS_ROESettingsTableName);
             Hashtable decimalParameters = new Hashtable();
-            Hashtable blobParameters = new Hashtable();
+            Hashtable columnAliases = new Hashtable();
             int debug_recordsaffected = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_ROESettingsTableName", "", stringParameters, decimalParameters, additionalColumns, blobParameters, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_ROESettingsTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
