@@ -95,16 +95,16 @@ namespace Sage.Data.CRE.Payroll
 			colnames.Add("CKDAYS");
 			colnames.Add("CKWEEKS");
 
-			System.Collections.Hashtable tcolnames = new System.Collections.Hashtable();
+			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 			// Hashtable.Add throws ArgumentException on a duplicate key, so each placeholder may
 			// be added only once per call.
-			tcolnames.Add("__paramPRT_CUR_CheckTableName",
+			parameters.Add("__paramPRT_CUR_CheckTableName",
 				__paramPRT_CUR_CheckTableName);
 			// This key must match the "__paramstartDate" placeholder in the filter text below.
-			tcolnames.Add("__paramstartDate",
+			parameters.Add("__paramstartDate",
 				__paramstartDate);
 			// This key must match the "__paramendDate" placeholder in the filter text below.
-			tcolnames.Add("__paramendDate",
+			parameters.Add("__paramendDate",
 				__paramendDate);
 
 			// Both go to ExecuteScan empty; none of these queries supplies any entries.
@@ -113,12 +113,12 @@ namespace Sage.Data.CRE.Payroll
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
-			// The first argument and the names inside the filter text are keys of tcolnames, not
+			// The first argument and the names inside the filter text are keys of parameters, not
 			// literal values. The real table name, start date and end date travel in the
 			// hashtable, so these strings must match the keys added above exactly, or the
 			// placeholder has nothing to pair with.
 			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTableName", " CKDATE >= __paramstartDate" +
-				"   AND   CKDATE <= __paramendDate ", tcolnames, inmods, colnames, outmods, LockAction.NOLOCK, "CKDATE");
+				"   AND   CKDATE <= __paramendDate ", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "CKDATE");
 			// The DataSet holds exactly this one table, which is why the code below refers to it
 			// as Tables[0].
 			ds.Tables.Add(retTable);
@@ -173,11 +173,11 @@ namespace Sage.Data.CRE.Payroll
 			// colnames is left empty here, which pairs with the "*" column list in the attributes,
 			// so every column of the table comes back. If named columns are added, the attributes
 			// above must be changed to match.
-			System.Collections.Hashtable tcolnames = new System.Collections.Hashtable();
-			tcolnames.Add("__paramPRT_CUR_CheckTableName",
+			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
+			parameters.Add("__paramPRT_CUR_CheckTableName",
 				__paramPRT_CUR_CheckTableName);
 			// This key must match the "__paramendDate" placeholder in the filter text below.
-			tcolnames.Add("__paramendDate",
+			parameters.Add("__paramendDate",
 				__paramendDate);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
@@ -188,7 +188,7 @@ namespace Sage.Data.CRE.Payroll
 			// Unlike spGetCurrentCheckTable, this matches one period end date exactly on CKPEDT
 			// rather than a CKDATE range. Rows from other period ends are excluded even if their
 			// check date falls nearby. Sorting still uses CKDATE.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTableName", " CKPEDT = __paramendDate ", tcolnames, inmods, colnames, outmods, LockAction.NOLOCK, "CKDATE");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTableName", " CKPEDT = __paramendDate ", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "CKDATE");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -272,9 +272,9 @@ namespace Sage.Data.CRE.Payroll
 			colnames.Add("CTSUIW");
 			colnames.Add("CTRESST");
 
-			System.Collections.Hashtable tcolnames = new System.Collections.Hashtable();
+			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 			// This key must match the table-name argument passed to ExecuteScan below.
-			tcolnames.Add("__paramPRT_CUR_CheckTaxTableName",
+			parameters.Add("__paramPRT_CUR_CheckTaxTableName",
 				__paramPRT_CUR_CheckTaxTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
@@ -284,7 +284,7 @@ namespace Sage.Data.CRE.Payroll
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and empty sort: every row of the named tax table is returned, in scan
 			// order.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTaxTableName", "", tcolnames, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTaxTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -339,9 +339,9 @@ namespace Sage.Data.CRE.Payroll
 			colnames.Add("CDPEDT");
 			colnames.Add("CDAMT");
 
-			System.Collections.Hashtable tcolnames = new System.Collections.Hashtable();
+			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 			// This key must match the table-name argument passed to ExecuteScan below.
-			tcolnames.Add("__paramPRT_CUR_CheckDeductTableName",
+			parameters.Add("__paramPRT_CUR_CheckDeductTableName",
 				__paramPRT_CUR_CheckDeductTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
@@ -351,7 +351,7 @@ namespace Sage.Data.CRE.Payroll
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and empty sort: every deduction row of the named table is returned,
 			// whatever its CDPEDT.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckDeductTableName", "", tcolnames, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckDeductTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -413,9 +413,9 @@ namespace Sage.Data.CRE.Payroll
 			colnames.Add("CFAMT");
 			colnames.Add("CFBASIS");
 
-			System.Collections.Hashtable tcolnames = new System.Collections.Hashtable();
+			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 			// This key must match the table-name argument passed to ExecuteScan below.
-			tcolnames.Add("__paramPRT_CUR_CheckFringeTableName",
+			parameters.Add("__paramPRT_CUR_CheckFringeTableName",
 				__paramPRT_CUR_CheckFringeTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
@@ -425,7 +425,7 @@ namespace Sage.Data.CRE.Payroll
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and empty sort: every fringe row of the named table is returned,
 			// whatever its CFPEDT.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckFringeTableName", "", tcolnames, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckFringeTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -464,9 +464,9 @@ namespace Sage.Data.CRE.Payroll
 			// Build the column name collection
 			StringCollection colnames = new StringCollection();
 
-			System.Collections.Hashtable tcolnames = new System.Collections.Hashtable();
+			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 			// This key must match the table-name argument passed to ExecuteScan below.
-			tcolnames.Add("__paramPRT_CUR_CheckPayTableName",
+			parameters.Add("__paramPRT_CUR_CheckPayTableName",
 				__paramPRT_CUR_CheckPayTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
@@ -475,7 +475,7 @@ namespace Sage.Data.CRE.Payroll
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and empty sort: every pay row of the named table is returned.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckPayTableName", "", tcolnames, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckPayTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -515,12 +515,12 @@ namespace Sage.Data.CRE.Payroll
 			// Build the column name collection
 			StringCollection colnames = new StringCollection();
 
-			System.Collections.Hashtable tcolnames = new System.Collections.Hashtable();
+			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 			// This key must match the table-name argument passed to ExecuteScan below.
-			tcolnames.Add("__paramPRT_CUR_DailyDistTableName",
+			parameters.Add("__paramPRT_CUR_DailyDistTableName",
 				__paramPRT_CUR_DailyDistTableName);
 			// This key must match the "__paramendDate" placeholder in the filter text below.
-			tcolnames.Add("__paramendDate",
+			parameters.Add("__paramendDate",
 				__paramendDate);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
@@ -530,7 +530,7 @@ namespace Sage.Data.CRE.Payroll
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Exact match on DDPEDT with no sort requested, either from ExecuteScan or on the
 			// view. Row order is whatever the scan yields.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_DailyDistTableName", " DDPEDT = __paramendDate ", tcolnames, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_DailyDistTableName", " DDPEDT = __paramendDate ", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -569,9 +569,9 @@ namespace Sage.Data.CRE.Payroll
 			// Build the column name collection
 			StringCollection colnames = new StringCollection();
 
-			System.Collections.Hashtable tcolnames = new System.Collections.Hashtable();
+			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 			// This key must match the table-name argument passed to ExecuteScan below.
-			tcolnames.Add("__paramPRT_CUR_TimeTableName",
+			parameters.Add("__paramPRT_CUR_TimeTableName",
 				__paramPRT_CUR_TimeTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
@@ -581,7 +581,7 @@ namespace Sage.Data.CRE.Payroll
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and sort, and no date parameter. This returns every row of the named
 			// time table, unlike the other DOL methods, which filter on a period end date.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_TimeTableName", "", tcolnames, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_TimeTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -620,9 +620,9 @@ namespace Sage.Data.CRE.Payroll
 			// Build the column name collection
 			StringCollection colnames = new StringCollection();
 
-			System.Collections.Hashtable tcolnames = new System.Collections.Hashtable();
+			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 			// This key must match the table-name argument passed to ExecuteScan below.
-			tcolnames.Add("__paramPRT_HIST_CheckTableName",
+			parameters.Add("__paramPRT_HIST_CheckTableName",
 				__paramPRT_HIST_CheckTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
@@ -632,7 +632,7 @@ namespace Sage.Data.CRE.Payroll
 			DataTable retTable = null; // Allocate the table that will be returned
 			// History check rows come back unfiltered and unsorted. Any date selection has to be
 			// done by the caller on the returned table.
-			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTableName", "", tcolnames, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -671,9 +671,9 @@ namespace Sage.Data.CRE.Payroll
 			// Build the column name collection
 			StringCollection colnames = new StringCollection();
 
-			System.Collections.Hashtable tcolnames = new System.Collections.Hashtable();
+			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 			// This key must match the table-name argument passed to ExecuteScan below.
-			tcolnames.Add("__paramPRT_HIST_CheckTaxTableName",
+			parameters.Add("__paramPRT_HIST_CheckTaxTableName",
 				__paramPRT_HIST_CheckTaxTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
@@ -683,7 +683,7 @@ namespace Sage.Data.CRE.Payroll
 			DataTable retTable = null; // Allocate the table that will be returned
 			// History tax rows come back unfiltered and unsorted, with all columns, because
 			// colnames is empty.
-			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTaxTableName", "", tcolnames, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTaxTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -722,9 +722,9 @@ namespace Sage.Data.CRE.Payroll
 			// Build the column name collection
 			StringCollection colnames = new StringCollection();
 
-			System.Collections.Hashtable tcolnames = new System.Collections.Hashtable();
+			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 			// This key must match the table-name argument passed to ExecuteScan below.
-			tcolnames.Add("__paramPRT_HIST_CheckPayTableName",
+			parameters.Add("__paramPRT_HIST_CheckPayTableName",
 				__paramPRT_HIST_CheckPayTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
@@ -734,7 +734,7 @@ namespace Sage.Data.CRE.Payroll
 			DataTable retTable = null; // Allocate the table that will be returned
 			// History pay rows come back unfiltered and unsorted, with all columns, because
 			// colnames is empty.
-			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckPayTableName", "", tcolnames, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckPayTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -786,7 +786,7 @@ namespace Sage.Data.CRE.Payroll
 
 			// Stays empty because the table name is the literal PRX_TAX_TAX and the filter holds
 			// no placeholders.
-			System.Collections.Hashtable tcolnames = new System.Collections.Hashtable();
+			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
 			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
@@ -797,7 +797,7 @@ namespace Sage.Data.CRE.Payroll
 			// with the WHERE clause in the query attribute, which selects the same two TXLEV
 			// values.
 			retTable = dbconnection.ExecuteScan("PRX_TAX_TAX", " TXLEV = 2  " +
-				" OR   TXLEV = 3 ", tcolnames, inmods, colnames, outmods, LockAction.NOLOCK, "");
+				" OR   TXLEV = 3 ", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
