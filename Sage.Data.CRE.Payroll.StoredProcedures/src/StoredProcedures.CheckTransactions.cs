@@ -109,7 +109,7 @@ namespace Sage.Data.CRE.Payroll
 
 			// Both go to ExecuteScan empty; none of these queries supplies any entries.
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
-			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
@@ -118,7 +118,7 @@ namespace Sage.Data.CRE.Payroll
 			// hashtable, so these strings must match the keys added above exactly, or the
 			// placeholder has nothing to pair with.
 			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTableName", " CKDATE >= __paramstartDate" +
-				"   AND   CKDATE <= __paramendDate ", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "CKDATE");
+				"   AND   CKDATE <= __paramendDate ", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "CKDATE");
 			// The DataSet holds exactly this one table, which is why the code below refers to it
 			// as Tables[0].
 			ds.Tables.Add(retTable);
@@ -181,14 +181,14 @@ namespace Sage.Data.CRE.Payroll
 				__paramendDate);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
-			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Unlike spGetCurrentCheckTable, this matches one period end date exactly on CKPEDT
 			// rather than a CKDATE range. Rows from other period ends are excluded even if their
 			// check date falls nearby. Sorting still uses CKDATE.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTableName", " CKPEDT = __paramendDate ", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "CKDATE");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTableName", " CKPEDT = __paramendDate ", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "CKDATE");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -278,13 +278,13 @@ namespace Sage.Data.CRE.Payroll
 				__paramPRT_CUR_CheckTaxTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
-			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and empty sort: every row of the named tax table is returned, in scan
 			// order.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTaxTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTaxTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -345,13 +345,13 @@ namespace Sage.Data.CRE.Payroll
 				__paramPRT_CUR_CheckDeductTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
-			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and empty sort: every deduction row of the named table is returned,
 			// whatever its CDPEDT.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckDeductTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckDeductTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -419,13 +419,13 @@ namespace Sage.Data.CRE.Payroll
 				__paramPRT_CUR_CheckFringeTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
-			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and empty sort: every fringe row of the named table is returned,
 			// whatever its CFPEDT.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckFringeTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckFringeTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -470,12 +470,12 @@ namespace Sage.Data.CRE.Payroll
 				__paramPRT_CUR_CheckPayTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
-			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and empty sort: every pay row of the named table is returned.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckPayTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckPayTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -524,13 +524,13 @@ namespace Sage.Data.CRE.Payroll
 				__paramendDate);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
-			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Exact match on DDPEDT with no sort requested, either from ExecuteScan or on the
 			// view. Row order is whatever the scan yields.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_DailyDistTableName", " DDPEDT = __paramendDate ", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_DailyDistTableName", " DDPEDT = __paramendDate ", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -575,13 +575,13 @@ namespace Sage.Data.CRE.Payroll
 				__paramPRT_CUR_TimeTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
-			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and sort, and no date parameter. This returns every row of the named
 			// time table, unlike the other DOL methods, which filter on a period end date.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_TimeTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_TimeTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -626,13 +626,13 @@ namespace Sage.Data.CRE.Payroll
 				__paramPRT_HIST_CheckTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
-			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// History check rows come back unfiltered and unsorted. Any date selection has to be
 			// done by the caller on the returned table.
-			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -677,13 +677,13 @@ namespace Sage.Data.CRE.Payroll
 				__paramPRT_HIST_CheckTaxTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
-			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// History tax rows come back unfiltered and unsorted, with all columns, because
 			// colnames is empty.
-			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTaxTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTaxTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -728,13 +728,13 @@ namespace Sage.Data.CRE.Payroll
 				__paramPRT_HIST_CheckPayTableName);
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
-			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// History pay rows come back unfiltered and unsorted, with all columns, because
 			// colnames is empty.
-			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckPayTableName", "", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckPayTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -789,7 +789,7 @@ namespace Sage.Data.CRE.Payroll
 			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 
 			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
-			System.Collections.Hashtable outmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
@@ -797,7 +797,7 @@ namespace Sage.Data.CRE.Payroll
 			// with the WHERE clause in the query attribute, which selects the same two TXLEV
 			// values.
 			retTable = dbconnection.ExecuteScan("PRX_TAX_TAX", " TXLEV = 2  " +
-				" OR   TXLEV = 3 ", parameters, inmods, colnames, outmods, LockAction.NOLOCK, "");
+				" OR   TXLEV = 3 ", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
