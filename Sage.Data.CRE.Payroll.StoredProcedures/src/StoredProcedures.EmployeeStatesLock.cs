@@ -471,5 +471,5 @@ namespace Sage.Data.CRE.Payroll{
 			return returnSet;
 		}	
 	#endregion
-	}//heading class
+	}// class StoredProcedures
 }   // namespace Sage.Data.CRE.Payroll
