@@ -6,8 +6,8 @@ namespace Sage.Data.CRE.Payroll
 	{
 		/// <summary>
 		/// Each method here runs the stored query named in its attributes by scanning through the
-		/// IDataBridge. The scan gets its column list only from collection1. Keep the attribute
-		/// column lists, the select list in the query text and collection1 in step.
+		/// IDataBridge. The scan gets its column list only from colnames. Keep the attribute
+		/// column lists, the select list in the query text and colnames in step.
 		/// </summary>
 		[StoredProcedureCall("call tspath://shared/Sage.Data.CRE.Payroll.StoredProcedures.dll;Sage.Data.CRE.Payroll.StoredProcedures;spGetTaxByTaxID [!String:taxID:Default:@taxID]")]
 		[StoredProcedureAliasInformation(new string[]{
@@ -101,59 +101,59 @@ namespace Sage.Data.CRE.Payroll
 			{
 				throw new StoredProcedureException("Bad Connection");
 			}
-			System.Data.DataSet dataset1=new System.Data.DataSet();			
+			System.Data.DataSet ds=new System.Data.DataSet();			
 			// These strings are the columns the scan reads, in the same order as the select list
 			// in StoredProcedureOriginalQuery.
-			System.Collections.Specialized.StringCollection collection1=new System.Collections.Specialized.StringCollection();
-			collection1.Add("TXID");
-			collection1.Add("TXDESC");
-			collection1.Add("TXLEV");
-			collection1.Add("TXTYPE");
-			collection1.Add("TXLTYPE");
-			collection1.Add("TXTBL");
-			collection1.Add("TXEMPLR");
-			collection1.Add("TXCOMP");
-			collection1.Add("TXDGL");
-			collection1.Add("TXDJC");
-			collection1.Add("TXDEQ");
-			collection1.Add("TXDBL");
-			collection1.Add("TXCRACT");
-			collection1.Add("TXDRACT");
-			collection1.Add("TXPHASE");
-			collection1.Add("TXCAT");
-			collection1.Add("TXCOST");
-			collection1.Add("TXSUPP");
-			collection1.Add("TXSUPF");
-			collection1.Add("TXPDESC");
-			collection1.Add("TXPCT");
-			collection1.Add("TXLIM");
-			collection1.Add("TXFID");
-			collection1.Add("TXEFF");
-			collection1.Add("TXCALC");
-			System.Collections.Hashtable hashtable1=new System.Collections.Hashtable();
+			System.Collections.Specialized.StringCollection colnames=new System.Collections.Specialized.StringCollection();
+			colnames.Add("TXID");
+			colnames.Add("TXDESC");
+			colnames.Add("TXLEV");
+			colnames.Add("TXTYPE");
+			colnames.Add("TXLTYPE");
+			colnames.Add("TXTBL");
+			colnames.Add("TXEMPLR");
+			colnames.Add("TXCOMP");
+			colnames.Add("TXDGL");
+			colnames.Add("TXDJC");
+			colnames.Add("TXDEQ");
+			colnames.Add("TXDBL");
+			colnames.Add("TXCRACT");
+			colnames.Add("TXDRACT");
+			colnames.Add("TXPHASE");
+			colnames.Add("TXCAT");
+			colnames.Add("TXCOST");
+			colnames.Add("TXSUPP");
+			colnames.Add("TXSUPF");
+			colnames.Add("TXPDESC");
+			colnames.Add("TXPCT");
+			colnames.Add("TXLIM");
+			colnames.Add("TXFID");
+			colnames.Add("TXEFF");
+			colnames.Add("TXCALC");
+			System.Collections.Hashtable parameters=new System.Collections.Hashtable();
             // The key "__paramtaxID" is the name that the filter text " TXID = __paramtaxID "
             // refers to. Renaming either side breaks the link between the filter and the caller's
             // tax ID.
-            hashtable1.Add("__paramtaxID",__paramtaxID);
-			System.Collections.Hashtable hashtable2=new System.Collections.Hashtable();
-			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
+            parameters.Add("__paramtaxID",__paramtaxID);
+			System.Collections.Hashtable notEqualParameters=new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases=new System.Collections.Hashtable();
 			// recordsaffected is reset here and then set from the row count. It reports rows read,
 			// not rows changed.
 			recordsaffected=0;
-			System.Data.DataTable table1=null;
+			System.Data.DataTable retTable=null;
 			// Only rows whose TXID equals the argument are returned, and the scan asks for
 			// LockAction.None. A tax ID with no match gives a count of 0.
-			table1=dbconnection.ExecuteScan("PRX_TAX_TAX"," TXID = __paramtaxID ",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
-			dataset1.Tables.Add(table1);
-			if(table1!=null)
+			retTable=dbconnection.ExecuteScan("PRX_TAX_TAX"," TXID = __paramtaxID ",parameters,notEqualParameters,colnames,columnAliases,Sage.LiveCode.CodeSpace.LockAction.None,"");
+			ds.Tables.Add(retTable);
+			if(retTable!=null)
 			{
 				// Clearing the view's sort keeps DefaultView in the order the scan returned the
 				// rows.
-				dataset1.Tables[0].DefaultView.Sort="";
-				// Tables[0] is table1, because the dataset was created empty just above.
-				recordsaffected=dataset1.Tables[0].Rows.Count;
+				ds.Tables[0].DefaultView.Sort="";
+				// Tables[0] is retTable, because the dataset was created empty just above.
+				recordsaffected=ds.Tables[0].Rows.Count;
 			}
-			return dataset1;
+			return ds;
 		}
 
 		/// <summary>
@@ -172,24 +172,24 @@ namespace Sage.Data.CRE.Payroll
 			{
 				throw new StoredProcedureException("Bad Connection");
 			}
-			System.Data.DataSet dataset1=new System.Data.DataSet();
-			System.Collections.Specialized.StringCollection collection1=new System.Collections.Specialized.StringCollection();
-			collection1.Add("LASTBAT");
-			System.Collections.Hashtable hashtable1=new System.Collections.Hashtable();
-			System.Collections.Hashtable hashtable2=new System.Collections.Hashtable();
-			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
+			System.Data.DataSet ds=new System.Data.DataSet();
+			System.Collections.Specialized.StringCollection colnames=new System.Collections.Specialized.StringCollection();
+			colnames.Add("LASTBAT");
+			System.Collections.Hashtable parameters=new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters=new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases=new System.Collections.Hashtable();
 			recordsaffected=0;
-			System.Data.DataTable table1=null;
+			System.Data.DataTable retTable=null;
 			// There is no filter, so every row of PRM_MASTER_PAYROLL_CONTROLS is read. Callers get
 			// one LASTBAT for each controls row.
-			table1=dbconnection.ExecuteScan("PRM_MASTER_PAYROLL_CONTROLS","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
-			dataset1.Tables.Add(table1);
-			if(table1!=null)
+			retTable=dbconnection.ExecuteScan("PRM_MASTER_PAYROLL_CONTROLS","",parameters,notEqualParameters,colnames,columnAliases,Sage.LiveCode.CodeSpace.LockAction.None,"");
+			ds.Tables.Add(retTable);
+			if(retTable!=null)
 			{
-				dataset1.Tables[0].DefaultView.Sort="";
-				recordsaffected=dataset1.Tables[0].Rows.Count;
+				ds.Tables[0].DefaultView.Sort="";
+				recordsaffected=ds.Tables[0].Rows.Count;
 			}
-			return dataset1;
+			return ds;
 		}
 
 		/// <summary>
@@ -207,22 +207,22 @@ namespace Sage.Data.CRE.Payroll
 				throw new StoredProcedureException("Bad Connection");
 			}
 			recordsaffected=0;
-			System.Collections.Hashtable hashtable1=new System.Collections.Hashtable();
-			// hashtable1 maps the column LASTBAT to its new value. hashtable2 maps the parameter
+			System.Collections.Hashtable columnValues=new System.Collections.Hashtable();
+			// columnValues maps the column LASTBAT to its new value. parameters maps the parameter
 			// name to the same value. Both carry the caller's string unchanged.
-			hashtable1.Add("LASTBAT",__paramLASTBAT);
-			System.Collections.Hashtable hashtable2=new System.Collections.Hashtable();
-			hashtable2.Add("__paramLASTBAT",__paramLASTBAT);
-			System.Data.DataTable table1=new System.Data.DataTable();
+			columnValues.Add("LASTBAT",__paramLASTBAT);
+			System.Collections.Hashtable parameters=new System.Collections.Hashtable();
+			parameters.Add("__paramLASTBAT",__paramLASTBAT);
+			System.Data.DataTable retTable=new System.Data.DataTable();
 			// The empty condition puts no WHERE on the UPDATE, so every row of
 			// PRM_MASTER_PAYROLL_CONTROLS gets the new LASTBAT. This matches the unfiltered read
 			// in spLastPRBatch. Here recordsaffected is set by this call, not by a row count.
-			dbconnection.ExecuteNonQuery("PRM_MASTER_PAYROLL_CONTROLS","",hashtable2,hashtable1,Sage.LiveCode.CodeSpace.QueryType.UPDATE,table1,out recordsaffected);
+			dbconnection.ExecuteNonQuery("PRM_MASTER_PAYROLL_CONTROLS","",parameters,columnValues,Sage.LiveCode.CodeSpace.QueryType.UPDATE,retTable,out recordsaffected);
 			// A table with no columns means nothing came back, and the caller gets null instead of
 			// an empty DataTable.
-			if(table1.Columns.Count!=0)
+			if(retTable.Columns.Count!=0)
 			{
-				return table1;
+				return retTable;
 			}
 			return null;
 		}        
@@ -320,52 +320,52 @@ namespace Sage.Data.CRE.Payroll
 			{
 				throw new StoredProcedureException("Bad Connection");
 			}
-			System.Data.DataSet dataset1=new System.Data.DataSet();
-			System.Collections.Specialized.StringCollection collection1=new System.Collections.Specialized.StringCollection();
-			collection1.Add("EMPID2");
-			collection1.Add("E2WORK2");
-			collection1.Add("E2PEX");
-			collection1.Add("E2TAXCD");
-			collection1.Add("E2TXCDA");
-			collection1.Add("E2TXCD3");
-			collection1.Add("E2TXDED");
-			collection1.Add("E2PYGRS");
-			collection1.Add("E2YGRS");
-			collection1.Add("E2PYRGH");
-			collection1.Add("E2YREGH");
-			collection1.Add("E2PYOTH");
-			collection1.Add("E2YOTH");
-			collection1.Add("E2PYDAY");
-			collection1.Add("E2YDAYS");
-			collection1.Add("E2PYWKS");
-			collection1.Add("E2YWKS");
-			collection1.Add("E2CPTAX");
-			collection1.Add("E2CYTAX");
-			collection1.Add("E2CPSUB");
-			collection1.Add("E2CYSUB");
-			collection1.Add("E2EPTAX");
-			collection1.Add("E2EYTAX");
-			collection1.Add("E2EPSUB");
-			collection1.Add("E2EYSUB");
-			System.Collections.Hashtable hashtable1=new System.Collections.Hashtable();
+			System.Data.DataSet ds=new System.Data.DataSet();
+			System.Collections.Specialized.StringCollection colnames=new System.Collections.Specialized.StringCollection();
+			colnames.Add("EMPID2");
+			colnames.Add("E2WORK2");
+			colnames.Add("E2PEX");
+			colnames.Add("E2TAXCD");
+			colnames.Add("E2TXCDA");
+			colnames.Add("E2TXCD3");
+			colnames.Add("E2TXDED");
+			colnames.Add("E2PYGRS");
+			colnames.Add("E2YGRS");
+			colnames.Add("E2PYRGH");
+			colnames.Add("E2YREGH");
+			colnames.Add("E2PYOTH");
+			colnames.Add("E2YOTH");
+			colnames.Add("E2PYDAY");
+			colnames.Add("E2YDAYS");
+			colnames.Add("E2PYWKS");
+			colnames.Add("E2YWKS");
+			colnames.Add("E2CPTAX");
+			colnames.Add("E2CYTAX");
+			colnames.Add("E2CPSUB");
+			colnames.Add("E2CYSUB");
+			colnames.Add("E2EPTAX");
+			colnames.Add("E2EYTAX");
+			colnames.Add("E2EPSUB");
+			colnames.Add("E2EYSUB");
+			System.Collections.Hashtable parameters=new System.Collections.Hashtable();
 			// ExecuteScan below gets the key "__paramEmpStateTableName" as its table argument, not
 			// the table name. This entry is what ties that key to the caller's string, so the two
 			// literals must stay identical.
-			hashtable1.Add("__paramEmpStateTableName",__paramEmpStateTableName);
-			System.Collections.Hashtable hashtable2=new System.Collections.Hashtable();
-			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
+			parameters.Add("__paramEmpStateTableName",__paramEmpStateTableName);
+			System.Collections.Hashtable notEqualParameters=new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases=new System.Collections.Hashtable();
 			recordsaffected=0;
-			System.Data.DataTable table1=null;
+			System.Data.DataTable retTable=null;
 			// There is no filter, so every row of the chosen table is returned, covering all
 			// employees. Narrowing to one employee is left to the caller.
-			table1=dbconnection.ExecuteScan("__paramEmpStateTableName","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
-			dataset1.Tables.Add(table1);
-			if(table1!=null)
+			retTable=dbconnection.ExecuteScan("__paramEmpStateTableName","",parameters,notEqualParameters,colnames,columnAliases,Sage.LiveCode.CodeSpace.LockAction.None,"");
+			ds.Tables.Add(retTable);
+			if(retTable!=null)
 			{
-				dataset1.Tables[0].DefaultView.Sort="";
-				recordsaffected=dataset1.Tables[0].Rows.Count;
+				ds.Tables[0].DefaultView.Sort="";
+				recordsaffected=ds.Tables[0].Rows.Count;
 			}
-			return dataset1;
+			return ds;
 		}
 
         /// <summary>
@@ -413,33 +413,33 @@ namespace Sage.Data.CRE.Payroll
 			{
 				throw new StoredProcedureException("Bad Connection");
 			}
-			System.Data.DataSet dataset1=new System.Data.DataSet();
-			System.Collections.Specialized.StringCollection collection1=new System.Collections.Specialized.StringCollection();
-			collection1.Add("ETEMPID");
-			collection1.Add("ETLEV");
-			collection1.Add("ETTXID");
-			collection1.Add("ETPYTAX");
-			collection1.Add("ETYTAX");
-			collection1.Add("ETPYTXB");
-			collection1.Add("ETYTXBL");
-			collection1.Add("ETPYSUB");
-			collection1.Add("ETYSUBJ");
-			System.Collections.Hashtable hashtable1=new System.Collections.Hashtable();
+			System.Data.DataSet ds=new System.Data.DataSet();
+			System.Collections.Specialized.StringCollection colnames=new System.Collections.Specialized.StringCollection();
+			colnames.Add("ETEMPID");
+			colnames.Add("ETLEV");
+			colnames.Add("ETTXID");
+			colnames.Add("ETPYTAX");
+			colnames.Add("ETYTAX");
+			colnames.Add("ETPYTXB");
+			colnames.Add("ETYTXBL");
+			colnames.Add("ETPYSUB");
+			colnames.Add("ETYSUBJ");
+			System.Collections.Hashtable parameters=new System.Collections.Hashtable();
 			// Must match the table argument "__paramEmpTaxTableName" passed to ExecuteScan below.
-			hashtable1.Add("__paramEmpTaxTableName",__paramEmpTaxTableName);
-			System.Collections.Hashtable hashtable2=new System.Collections.Hashtable();
-			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
+			parameters.Add("__paramEmpTaxTableName",__paramEmpTaxTableName);
+			System.Collections.Hashtable notEqualParameters=new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases=new System.Collections.Hashtable();
 			recordsaffected=0;
-			System.Data.DataTable table1=null;
+			System.Data.DataTable retTable=null;
 			// Unfiltered read, so every employee's rows for every tax level and tax ID come back.
-			table1=dbconnection.ExecuteScan("__paramEmpTaxTableName","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
-			dataset1.Tables.Add(table1);
-			if(table1!=null)
+			retTable=dbconnection.ExecuteScan("__paramEmpTaxTableName","",parameters,notEqualParameters,colnames,columnAliases,Sage.LiveCode.CodeSpace.LockAction.None,"");
+			ds.Tables.Add(retTable);
+			if(retTable!=null)
 			{
-				dataset1.Tables[0].DefaultView.Sort="";
-				recordsaffected=dataset1.Tables[0].Rows.Count;
+				ds.Tables[0].DefaultView.Sort="";
+				recordsaffected=ds.Tables[0].Rows.Count;
 			}
-			return dataset1;
+			return ds;
 		}
 
                 
@@ -472,27 +472,27 @@ namespace Sage.Data.CRE.Payroll
 			{
 				throw new StoredProcedureException("Bad Connection");
 			}
-			System.Data.DataSet dataset1=new System.Data.DataSet();
-			System.Collections.Specialized.StringCollection collection1=new System.Collections.Specialized.StringCollection();
-			collection1.Add("EPEMPID");
-			collection1.Add("EPPAYID");
-			collection1.Add("EPPYPAY");
-			collection1.Add("EPYPAY");
-			System.Collections.Hashtable hashtable1=new System.Collections.Hashtable();
+			System.Data.DataSet ds=new System.Data.DataSet();
+			System.Collections.Specialized.StringCollection colnames=new System.Collections.Specialized.StringCollection();
+			colnames.Add("EPEMPID");
+			colnames.Add("EPPAYID");
+			colnames.Add("EPPYPAY");
+			colnames.Add("EPYPAY");
+			System.Collections.Hashtable parameters=new System.Collections.Hashtable();
 			// Must match the table argument "__paramEmpPayTableName" passed to ExecuteScan below.
-			hashtable1.Add("__paramEmpPayTableName",__paramEmpPayTableName);
-			System.Collections.Hashtable hashtable2=new System.Collections.Hashtable();
-			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
+			parameters.Add("__paramEmpPayTableName",__paramEmpPayTableName);
+			System.Collections.Hashtable notEqualParameters=new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases=new System.Collections.Hashtable();
 			recordsaffected=0;
-			System.Data.DataTable table1=null;
-			table1=dbconnection.ExecuteScan("__paramEmpPayTableName","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
-			dataset1.Tables.Add(table1);
-			if(table1!=null)
+			System.Data.DataTable retTable=null;
+			retTable=dbconnection.ExecuteScan("__paramEmpPayTableName","",parameters,notEqualParameters,colnames,columnAliases,Sage.LiveCode.CodeSpace.LockAction.None,"");
+			ds.Tables.Add(retTable);
+			if(retTable!=null)
 			{
-				dataset1.Tables[0].DefaultView.Sort="";
-				recordsaffected=dataset1.Tables[0].Rows.Count;
+				ds.Tables[0].DefaultView.Sort="";
+				recordsaffected=ds.Tables[0].Rows.Count;
 			}
-			return dataset1;
+			return ds;
 		}
 		/// <summary>
 		/// The argument names the employee fringe table. Rows are read for all employees and fringe
@@ -527,29 +527,29 @@ namespace Sage.Data.CRE.Payroll
 			{
 				throw new StoredProcedureException("Bad Connection");
 			}
-			System.Data.DataSet dataset1=new System.Data.DataSet();
-			System.Collections.Specialized.StringCollection collection1=new System.Collections.Specialized.StringCollection();
-			collection1.Add("EFEMPID");
-			collection1.Add("EFFRGID");
-			collection1.Add("EFAMT");
-			collection1.Add("EFPYFRG");
-			collection1.Add("EFYFRG");
-			System.Collections.Hashtable hashtable1=new System.Collections.Hashtable();
+			System.Data.DataSet ds=new System.Data.DataSet();
+			System.Collections.Specialized.StringCollection colnames=new System.Collections.Specialized.StringCollection();
+			colnames.Add("EFEMPID");
+			colnames.Add("EFFRGID");
+			colnames.Add("EFAMT");
+			colnames.Add("EFPYFRG");
+			colnames.Add("EFYFRG");
+			System.Collections.Hashtable parameters=new System.Collections.Hashtable();
 			// Must match the table argument "__paramEmpFringeTableName" passed to ExecuteScan
 			// below.
-			hashtable1.Add("__paramEmpFringeTableName",__paramEmpFringeTableName);
-			System.Collections.Hashtable hashtable2=new System.Collections.Hashtable();
-			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
+			parameters.Add("__paramEmpFringeTableName",__paramEmpFringeTableName);
+			System.Collections.Hashtable notEqualParameters=new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases=new System.Collections.Hashtable();
 			recordsaffected=0;
-			System.Data.DataTable table1=null;
-			table1=dbconnection.ExecuteScan("__paramEmpFringeTableName","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
-			dataset1.Tables.Add(table1);
-			if(table1!=null)
+			System.Data.DataTable retTable=null;
+			retTable=dbconnection.ExecuteScan("__paramEmpFringeTableName","",parameters,notEqualParameters,colnames,columnAliases,Sage.LiveCode.CodeSpace.LockAction.None,"");
+			ds.Tables.Add(retTable);
+			if(retTable!=null)
 			{
-				dataset1.Tables[0].DefaultView.Sort="";
-				recordsaffected=dataset1.Tables[0].Rows.Count;
+				ds.Tables[0].DefaultView.Sort="";
+				recordsaffected=ds.Tables[0].Rows.Count;
 			}
-			return dataset1;
+			return ds;
 		}
 
         /// <summary>
@@ -582,28 +582,28 @@ namespace Sage.Data.CRE.Payroll
 			{
 				throw new StoredProcedureException("Bad Connection");
 			}
-			System.Data.DataSet dataset1=new System.Data.DataSet();
-			System.Collections.Specialized.StringCollection collection1=new System.Collections.Specialized.StringCollection();
-			collection1.Add("EDEMPID");
-			collection1.Add("EDDEDID");
-			collection1.Add("EDPYDED");
-			collection1.Add("EDYDED");
-			System.Collections.Hashtable hashtable1=new System.Collections.Hashtable();
+			System.Data.DataSet ds=new System.Data.DataSet();
+			System.Collections.Specialized.StringCollection colnames=new System.Collections.Specialized.StringCollection();
+			colnames.Add("EDEMPID");
+			colnames.Add("EDDEDID");
+			colnames.Add("EDPYDED");
+			colnames.Add("EDYDED");
+			System.Collections.Hashtable parameters=new System.Collections.Hashtable();
 			// Must match the table argument "__paramEmpDeductTableName" passed to ExecuteScan
 			// below.
-			hashtable1.Add("__paramEmpDeductTableName",__paramEmpDeductTableName);
-			System.Collections.Hashtable hashtable2=new System.Collections.Hashtable();
-			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
+			parameters.Add("__paramEmpDeductTableName",__paramEmpDeductTableName);
+			System.Collections.Hashtable notEqualParameters=new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases=new System.Collections.Hashtable();
 			recordsaffected=0;
-			System.Data.DataTable table1=null;
-			table1=dbconnection.ExecuteScan("__paramEmpDeductTableName","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
-			dataset1.Tables.Add(table1);
-			if(table1!=null)
+			System.Data.DataTable retTable=null;
+			retTable=dbconnection.ExecuteScan("__paramEmpDeductTableName","",parameters,notEqualParameters,colnames,columnAliases,Sage.LiveCode.CodeSpace.LockAction.None,"");
+			ds.Tables.Add(retTable);
+			if(retTable!=null)
 			{
-				dataset1.Tables[0].DefaultView.Sort="";
-				recordsaffected=dataset1.Tables[0].Rows.Count;
+				ds.Tables[0].DefaultView.Sort="";
+				recordsaffected=ds.Tables[0].Rows.Count;
 			}
-			return dataset1;
+			return ds;
 		}
 		/// <summary>
 		/// The DISTINCT in the query text is not done by the scan. It is applied to the result
@@ -626,28 +626,28 @@ namespace Sage.Data.CRE.Payroll
 			{
 				throw new StoredProcedureException("Bad Connection");
 			}
-			System.Data.DataSet dataset1=new System.Data.DataSet();
-			System.Collections.Specialized.StringCollection collection1=new System.Collections.Specialized.StringCollection();
-			collection1.Add("ETTXID");
-			System.Collections.Hashtable hashtable1=new System.Collections.Hashtable();
-			hashtable1.Add("__paramEmpTaxTableName",__paramEmpTaxTableName);
-			System.Collections.Hashtable hashtable2=new System.Collections.Hashtable();
-			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
+			System.Data.DataSet ds=new System.Data.DataSet();
+			System.Collections.Specialized.StringCollection colnames=new System.Collections.Specialized.StringCollection();
+			colnames.Add("ETTXID");
+			System.Collections.Hashtable parameters=new System.Collections.Hashtable();
+			parameters.Add("__paramEmpTaxTableName",__paramEmpTaxTableName);
+			System.Collections.Hashtable notEqualParameters=new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases=new System.Collections.Hashtable();
 			recordsaffected=0;
-			System.Data.DataTable table1=null;
+			System.Data.DataTable retTable=null;
 			// This scan reads ETTXID from every row, duplicates included.
-			table1=dbconnection.ExecuteScan("__paramEmpTaxTableName","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
-			dataset1.Tables.Add(table1);
-			if(table1!=null)
+			retTable=dbconnection.ExecuteScan("__paramEmpTaxTableName","",parameters,notEqualParameters,colnames,columnAliases,Sage.LiveCode.CodeSpace.LockAction.None,"");
+			ds.Tables.Add(retTable);
+			if(retTable!=null)
 			{
-				// ApplyDistinct replaces dataset1, so the sort reset and the row count below work
+				// ApplyDistinct replaces ds, so the sort reset and the row count below work
 				// on the de-duplicated table. Counting before this line would include duplicates:
 				// ETTXID rows FED, FED, ST1 give 2 here rather than 3.
-				dataset1=Sage.LiveCode.CodeSpace.Distinct.ApplyDistinct(dataset1);
-				dataset1.Tables[0].DefaultView.Sort="";
-				recordsaffected=dataset1.Tables[0].Rows.Count;
+				ds=Sage.LiveCode.CodeSpace.Distinct.ApplyDistinct(ds);
+				ds.Tables[0].DefaultView.Sort="";
+				recordsaffected=ds.Tables[0].Rows.Count;
 			}
-			return dataset1;
+			return ds;
 		}
 		
 		/// <summary>
@@ -671,26 +671,26 @@ namespace Sage.Data.CRE.Payroll
 			{
 				throw new StoredProcedureException("Bad Connection");
 			}
-			System.Data.DataSet dataset1=new System.Data.DataSet();
-			System.Collections.Specialized.StringCollection collection1=new System.Collections.Specialized.StringCollection();
-			collection1.Add("TGFEID1");
-			System.Collections.Hashtable hashtable1=new System.Collections.Hashtable();
+			System.Data.DataSet ds=new System.Data.DataSet();
+			System.Collections.Specialized.StringCollection colnames=new System.Collections.Specialized.StringCollection();
+			colnames.Add("TGFEID1");
+			System.Collections.Hashtable parameters=new System.Collections.Hashtable();
 			// Must match the table argument "__paramPRM_FedEmployerId" passed to ExecuteScan
 			// below.
-			hashtable1.Add("__paramPRM_FedEmployerId",__paramPRM_FedEmployerId);
-			System.Collections.Hashtable hashtable2=new System.Collections.Hashtable();
-			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
+			parameters.Add("__paramPRM_FedEmployerId",__paramPRM_FedEmployerId);
+			System.Collections.Hashtable notEqualParameters=new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases=new System.Collections.Hashtable();
 			recordsaffected=0;
-			System.Data.DataTable table1=null;
+			System.Data.DataTable retTable=null;
 			// There is no filter, so callers get one TGFEID1 for each row of the chosen table.
-			table1=dbconnection.ExecuteScan("__paramPRM_FedEmployerId","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
-			dataset1.Tables.Add(table1);
-			if(table1!=null)
+			retTable=dbconnection.ExecuteScan("__paramPRM_FedEmployerId","",parameters,notEqualParameters,colnames,columnAliases,Sage.LiveCode.CodeSpace.LockAction.None,"");
+			ds.Tables.Add(retTable);
+			if(retTable!=null)
 			{
-				dataset1.Tables[0].DefaultView.Sort="";
-				recordsaffected=dataset1.Tables[0].Rows.Count;
+				ds.Tables[0].DefaultView.Sort="";
+				recordsaffected=ds.Tables[0].Rows.Count;
 			}
-			return dataset1;
+			return ds;
 		}
 
 		/// <summary>
@@ -714,27 +714,27 @@ namespace Sage.Data.CRE.Payroll
 			{
 				throw new StoredProcedureException("Bad Connection");
 			}
-			System.Data.DataSet dataset1=new System.Data.DataSet();
-			System.Collections.Specialized.StringCollection collection1=new System.Collections.Specialized.StringCollection();
-			collection1.Add("CURYR");
-			System.Collections.Hashtable hashtable1=new System.Collections.Hashtable();
+			System.Data.DataSet ds=new System.Data.DataSet();
+			System.Collections.Specialized.StringCollection colnames=new System.Collections.Specialized.StringCollection();
+			colnames.Add("CURYR");
+			System.Collections.Hashtable parameters=new System.Collections.Hashtable();
 			// Must match the table argument "__paramPRM_PayrollControls" passed to ExecuteScan
 			// below.
-			hashtable1.Add("__paramPRM_PayrollControls",__paramPRM_PayrollControls);
-			System.Collections.Hashtable hashtable2=new System.Collections.Hashtable();
-			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
+			parameters.Add("__paramPRM_PayrollControls",__paramPRM_PayrollControls);
+			System.Collections.Hashtable notEqualParameters=new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases=new System.Collections.Hashtable();
 			recordsaffected=0;
-			System.Data.DataTable table1=null;
+			System.Data.DataTable retTable=null;
 			// Unfiltered, so there is one CURYR for each controls row, just as spLastPRBatch
 			// returns one LASTBAT for each row.
-			table1=dbconnection.ExecuteScan("__paramPRM_PayrollControls","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
-			dataset1.Tables.Add(table1);
-			if(table1!=null)
+			retTable=dbconnection.ExecuteScan("__paramPRM_PayrollControls","",parameters,notEqualParameters,colnames,columnAliases,Sage.LiveCode.CodeSpace.LockAction.None,"");
+			ds.Tables.Add(retTable);
+			if(retTable!=null)
 			{
-				dataset1.Tables[0].DefaultView.Sort="";
-				recordsaffected=dataset1.Tables[0].Rows.Count;
+				ds.Tables[0].DefaultView.Sort="";
+				recordsaffected=ds.Tables[0].Rows.Count;
 			}
-			return dataset1;
+			return ds;
 		}
 
 		/// <summary>
@@ -767,29 +767,29 @@ namespace Sage.Data.CRE.Payroll
 			{
 				throw new StoredProcedureException("Bad Connection");
 			}
-			System.Data.DataSet dataset1=new System.Data.DataSet();
-			System.Collections.Specialized.StringCollection collection1=new System.Collections.Specialized.StringCollection();
-			collection1.Add("DDEFCOD");
-			collection1.Add("DDEFCST");
-			collection1.Add("DSAFHBR");
-			collection1.Add("DPOLORG");
-			System.Collections.Hashtable hashtable1=new System.Collections.Hashtable();
+			System.Data.DataSet ds=new System.Data.DataSet();
+			System.Collections.Specialized.StringCollection colnames=new System.Collections.Specialized.StringCollection();
+			colnames.Add("DDEFCOD");
+			colnames.Add("DDEFCST");
+			colnames.Add("DSAFHBR");
+			colnames.Add("DPOLORG");
+			System.Collections.Hashtable parameters=new System.Collections.Hashtable();
 			// Same key as in spGetCurrentYear. It must match the table argument passed to
 			// ExecuteScan below.
-			hashtable1.Add("__paramPRM_PayrollControls",__paramPRM_PayrollControls);
-			System.Collections.Hashtable hashtable2=new System.Collections.Hashtable();
-			System.Collections.Hashtable hashtable3=new System.Collections.Hashtable();
+			parameters.Add("__paramPRM_PayrollControls",__paramPRM_PayrollControls);
+			System.Collections.Hashtable notEqualParameters=new System.Collections.Hashtable();
+			System.Collections.Hashtable columnAliases=new System.Collections.Hashtable();
 			recordsaffected=0;
-			System.Data.DataTable table1=null;
+			System.Data.DataTable retTable=null;
 			// Unfiltered, so there is one set of defaults for each controls row.
-			table1=dbconnection.ExecuteScan("__paramPRM_PayrollControls","",hashtable1,hashtable2,collection1,hashtable3,Sage.LiveCode.CodeSpace.LockAction.None,"");
-			dataset1.Tables.Add(table1);
-			if(table1!=null)
+			retTable=dbconnection.ExecuteScan("__paramPRM_PayrollControls","",parameters,notEqualParameters,colnames,columnAliases,Sage.LiveCode.CodeSpace.LockAction.None,"");
+			ds.Tables.Add(retTable);
+			if(retTable!=null)
 			{
-				dataset1.Tables[0].DefaultView.Sort="";
-				recordsaffected=dataset1.Tables[0].Rows.Count;
+				ds.Tables[0].DefaultView.Sort="";
+				recordsaffected=ds.Tables[0].Rows.Count;
 			}
-			return dataset1;
+			return ds;
 		}
 	}
 }
