@@ -108,7 +108,7 @@ namespace Sage.Data.CRE.Payroll
 				__paramendDate);
 
 			// Both go to ExecuteScan empty; none of these queries supplies any entries.
-			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
@@ -118,7 +118,7 @@ namespace Sage.Data.CRE.Payroll
 			// hashtable, so these strings must match the keys added above exactly, or the
 			// placeholder has nothing to pair with.
 			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTableName", " CKDATE >= __paramstartDate" +
-				"   AND   CKDATE <= __paramendDate ", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "CKDATE");
+				"   AND   CKDATE <= __paramendDate ", parameters, notEqualParameters, colnames, columnAliases, LockAction.NOLOCK, "CKDATE");
 			// The DataSet holds exactly this one table, which is why the code below refers to it
 			// as Tables[0].
 			ds.Tables.Add(retTable);
@@ -180,7 +180,7 @@ namespace Sage.Data.CRE.Payroll
 			parameters.Add("__paramendDate",
 				__paramendDate);
 
-			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
@@ -188,7 +188,7 @@ namespace Sage.Data.CRE.Payroll
 			// Unlike spGetCurrentCheckTable, this matches one period end date exactly on CKPEDT
 			// rather than a CKDATE range. Rows from other period ends are excluded even if their
 			// check date falls nearby. Sorting still uses CKDATE.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTableName", " CKPEDT = __paramendDate ", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "CKDATE");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTableName", " CKPEDT = __paramendDate ", parameters, notEqualParameters, colnames, columnAliases, LockAction.NOLOCK, "CKDATE");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -277,14 +277,14 @@ namespace Sage.Data.CRE.Payroll
 			parameters.Add("__paramPRT_CUR_CheckTaxTableName",
 				__paramPRT_CUR_CheckTaxTableName);
 
-			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and empty sort: every row of the named tax table is returned, in scan
 			// order.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTaxTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckTaxTableName", "", parameters, notEqualParameters, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -344,14 +344,14 @@ namespace Sage.Data.CRE.Payroll
 			parameters.Add("__paramPRT_CUR_CheckDeductTableName",
 				__paramPRT_CUR_CheckDeductTableName);
 
-			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and empty sort: every deduction row of the named table is returned,
 			// whatever its CDPEDT.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckDeductTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckDeductTableName", "", parameters, notEqualParameters, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -418,14 +418,14 @@ namespace Sage.Data.CRE.Payroll
 			parameters.Add("__paramPRT_CUR_CheckFringeTableName",
 				__paramPRT_CUR_CheckFringeTableName);
 
-			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and empty sort: every fringe row of the named table is returned,
 			// whatever its CFPEDT.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckFringeTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckFringeTableName", "", parameters, notEqualParameters, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -469,13 +469,13 @@ namespace Sage.Data.CRE.Payroll
 			parameters.Add("__paramPRT_CUR_CheckPayTableName",
 				__paramPRT_CUR_CheckPayTableName);
 
-			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and empty sort: every pay row of the named table is returned.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckPayTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_CheckPayTableName", "", parameters, notEqualParameters, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -523,14 +523,14 @@ namespace Sage.Data.CRE.Payroll
 			parameters.Add("__paramendDate",
 				__paramendDate);
 
-			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Exact match on DDPEDT with no sort requested, either from ExecuteScan or on the
 			// view. Row order is whatever the scan yields.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_DailyDistTableName", " DDPEDT = __paramendDate ", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_DailyDistTableName", " DDPEDT = __paramendDate ", parameters, notEqualParameters, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -574,14 +574,14 @@ namespace Sage.Data.CRE.Payroll
 			parameters.Add("__paramPRT_CUR_TimeTableName",
 				__paramPRT_CUR_TimeTableName);
 
-			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// Empty filter and sort, and no date parameter. This returns every row of the named
 			// time table, unlike the other DOL methods, which filter on a period end date.
-			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_TimeTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_CUR_TimeTableName", "", parameters, notEqualParameters, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -625,14 +625,14 @@ namespace Sage.Data.CRE.Payroll
 			parameters.Add("__paramPRT_HIST_CheckTableName",
 				__paramPRT_HIST_CheckTableName);
 
-			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// History check rows come back unfiltered and unsorted. Any date selection has to be
 			// done by the caller on the returned table.
-			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTableName", "", parameters, notEqualParameters, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -676,14 +676,14 @@ namespace Sage.Data.CRE.Payroll
 			parameters.Add("__paramPRT_HIST_CheckTaxTableName",
 				__paramPRT_HIST_CheckTaxTableName);
 
-			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// History tax rows come back unfiltered and unsorted, with all columns, because
 			// colnames is empty.
-			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTaxTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckTaxTableName", "", parameters, notEqualParameters, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -727,14 +727,14 @@ namespace Sage.Data.CRE.Payroll
 			parameters.Add("__paramPRT_HIST_CheckPayTableName",
 				__paramPRT_HIST_CheckPayTableName);
 
-			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
 			DataTable retTable = null; // Allocate the table that will be returned
 			// History pay rows come back unfiltered and unsorted, with all columns, because
 			// colnames is empty.
-			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckPayTableName", "", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
+			retTable = dbconnection.ExecuteScan("__paramPRT_HIST_CheckPayTableName", "", parameters, notEqualParameters, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)
@@ -788,7 +788,7 @@ namespace Sage.Data.CRE.Payroll
 			// no placeholders.
 			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
 
-			System.Collections.Hashtable inmods = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			System.Collections.Hashtable columnAliases = new System.Collections.Hashtable();
 
 			recordsaffected = 0; // Initialize the recordsaffected to zero
@@ -797,7 +797,7 @@ namespace Sage.Data.CRE.Payroll
 			// with the WHERE clause in the query attribute, which selects the same two TXLEV
 			// values.
 			retTable = dbconnection.ExecuteScan("PRX_TAX_TAX", " TXLEV = 2  " +
-				" OR   TXLEV = 3 ", parameters, inmods, colnames, columnAliases, LockAction.NOLOCK, "");
+				" OR   TXLEV = 3 ", parameters, notEqualParameters, colnames, columnAliases, LockAction.NOLOCK, "");
 			ds.Tables.Add(retTable);
 
 			if(retTable != null)

@@ -362,7 +362,7 @@ namespace Sage.Data.CRE.Payroll{
 			// Passed to the scan empty. The query takes no parameters, and nothing in this method
 			// fills the key table, so any key details must come from the bridge itself.
 			System.Collections.Hashtable parameters = new System.Collections.Hashtable();
-			System.Collections.Hashtable primarykeys = new System.Collections.Hashtable();
+			System.Collections.Hashtable notEqualParameters = new System.Collections.Hashtable();
 			// Maps each qualified column name to the bare name used as the column header in the
 			// result. Each alias is the column name with its table prefix removed, e.g.
 			// "PRM_MASTER_EMPLOYEE_STATE.E2TAXCD" becomes "E2TAXCD".
@@ -454,7 +454,7 @@ namespace Sage.Data.CRE.Payroll{
 				// An employee with several state rows appears once per state row. There is no
 				// filter beyond the join, so every matching row in the files is returned and
 				// locked. The final empty string passes no further condition or option.
-				returnTable = dbconnection.ExecuteScan("PRM_MASTER_EMPLOYEE_STATE,PRM_MASTER_EMPLOYEE", " PRM_MASTER_EMPLOYEE_STATE.EMPID2 = PRM_MASTER_EMPLOYEE.EMPID ", parameters, primarykeys, columnames, TableColumnNameToAlias, LockAction.Lock, "");
+				returnTable = dbconnection.ExecuteScan("PRM_MASTER_EMPLOYEE_STATE,PRM_MASTER_EMPLOYEE", " PRM_MASTER_EMPLOYEE_STATE.EMPID2 = PRM_MASTER_EMPLOYEE.EMPID ", parameters, notEqualParameters, columnames, TableColumnNameToAlias, LockAction.Lock, "");
 			returnSet.Tables.Add(returnTable);
 			// The row count and view setup run only when a table came back.
 			if (returnTable!=null)

@@ -40,14 +40,14 @@ namespace Sage.Data.CRE.Payroll
             // the table attributes. Hashtable accepts a null value, so a null table name is passed
             // on to the scan here rather than rejected.
             stringParameters.Add("__paramCTL_COMP_INFO", __paramCTL_COMP_INFO);
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
             // The scan source is the same key string added to stringParameters, not a literal
             // table name, so the two strings have to change together. The empty filter string
             // matches a query with no WHERE clause.
-            __spdatatable = dbconnection.ExecuteScan("__paramCTL_COMP_INFO", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramCTL_COMP_INFO", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -55,11 +55,11 @@ namespace Sage.Data.CRE.Payroll
                 __spresult.Tables[0].DefaultView.Sort = "";
                 // This counts the rows read into the table, not rows written. A scan that returns
                 // 12 rows reports 12.
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
             // The out value is set on every normal return. A caller on an exception path gets no
             // count.
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -89,20 +89,20 @@ namespace Sage.Data.CRE.Payroll
             additionalColumns.Add ("JCERT");
             additionalColumns.Add ("JCRTPRJ");
             Hashtable stringParameters = new Hashtable();
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
             // This query takes no table-name parameter, so the source is the literal table name.
             // The empty filter returns every row.
-            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -129,20 +129,20 @@ namespace Sage.Data.CRE.Payroll
             additionalColumns.Add ("JCERT");
             additionalColumns.Add ("JCRTPRJ");
             Hashtable stringParameters = new Hashtable();
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
             // This filter string repeats the WHERE clause of the query attribute. In this method
             // it is the only place the restriction is applied, so the two have to stay in step.
-            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", " JCERT = 1 ", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", " JCERT = 1 ", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -169,20 +169,20 @@ namespace Sage.Data.CRE.Payroll
             additionalColumns.Add ("CCDESC");
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_CertClassTableName", __paramPRS_CertClassTableName);
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
             // As in spGetCompanyInformation, the parameter key stands as the scan source, and
             // there is no filter.
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_CertClassTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_CertClassTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -205,18 +205,18 @@ namespace Sage.Data.CRE.Payroll
             StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_W2SetupTableName", __paramPRS_W2SetupTableName);
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_W2SetupTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_W2SetupTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -239,18 +239,18 @@ namespace Sage.Data.CRE.Payroll
             StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_T4SetupTableName", __paramPRS_T4SetupTableName);
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_T4SetupTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_T4SetupTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -272,18 +272,18 @@ namespace Sage.Data.CRE.Payroll
             DataSet __spresult = new DataSet();
             StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("PRX_TAX_TAX", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("PRX_TAX_TAX", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -308,18 +308,18 @@ namespace Sage.Data.CRE.Payroll
             StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRM_Company_Tax_Rate", __paramPRM_Company_Tax_Rate);
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRM_Company_Tax_Rate", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRM_Company_Tax_Rate", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -342,18 +342,18 @@ namespace Sage.Data.CRE.Payroll
             StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_DeductionTableName", __paramPRS_DeductionTableName);
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_DeductionTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_DeductionTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -376,18 +376,18 @@ namespace Sage.Data.CRE.Payroll
             StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_FringeTableName", __paramPRS_FringeTableName);
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_FringeTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_FringeTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -410,18 +410,18 @@ namespace Sage.Data.CRE.Payroll
             StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_UnionItemTableName", __paramPRS_UnionItemTableName);
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_UnionItemTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_UnionItemTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -445,18 +445,18 @@ namespace Sage.Data.CRE.Payroll
             StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_SystemPayTableName", __paramPRS_SystemPayTableName);
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_SystemPayTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_SystemPayTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -479,20 +479,20 @@ namespace Sage.Data.CRE.Payroll
             StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_PayTableName", __paramPRS_PayTableName);
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
             // The filter repeats the WHERE PTYPE = 3 of the query attribute. A caller that names
             // another table still gets only the rows that match it.
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayTableName", " PTYPE = 3 ", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayTableName", " PTYPE = 3 ", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -515,18 +515,18 @@ namespace Sage.Data.CRE.Payroll
             StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_PayGroupTableName", __paramPRS_PayGroupTableName);
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayGroupTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayGroupTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
 
@@ -549,18 +549,18 @@ namespace Sage.Data.CRE.Payroll
             StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_ROESettingsTableName", __paramPRS_ROESettingsTableName);
-            Hashtable decimalParameters = new Hashtable();
+            Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
-            int debug_recordsaffected = 0;
+            int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_ROESettingsTableName", "", stringParameters, decimalParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_ROESettingsTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
                 __spresult.Tables[0].DefaultView.Sort = "";
-                debug_recordsaffected = __spresult.Tables[0].Rows.Count;
+                rowCount = __spresult.Tables[0].Rows.Count;
             }
-            recordsaffected = debug_recordsaffected;
+            recordsaffected = rowCount;
             return __spresult;
         }
     }
