@@ -34,7 +34,7 @@ namespace Sage.Data.CRE.Payroll
             DataSet __spresult = new DataSet();
             // Left empty, to pair with the "*" column list in the attributes. The methods that
             // name their columns fill this collection instead.
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             // The key is the parameter name with the __param prefix, the same spelling used inside
             // the table attributes. Hashtable accepts a null value, so a null table name is passed
@@ -47,7 +47,7 @@ namespace Sage.Data.CRE.Payroll
             // The scan source is the same key string added to stringParameters, not a literal
             // table name, so the two strings have to change together. The empty filter string
             // matches a query with no WHERE clause.
-            __spdatatable = dbconnection.ExecuteScan("__paramCTL_COMP_INFO", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramCTL_COMP_INFO", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -79,15 +79,15 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             // These six names and their order match StoredProcedureColumns and the SELECT list in
             // the query attribute. A column added to the query has to be added here too.
-            additionalColumns.Add ("JOB");
-            additionalColumns.Add ("JDESC");
-            additionalColumns.Add ("JCITY");
-            additionalColumns.Add ("JSTATE");
-            additionalColumns.Add ("JCERT");
-            additionalColumns.Add ("JCRTPRJ");
+            queryColumns.Add ("JOB");
+            queryColumns.Add ("JDESC");
+            queryColumns.Add ("JCITY");
+            queryColumns.Add ("JSTATE");
+            queryColumns.Add ("JCERT");
+            queryColumns.Add ("JCRTPRJ");
             Hashtable stringParameters = new Hashtable();
             Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
@@ -95,7 +95,7 @@ namespace Sage.Data.CRE.Payroll
             System.Data.DataTable __spdatatable = null;
             // This query takes no table-name parameter, so the source is the literal table name.
             // The empty filter returns every row.
-            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -121,13 +121,13 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
-            additionalColumns.Add ("JOB");
-            additionalColumns.Add ("JDESC");
-            additionalColumns.Add ("JCITY");
-            additionalColumns.Add ("JSTATE");
-            additionalColumns.Add ("JCERT");
-            additionalColumns.Add ("JCRTPRJ");
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
+            queryColumns.Add ("JOB");
+            queryColumns.Add ("JDESC");
+            queryColumns.Add ("JCITY");
+            queryColumns.Add ("JSTATE");
+            queryColumns.Add ("JCERT");
+            queryColumns.Add ("JCRTPRJ");
             Hashtable stringParameters = new Hashtable();
             Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
@@ -135,7 +135,7 @@ namespace Sage.Data.CRE.Payroll
             System.Data.DataTable __spdatatable = null;
             // This filter string repeats the WHERE clause of the query attribute. In this method
             // it is the only place the restriction is applied, so the two have to stay in step.
-            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", " JCERT = 1 ", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("JCM_MASTER_JOB", " JCERT = 1 ", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -162,11 +162,11 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             // Only these two names are listed, matching the two-column SELECT in the query
             // attribute and StoredProcedureColumns.
-            additionalColumns.Add ("CCID");
-            additionalColumns.Add ("CCDESC");
+            queryColumns.Add ("CCID");
+            queryColumns.Add ("CCDESC");
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_CertClassTableName", __paramPRS_CertClassTableName);
             Hashtable notEqualParameters = new Hashtable();
@@ -175,7 +175,7 @@ namespace Sage.Data.CRE.Payroll
             System.Data.DataTable __spdatatable = null;
             // As in spGetCompanyInformation, the parameter key stands as the scan source, and
             // there is no filter.
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_CertClassTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_CertClassTableName", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -202,14 +202,14 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_W2SetupTableName", __paramPRS_W2SetupTableName);
             Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
             int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_W2SetupTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_W2SetupTableName", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -236,14 +236,14 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_T4SetupTableName", __paramPRS_T4SetupTableName);
             Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
             int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_T4SetupTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_T4SetupTableName", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -270,13 +270,13 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
             int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("PRX_TAX_TAX", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("PRX_TAX_TAX", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -305,14 +305,14 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRM_Company_Tax_Rate", __paramPRM_Company_Tax_Rate);
             Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
             int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRM_Company_Tax_Rate", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRM_Company_Tax_Rate", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -339,14 +339,14 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_DeductionTableName", __paramPRS_DeductionTableName);
             Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
             int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_DeductionTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_DeductionTableName", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -373,14 +373,14 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_FringeTableName", __paramPRS_FringeTableName);
             Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
             int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_FringeTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_FringeTableName", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -407,14 +407,14 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_UnionItemTableName", __paramPRS_UnionItemTableName);
             Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
             int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_UnionItemTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_UnionItemTableName", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -442,14 +442,14 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_SystemPayTableName", __paramPRS_SystemPayTableName);
             Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
             int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_SystemPayTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_SystemPayTableName", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -476,7 +476,7 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_PayTableName", __paramPRS_PayTableName);
             Hashtable notEqualParameters = new Hashtable();
@@ -485,7 +485,7 @@ namespace Sage.Data.CRE.Payroll
             System.Data.DataTable __spdatatable = null;
             // The filter repeats the WHERE PTYPE = 3 of the query attribute. A caller that names
             // another table still gets only the rows that match it.
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayTableName", " PTYPE = 3 ", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayTableName", " PTYPE = 3 ", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -512,14 +512,14 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_PayGroupTableName", __paramPRS_PayGroupTableName);
             Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
             int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayGroupTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_PayGroupTableName", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
@@ -546,14 +546,14 @@ namespace Sage.Data.CRE.Payroll
                 throw new StoredProcedureException("Bad Connection");
             }
             DataSet __spresult = new DataSet();
-            StringCollection additionalColumns = new System.Collections.Specialized.StringCollection();
+            StringCollection queryColumns = new System.Collections.Specialized.StringCollection();
             Hashtable stringParameters = new Hashtable();
             stringParameters.Add("__paramPRS_ROESettingsTableName", __paramPRS_ROESettingsTableName);
             Hashtable notEqualParameters = new Hashtable();
             Hashtable columnAliases = new Hashtable();
             int rowCount = 0;
             System.Data.DataTable __spdatatable = null;
-            __spdatatable = dbconnection.ExecuteScan("__paramPRS_ROESettingsTableName", "", stringParameters, notEqualParameters, additionalColumns, columnAliases, LockAction.None, "");
+            __spdatatable = dbconnection.ExecuteScan("__paramPRS_ROESettingsTableName", "", stringParameters, notEqualParameters, queryColumns, columnAliases, LockAction.None, "");
             __spresult.Tables.Add(__spdatatable);
             if (__spdatatable != null)
             {
